@@ -9,7 +9,7 @@ using System.Net;
 using System.Xml;
 using System.Web.Security;
 using System.IO;
-using DataAccess.UserManager.UserManagerDAL;
+using static DataAccess.UserManager.UserManagerDAL;
 using System.Web.UI.WebControls;
 
 public class AuthModule : IHttpModule
@@ -34,7 +34,7 @@ public class AuthModule : IHttpModule
         HttpContext context = HttpContext.Current;
         Exception ex = context.Server.GetLastError();
 
-        string errorPage = "~/ErrorMessage.aspx";
+        string errorPage = "~/ErrorMessage.aspx?err=" + HttpUtility.UrlEncode(ex.GetBaseException().Message);
         context.Response.Redirect(errorPage);
 
     }
@@ -109,6 +109,18 @@ public class AuthModule : IHttpModule
                     }
                 }
             }
+        }
+
+        // A user without a session logs in first and then returns to the page asked for.
+        if (context.Session != null && context.Request.QueryString["ReadCooke"] != null)
+        {
+            context.Session["VisitURL"] = context.Request.QueryString["ReadCooke"];
+        }
+        if (context.Session != null && context.Session["UserID"] == null && context.CurrentHandler is Page
+            && Array.IndexOf(new string[] { "~/login.aspx", "~/errormessage.aspx", "~/logout.aspx" }, context.Request.AppRelativeCurrentExecutionFilePath.ToLower()) < 0)
+        {
+            context.Session["VisitURL"] = context.Request.RawUrl;
+            context.Response.Redirect("~/Login.aspx");
         }
 
         if (context.Session == null || context.Session["UserID"] == null)
@@ -201,7 +213,7 @@ public class AuthModule : IHttpModule
         {
             string masterName = page.MasterPageFile.ToString();
             masterName = masterName.Substring(masterName.LastIndexOf('/') + 1);
-            if (masterName == "MasterPage.Master")
+            if (masterName != "MasterPage.Master")
             {
                 return;
             }
@@ -217,7 +229,7 @@ public class AuthModule : IHttpModule
                 string mss = "<script> ";
                 mss += "if(confirm('" + mssStr + "')) ";
                 mss += "{";
-                mss += "window.location.href='../Login.aspx?ReadCooke=" + page.Request.Url + "';}";
+                mss += "window.location.href='../Login.aspx?ReadCooke=" + HttpUtility.UrlEncode(page.Request.Url.ToString()) + "';}";
                 mss += "else{ ";
                 mss += "window.location.href='../default.aspx'; }";
                 mss += "</script>";

@@ -14,13 +14,13 @@ namespace LS
     using BusinessLogic.Maintenance;
 
     [WebService(Namespace = "http://tempuri.org/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
+    [WebServiceBinding(ConformsTo = WsiProfiles.None)]
 
     [ToolboxItem(false)]
     public class MailService : System.Web.Services.WebService
     {
 
-        [WebMethod]
+        [WebMethod(MessageName = "SendMailBySmtpServer")]
         public bool SendMail(string From, string FromName, string To, string CC, string Subject, string Body, string SmtpServer, string SmtpUserID, string Password)
         {
             if( From != "" && To != "" && SmtpServer != "" && SmtpUserID != "" && Password != "")
@@ -75,7 +75,7 @@ namespace LS
 
         }
 
-        [WebMethod]
+        [WebMethod(MessageName = "SendMailWithCC")]
         public bool SendMail(string From, string FromName, string To, string CC, string Subject, string Body)
         {
             string SmtpServer = System.Configuration.ConfigurationManager.AppSettings["SMTPServer"];

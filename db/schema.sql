@@ -1,0 +1,77 @@
+-- PostgreSQL tables for what the code reads and writes.
+
+CREATE TABLE L_Dept (
+    DeptID serial PRIMARY KEY,
+    DeptName varchar(100) NOT NULL,
+    ParentID int NOT NULL DEFAULT 0
+);
+
+CREATE TABLE L_UserGroup (
+    GroupID serial PRIMARY KEY,
+    GroupName varchar(50) NOT NULL
+);
+
+CREATE TABLE L_UserInfo (
+    UserID varchar(50) PRIMARY KEY,
+    UserName varchar(50) NOT NULL,
+    Password varchar(100) NOT NULL,
+    GroupID int NOT NULL REFERENCES L_UserGroup,
+    DeptID int REFERENCES L_Dept,
+    Email varchar(100),
+    LS int NOT NULL DEFAULT 1
+);
+
+CREATE TABLE L_ModuleInfo (
+    ModuleID int PRIMARY KEY,
+    ModuleName varchar(50) NOT NULL
+);
+
+-- AuthName is the title of the page the right opens.
+CREATE TABLE L_AuthInfo (
+    AuthID int PRIMARY KEY,
+    ModuleID int NOT NULL REFERENCES L_ModuleInfo,
+    AuthName varchar(50) NOT NULL UNIQUE,
+    Description varchar(200),
+    DefaultHave boolean NOT NULL DEFAULT FALSE
+);
+
+CREATE TABLE L_GroupAuth (
+    GroupID int NOT NULL REFERENCES L_UserGroup ON DELETE CASCADE,
+    AuthID int NOT NULL REFERENCES L_AuthInfo,
+    PRIMARY KEY (GroupID, AuthID)
+);
+
+-- A line stop; CurrState 0 detail fill, 1 team build, 2 work-around, 3 analysis, 4 prevention,
+-- 5 effect tracking, 6 finished.
+CREATE TABLE L_StopInfoDetail (
+    LineStopID varchar(20) PRIMARY KEY,
+    CurrState int NOT NULL DEFAULT 0,
+    IsClosed boolean NOT NULL DEFAULT FALSE
+);
+
+-- A member's task on a stop: TaskType 2 team leader, 3 work-around, 4 analysis, 5 prevention,
+-- 6 effect tracking; TaskState 1 to fill, 2 to edit again.
+CREATE TABLE L_TaskList (
+    LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
+    UserID varchar(50) NOT NULL REFERENCES L_UserInfo,
+    TaskType int NOT NULL,
+    TaskState int NOT NULL DEFAULT 1
+);
+
+CREATE TABLE L_Prevent (
+    PreventID serial PRIMARY KEY,
+    LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
+    UpdaterID varchar(50) REFERENCES L_UserInfo
+);
+
+-- A finish sign-off of a prevention measure; RemindCount counts the overdue reminders sent.
+CREATE TABLE L_FinishedDate (
+    FinishedID serial PRIMARY KEY,
+    PreventID int NOT NULL REFERENCES L_Prevent,
+    UserID varchar(50) REFERENCES L_UserInfo,
+    PreFinishedDate timestamp NOT NULL,
+    FinishedDate timestamp,
+    Memo text,
+    HistoryMemo text,
+    RemindCount int NOT NULL DEFAULT 0
+);

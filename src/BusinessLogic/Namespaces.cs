@@ -1,0 +1,12 @@
+// Namespaces that the first commit's files import and that hold no type yet.
+namespace BusinessLogic.Security
+{
+}
+
+namespace BusinessLogic.Maintenance
+{
+}
+
+namespace Utility.Security
+{
+}

@@ -1,0 +1,23 @@
+using DataAccess.UserManager;
+using DataAccess.UserManager.UserManagerDALTableAdapters;
+
+namespace BusinessLogic.UserManager
+{
+    public class UserGroupAuthManagerBLL
+    {
+        private GroupAuthTableAdapter adapter = new GroupAuthTableAdapter();
+
+        /// <summary>
+        /// Whether the group holds the right named by the page title.
+        /// </summary>
+        public bool CheckHaveAuth(int groupID, string pageTitle)
+        {
+            return adapter.CheckHaveAuth(groupID, pageTitle);
+        }
+
+        public UserManagerDAL.GroupAuthDetailDataTable GetGroupAuthDetailByGroupID(int groupID)
+        {
+            return adapter.GetGroupAuthDetailByGroupID(groupID);
+        }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Application Inherits="LS.Global" Language="C#" %>
