@@ -11,13 +11,13 @@
             <tr>
                 <td><asp:Label ID="lblUserID" runat="server" Text="User ID:" /></td>
                 <td><asp:TextBox ID="txtUserID" runat="server" /><asp:Label ID="lblStar" runat="server" Text="*" />
-                    <asp:RequiredFieldValidator ID="rfvUserID" runat="server" ControlToValidate="txtUserID" ErrorMessage="Please enter the user ID." Display="None" />
+                    <asp:RequiredFieldValidator ID="rfvUserID" runat="server" ControlToValidate="txtUserID" ErrorMessage="Please enter the user ID." Display="Dynamic" />
                     <ajaxToolkit:ValidatorCalloutExtender ID="vceUserID" runat="server" TargetControlID="rfvUserID" /></td>
             </tr>
             <tr>
                 <td><asp:Label ID="lblPassword" runat="server" Text="Password:" /></td>
                 <td><asp:TextBox ID="txtPassword" runat="server" TextMode="Password" /><asp:Label ID="Label1" runat="server" Text="*" />
-                    <asp:RequiredFieldValidator ID="rfvPassword" runat="server" ControlToValidate="txtPassword" ErrorMessage="Please enter the password." Display="None" />
+                    <asp:RequiredFieldValidator ID="rfvPassword" runat="server" ControlToValidate="txtPassword" ErrorMessage="Please enter the password." Display="Dynamic" />
                     <ajaxToolkit:ValidatorCalloutExtender ID="vcePassword" runat="server" TargetControlID="rfvPassword" /></td>
             </tr>
             <tr>
@@ -25,7 +25,6 @@
                 <td><asp:CheckBox ID="chkCreateCookie" runat="server" Text="Remember me" /></td>
             </tr>
         </table>
-        <asp:ValidationSummary ID="vsLogin" runat="server" />
         <asp:UpdatePanel ID="UpdatePanel1" runat="server">
             <ContentTemplate>
                 <asp:Label ID="lblMessage" runat="server" ForeColor="Red" Visible="false" /><br />
