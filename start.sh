@@ -10,6 +10,10 @@ stop() {
     for name in nginx fastcgi smtp; do
         if [ -f "$run/$name.pid" ]; then kill "$(cat "$run/$name.pid")" 2>/dev/null || true; rm -f "$run/$name.pid"; fi
     done
+    # A site started from another checkout holds the same ports.
+    pkill -f 'fastcgi-mono-server4' 2>/dev/null || true
+    pkill -f "nginx -c .*/run/nginx/nginx.conf" 2>/dev/null || true
+    pkill -f 'smtp-sink.py' 2>/dev/null || true
     sleep 1
 }
 stop

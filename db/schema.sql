@@ -1,5 +1,7 @@
 -- PostgreSQL tables for what the code reads and writes.
 
+-- Users and rights
+
 CREATE TABLE L_Dept (
     DeptID serial PRIMARY KEY,
     DeptName varchar(100) NOT NULL,
@@ -41,6 +43,10 @@ CREATE TABLE L_GroupAuth (
     PRIMARY KEY (GroupID, AuthID)
 );
 
+-- Master data
+
+-- Line stops and their steps
+
 -- A line stop; CurrState 0 detail fill, 1 team build, 2 work-around, 3 analysis, 4 prevention,
 -- 5 effect tracking, 6 finished.
 CREATE TABLE L_StopInfoDetail (
@@ -75,3 +81,5 @@ CREATE TABLE L_FinishedDate (
     HistoryMemo text,
     RemindCount int NOT NULL DEFAULT 0
 );
+
+-- Reports

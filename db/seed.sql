@@ -41,3 +41,9 @@ INSERT INTO L_AuthInfo (AuthID, ModuleID, AuthName, DefaultHave) VALUES
 -- The administrators hold every right; the engineers the default ones.
 INSERT INTO L_GroupAuth (GroupID, AuthID) SELECT 1, AuthID FROM L_AuthInfo;
 INSERT INTO L_GroupAuth (GroupID, AuthID) SELECT 2, AuthID FROM L_AuthInfo WHERE DefaultHave;
+
+-- Master data
+
+-- Line stops and their steps
+
+-- Reports
