@@ -3,7 +3,7 @@ using DataAccess.Action.OverDueDateDALTableAdapters;
 
 namespace BusinessLogic.Action
 {
-    public class OverDueBLL
+    public partial class OverDueBLL
     {
         private OverDueTableAdapter adapter = new OverDueTableAdapter();
 

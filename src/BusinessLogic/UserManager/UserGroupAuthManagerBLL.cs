@@ -3,7 +3,7 @@ using DataAccess.UserManager.UserManagerDALTableAdapters;
 
 namespace BusinessLogic.UserManager
 {
-    public class UserGroupAuthManagerBLL
+    public partial class UserGroupAuthManagerBLL
     {
         private GroupAuthTableAdapter adapter = new GroupAuthTableAdapter();
 

@@ -3,7 +3,7 @@ using DataAccess.UserManager.UserManagerDALTableAdapters;
 
 namespace BusinessLogic.UserManager
 {
-    public class UserInfoManagerBLL
+    public partial class UserInfoManagerBLL
     {
         private UserInfoTableAdapter adapter = new UserInfoTableAdapter();
 
