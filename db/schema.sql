@@ -45,6 +45,52 @@ CREATE TABLE L_GroupAuth (
 
 -- Master data
 
+CREATE TABLE L_LineInfo (
+    LineID serial PRIMARY KEY,
+    LineName varchar(50) NOT NULL UNIQUE
+);
+
+CREATE TABLE L_ProductType (
+    ProductTypeID serial PRIMARY KEY,
+    ProductTypeName varchar(50) NOT NULL UNIQUE
+);
+
+-- A category still used by a product cannot be deleted.
+CREATE TABLE L_ProductInfo (
+    ProductID serial PRIMARY KEY,
+    ProductName varchar(50) NOT NULL UNIQUE,
+    ProductTypeID int NOT NULL REFERENCES L_ProductType
+);
+
+-- StopReasonTypeID 1 is the supplier kind: such a stop names its suppliers (SupplierID varchar(20), the key of
+-- the outside supplier system, which keeps the suppliers and their names; see stubs/SupplierService).
+CREATE TABLE L_StopReasonType (
+    StopReasonTypeID int PRIMARY KEY,
+    StopReasonTypeName varchar(50) NOT NULL
+);
+
+CREATE TABLE L_StopReason (
+    StopReasonID serial PRIMARY KEY,
+    StopReasonName varchar(50) NOT NULL UNIQUE,
+    StopReasonTypeID int NOT NULL REFERENCES L_StopReasonType
+);
+
+-- Analysis and prevention categories; StopReasonID -1 = a general category, offered for every stop reason.
+-- Hit counts how often the category was chosen.
+CREATE TABLE L_AnalysisType (
+    AnalysisTypeID serial PRIMARY KEY,
+    AnalysisTypeName varchar(100) NOT NULL,
+    StopReasonID int NOT NULL DEFAULT -1,
+    Hit int NOT NULL DEFAULT 0
+);
+
+CREATE TABLE L_PreventType (
+    PreventTypeID serial PRIMARY KEY,
+    PreventTypeName varchar(100) NOT NULL,
+    StopReasonID int NOT NULL DEFAULT -1,
+    Hit int NOT NULL DEFAULT 0
+);
+
 -- Line stops and their steps
 
 -- A line stop; CurrState 0 detail fill, 1 team build, 2 work-around, 3 analysis, 4 prevention,

@@ -44,6 +44,16 @@ INSERT INTO L_GroupAuth (GroupID, AuthID) SELECT 2, AuthID FROM L_AuthInfo WHERE
 
 -- Master data
 
+INSERT INTO L_StopReasonType (StopReasonTypeID, StopReasonTypeName) VALUES (1, 'Supplier'), (2, 'Internal');
+
+INSERT INTO L_StopReason (StopReasonID, StopReasonName, StopReasonTypeID) VALUES
+    (1, 'Supplier Quality', 1),
+    (2, 'Supplier Delivery', 1),
+    (3, 'Equipment Failure', 2),
+    (4, 'Process Problem', 2),
+    (5, 'Operator Error', 2);
+SELECT setval('l_stopreason_stopreasonid_seq', 5);
+
 -- Line stops and their steps
 
 -- Reports
