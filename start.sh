@@ -5,15 +5,20 @@ set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 run=$root/run
 mkdir -p "$run/mail" "$run/nginx"
+# The site outlives the command that holds /tmp/ls-site.lock: its processes must not inherit that lock.
+for fd in /proc/$$/fd/*; do
+    if [ "$(readlink "$fd")" = /tmp/ls-site.lock ]; then eval "exec ${fd##*/}>&-"; fi
+done
 
 stop() {
-    for name in nginx fastcgi smtp; do
+    for name in nginx fastcgi smtp supplier; do
         if [ -f "$run/$name.pid" ]; then kill "$(cat "$run/$name.pid")" 2>/dev/null || true; rm -f "$run/$name.pid"; fi
     done
     # A site started from another checkout holds the same ports.
     pkill -f 'fastcgi-mono-server4' 2>/dev/null || true
     pkill -f "nginx -c .*/run/nginx/nginx.conf" 2>/dev/null || true
     pkill -f 'smtp-sink.py' 2>/dev/null || true
+    pkill -f 'supplier-service.py' 2>/dev/null || true
     sleep 1
 }
 stop
@@ -37,6 +42,8 @@ rm -rf /tmp/$(whoami)-temp-aspnet-0
 # Stand-ins
 python3 "$root/stubs/smtp/smtp-sink.py" 127.0.0.1 25 "$run/mail" > "$run/smtp.log" 2>&1 &
 echo $! > "$run/smtp.pid"
+python3 "$root/stubs/supplier/supplier-service.py" 127.0.0.1 8090 > "$run/supplier.log" 2>&1 &
+echo $! > "$run/supplier.pid"
 
 # Site: fastcgi-mono-server4 behind nginx
 MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 \

@@ -145,8 +145,8 @@ namespace LS
 
         }
         /// <summary>
-        /// Rebinds both controls even after a failed update; only the message text depends on
-        /// e.Exception.
+        /// Rebinds both controls even after a failed update; the success text shows only when
+        /// e.Exception is null.
         /// </summary>
         protected void dtsfvType_Updated(object sender, ObjectDataSourceStatusEventArgs e)
         {
@@ -154,14 +154,15 @@ namespace LS
             gvType.SelectedIndex = -1;
             gvType.DataBind();
             fvType.DataBind();
-            if (e.Exception != null)
+            lblOp.Text = Resources.LSGlobalInfomation.CLAI0001;
+            if (e.Exception == null)
             {
                 lblMessage.Text = Resources.LSResource.CLAE0002;
             }
         }
 
         /// <summary>
-        /// Same refresh as after an update, with the insert error text.
+        /// Same refresh as after an update, with the insert success text.
         /// </summary>
         protected void dtsfvType_Inserted(object sender, ObjectDataSourceStatusEventArgs e)
         {
@@ -170,7 +171,7 @@ namespace LS
             gvType.DataBind();
             fvType.DataBind();
 
-            if (e.Exception != null)
+            if (e.Exception == null)
             {
                 lblMessage.Text = Resources.LSResource.CLAE0003;
             }

@@ -34,7 +34,7 @@ namespace LS.Action
             if (fvType.CurrentMode == FormViewMode.Insert)
             {
 
-                lblOp.Text = Resources.LSGlobalInfomation.CLAI0002;
+                lblOp.Text = Resources.LSGlobalInfomation.CLAI0001;
             }
 
             lblView.Text = viewCaption;
@@ -160,14 +160,15 @@ namespace LS.Action
             gvType.SelectedIndex = -1;
             gvType.DataBind();
             fvType.DataBind();
-            if (e.Exception != null)
+            lblOp.Text = Resources.LSGlobalInfomation.CLAI0001;
+            if (e.Exception == null)
             {
                 lblMessage.Text = Resources.LSResource.CLAE0002;
             }
         }
 
         /// <summary>
-        /// Same refresh as after an update, with the insert error text.
+        /// Same refresh as after an update, with the insert success text.
         /// </summary>
         protected void dtsfvType_Inserted(object sender, ObjectDataSourceStatusEventArgs e)
         {
@@ -176,7 +177,7 @@ namespace LS.Action
             gvType.DataBind();
             fvType.DataBind();
 
-            if (e.Exception != null)
+            if (e.Exception == null)
             {
                 lblMessage.Text = Resources.LSResource.CLAE0003;
             }

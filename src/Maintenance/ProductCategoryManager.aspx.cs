@@ -25,9 +25,10 @@ namespace LS.Maintenance
         {
             if (this.sgvProductCategory.SelectedIndex == -1)
             {
-                throw new Exception(Resources.LSResource.CLMI0003);
+                throw new Exception(Resources.LSResource.CLME0003);
             }
             this.sgvProductCategory.DeleteRow(this.sgvProductCategory.SelectedIndex);
+            this.sgvProductCategory.SelectedIndex = -1;
             lblDelMessage.Text = Resources.LSResource.CLCW0008;
             lblDelMessage.Visible = true;
         }

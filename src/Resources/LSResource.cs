@@ -17,9 +17,45 @@ namespace Resources {
             }
         }
 
+        internal static string CLAE0002 {
+            get {
+                return ResourceManager.GetString("CLAE0002", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0003 {
+            get {
+                return ResourceManager.GetString("CLAE0003", resourceCulture);
+            }
+        }
+
         internal static string CLCW0005 {
             get {
                 return ResourceManager.GetString("CLCW0005", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0007 {
+            get {
+                return ResourceManager.GetString("CLCW0007", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0008 {
+            get {
+                return ResourceManager.GetString("CLCW0008", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0009 {
+            get {
+                return ResourceManager.GetString("CLCW0009", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0016 {
+            get {
+                return ResourceManager.GetString("CLCW0016", resourceCulture);
             }
         }
 
@@ -32,6 +68,48 @@ namespace Resources {
         internal static string CLCW0019 {
             get {
                 return ResourceManager.GetString("CLCW0019", resourceCulture);
+            }
+        }
+
+        internal static string CLME0003 {
+            get {
+                return ResourceManager.GetString("CLME0003", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0001 {
+            get {
+                return ResourceManager.GetString("CLMI0001", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0002 {
+            get {
+                return ResourceManager.GetString("CLMI0002", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0003 {
+            get {
+                return ResourceManager.GetString("CLMI0003", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0004 {
+            get {
+                return ResourceManager.GetString("CLMI0004", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0005 {
+            get {
+                return ResourceManager.GetString("CLMI0005", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0006 {
+            get {
+                return ResourceManager.GetString("CLMI0006", resourceCulture);
             }
         }
 

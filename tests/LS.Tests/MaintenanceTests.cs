@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace LS.Tests
+{
+    /// <summary>Master data: lines, product categories, products, product browser, analysis and
+    /// prevention categories, and the AutoComplete service.</summary>
+    public class MaintenanceTests
+    {
+        private static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+        }
+
+        private static Browser Admin(string page)
+        {
+            Browser browser = new Browser();
+            browser.LogIn("admin", "admin");
+            browser.Get(page);
+            return browser;
+        }
+
+        private static Dictionary<string, string> Values(params string[] pairs)
+        {
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                values[pairs[i]] = pairs[i + 1];
+            }
+            return values;
+        }
+
+        /// <summary>Clicks the Select link of the grid row that shows text.</summary>
+        private static string SelectRow(Browser browser, string grid, string text)
+        {
+            Match row = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*" + grid + ")&#39;,&#39;(Select\\$\\d+)&#39;\\)[^<]*</a></td><td>" + Regex.Escape(text) + "</td>");
+            Assert.True(row.Success, "no row " + text);
+            return browser.Post(Values("__EVENTTARGET", row.Groups[1].Value, "__EVENTARGUMENT", row.Groups[2].Value), null);
+        }
+
+        /// <summary>Calls a method of Maintenance/AutoComplete.asmx as the page script does (JSON).</summary>
+        private static string Call(string method, string json)
+        {
+            WebClient client = new WebClient();
+            client.Headers["Content-Type"] = "application/json; charset=utf-8";
+            return client.UploadString(Browser.Root + "Maintenance/AutoComplete.asmx/" + method, json);
+        }
+
+        private static int NewCategory(string name)
+        {
+            return Convert.ToInt32(Db.Scalar("INSERT INTO L_ProductType (ProductTypeName) VALUES (@p0) RETURNING ProductTypeID", name));
+        }
+
+        private static void NewProduct(string name, int category)
+        {
+            Db.Scalar("INSERT INTO L_ProductInfo (ProductName, ProductTypeID) VALUES (@p0, @p1)", name, category);
+        }
+
+        [Fact]
+        public void LinesAreAddedSearchedViewedEditedAndDeleted()
+        {
+            string name = Unique("Line "), renamed = Unique("Line ");
+            Browser browser = Admin("Maintenance/LineInfoManager.aspx");
+            Assert.Contains("AutoCompleteBehavior('ctl00_ContentPlaceHolder1_txtLineName', '/Maintenance/AutoComplete.asmx', 'GetLineNameList'", browser.Html);
+            browser.Post(null, "imgAdd");
+            Assert.Equal("Add Line Information", browser.Text("lblFunction"));
+            browser.Post(Values("LineNameTextBox", name), "InsertButton");
+            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
+
+            browser.Post(Values("txtLineName", name.Substring(5)), "imgSearch");
+            Assert.Equal(1, Regex.Matches(browser.Html, "Select\\$\\d+").Count);
+            SelectRow(browser, "sgvlineInfo", name);
+            browser.Post(null, "imgView");
+            Assert.Equal("View", browser.Text("lblFunction"));
+            Assert.Equal(name, browser.Text("LineNameLabel"));
+
+            browser.Post(null, "imgEdit");
+            browser.Post(Values("LineNameTextBox", renamed), "UpdateButton");
+            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
+            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM L_LineInfo WHERE LineName = @p0", renamed));
+
+            browser.Post(Values("txtLineName", renamed), "imgSearch");
+            SelectRow(browser, "sgvlineInfo", renamed);
+            Assert.Contains("Deleted successfully.", browser.Post(null, "imgDelete", "upSgv"));
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_LineInfo WHERE LineName = @p0", renamed));
+            Assert.Contains("|error|500|Please select a record to delete.|", browser.Post(null, "imgDelete", "upSgv"));
+        }
+
+        [Fact]
+        public void ProductCategoriesAreAddedEditedAndDeletedUnlessInUse()
+        {
+            string name = Unique("Cat "), renamed = Unique("Cat "), used = Unique("Cat ");
+            NewProduct(Unique("Prod "), NewCategory(used));
+            Browser browser = Admin("Maintenance/ProductCategoryManager.aspx");
+            browser.Post(Values("ProductTypeNameTextBox", name), "InsertButton");
+            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
+
+            SelectRow(browser, "sgvProductCategory", name);
+            browser.Post(Values("ProductTypeNameTextBox", renamed), "UpdateButton");
+            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
+            Assert.Contains("InsertButton", browser.Html);
+
+            SelectRow(browser, "sgvProductCategory", used);
+            Assert.Contains("|error|500|This record is in use and cannot be deleted.|", browser.Post(null, "ibtnDelete", "UpdatePanel2"));
+            browser.Get("Maintenance/ProductCategoryManager.aspx");
+            SelectRow(browser, "sgvProductCategory", renamed);
+            Assert.Contains("Deleted successfully.", browser.Post(null, "ibtnDelete", "UpdatePanel2"));
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_ProductType WHERE ProductTypeName = @p0", renamed));
+            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM L_ProductType WHERE ProductTypeName = @p0", used));
+        }
+
+        [Fact]
+        public void ProductsAreAddedWithTheirCategorySearchedEditedAndDeleted()
+        {
+            string category = Unique("Cat "), later = Unique("Cat "), name = Unique("Prod "), renamed = Unique("Prod ");
+            int categoryID = NewCategory(category);
+            Browser browser = Admin("Maintenance/ProductManager.aspx");
+            browser.Post(null, "imgAdd");
+            Assert.Equal("Add", browser.Text("lblFunction"));
+            int laterID = NewCategory(later);
+            Assert.DoesNotContain(later, browser.Html);
+            browser.Post(null, "btnReloadProductType");
+            Assert.Contains("<option value=\"" + laterID + "\">" + later + "</option>", browser.Html);
+            browser.Post(Values("ProductNameTextBox", name, "ddlProductType", categoryID.ToString()), "InsertButton");
+            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
+
+            browser.Post(Values("txtProductName", name), "imgSearch");
+            SelectRow(browser, "sgvProductInfo", name);
+            browser.Post(null, "imgView");
+            Assert.Equal(category, browser.Text("ProductTypeNameLabel"));
+            browser.Post(null, "imgEdit");
+            Assert.Contains("<option selected=\"selected\" value=\"" + categoryID + "\">", browser.Html);
+            browser.Post(Values("ProductNameTextBox", renamed, "ddlProductType", laterID.ToString()), "UpdateButton");
+            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
+            Assert.Equal(laterID, Db.Scalar("SELECT ProductTypeID FROM L_ProductInfo WHERE ProductName = @p0", renamed));
+
+            browser.Post(Values("txtProductName", renamed), "imgSearch");
+            SelectRow(browser, "sgvProductInfo", renamed);
+            Assert.Contains("Deleted successfully.", browser.Post(null, "imgDelete", "UpdatePanel2"));
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_ProductInfo WHERE ProductName = @p0", renamed));
+        }
+
+        [Fact]
+        public void ProductBrowserShowsTheSelectedProductsDetails()
+        {
+            string category = Unique("Cat "), name = Unique("Prod ");
+            int categoryID = NewCategory(category);
+            NewProduct(name, categoryID);
+            Browser browser = Admin("Maintenance/ProductView.aspx");
+            browser.Post(Values("txtProductName", name), "imgSearch");
+            Assert.Equal(1, Regex.Matches(browser.Html, "Select\\$\\d+").Count);
+            SelectRow(browser, "sgvProductInfo", name);
+            Assert.Equal(name, browser.Text("ProductNameLabel"));
+            Assert.Contains("<option selected=\"selected\" value=\"" + categoryID + "\">" + category + "</option>", browser.Html);
+        }
+
+        [Fact]
+        public void AutoCompleteSuggestsLinesProductsLineStopsAndSuppliers()
+        {
+            string tag = Unique("");
+            foreach (string line in new[] { "A" + tag + "x1", "A" + tag + "x2", "B" + tag + "y3" })
+            {
+                Db.Scalar("INSERT INTO L_LineInfo (LineName) VALUES (@p0)", line);
+            }
+            NewProduct("P" + tag, NewCategory(Unique("Cat ")));
+            string stop = Unique("T");
+            Db.Scalar("INSERT INTO L_StopInfoDetail (LineStopID) VALUES (@p0)", stop);
+
+            Assert.Equal("{\"d\":[\"A" + tag + "x1\",\"A" + tag + "x2\",\"B" + tag + "y3\"]}", Call("GetLineNameList", "{\"prefixText\":\"" + tag + "\",\"count\":10}"));
+            Assert.Equal("{\"d\":[\"A" + tag + "x1\"]}", Call("GetLineNameList", "{\"prefixText\":\"" + tag + "\",\"count\":1}"));
+            Assert.Equal("{\"d\":[\"A" + tag + "x2\"]}", Call("GetLineNameList", "{\"prefixText\":\"" + tag + "*2\",\"count\":10}"));
+            Assert.Equal("{\"d\":null}", Call("GetLineNameList", "{\"prefixText\":\"" + tag + "zz\",\"count\":10}"));
+            Assert.Equal("{\"d\":[\"P" + tag + "\"]}", Call("GetProductNameList", "{\"prefixText\":\"" + tag + "\",\"count\":10}"));
+            Assert.Contains("\"" + stop + "\"", Call("GetAllLineStopID", "{\"prefixText\":\"x\",\"count\":1}"));
+
+            Assert.Equal("{\"d\":[\"Acme Components\",\"Apex Plastics\"]}", Call("getSupplierNameList", "{\"prefixText\":\"a*e\",\"count\":2}"));
+            Assert.Equal("{\"d\":\"S0002\"}", Call("getSupplierIDByName", "{\"SupplierName\":\"Apex Plastics\"}"));
+            Assert.Equal("{\"d\":null}", Call("getSupplierIDByName", "{\"SupplierName\":\"Nobody\"}"));
+            Assert.Equal("{\"d\":\"Bright Metal Works\"}", Call("getSupplierNameByID", "{\"SupplierID\":\"S0003\"}"));
+        }
+    }
+}
