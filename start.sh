@@ -5,10 +5,6 @@ set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 run=$root/run
 mkdir -p "$run/mail" "$run/nginx"
-# The site outlives the command that holds /tmp/ls-site.lock: its processes must not inherit that lock.
-for fd in /proc/$$/fd/*; do
-    if [ "$(readlink "$fd")" = /tmp/ls-site.lock ]; then eval "exec ${fd##*/}>&-"; fi
-done
 
 stop() {
     for name in nginx fastcgi smtp supplier; do
@@ -23,6 +19,9 @@ stop() {
 }
 stop
 [ "${1:-}" = stop ] && exit 0
+# The servers started below must not inherit the descriptor of /tmp/ls-site.lock that flock holds for
+# the locked command, or the lock stays held as long as the site runs and every later flock waits.
+for fd in /proc/$$/fd/*; do [ "$(readlink "$fd")" = /tmp/ls-site.lock ] && eval "exec ${fd##*/}>&-"; done
 
 # Database
 service postgresql start >/dev/null

@@ -41,6 +41,15 @@ namespace LS.Tests
             return browser.Post(Values("__EVENTTARGET", row.Groups[1].Value, "__EVENTARGUMENT", row.Groups[2].Value), null);
         }
 
+        /// <summary>Clicks a button whose handler throws, in a partial postback of the panel; returns
+        /// the message the error page shows.</summary>
+        private static string AsyncError(Browser browser, string button, string panel)
+        {
+            browser.Post(null, button, panel);
+            Assert.Contains("/ErrorMessage.aspx", browser.Url);
+            return browser.Text("lblDetailError");
+        }
+
         /// <summary>Calls a method of Maintenance/AutoComplete.asmx as the page script does (JSON).</summary>
         private static string Call(string method, string json)
         {
@@ -86,7 +95,8 @@ namespace LS.Tests
             SelectRow(browser, "sgvlineInfo", renamed);
             Assert.Contains("Deleted successfully.", browser.Post(null, "imgDelete", "upSgv"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_LineInfo WHERE LineName = @p0", renamed));
-            Assert.Contains("|error|500|Please select a record to delete.|", browser.Post(null, "imgDelete", "upSgv"));
+            browser.Get("Maintenance/LineInfoManager.aspx");
+            Assert.Equal("Please select a record to delete.", AsyncError(browser, "imgDelete", "upSgv"));
         }
 
         [Fact]
@@ -104,7 +114,7 @@ namespace LS.Tests
             Assert.Contains("InsertButton", browser.Html);
 
             SelectRow(browser, "sgvProductCategory", used);
-            Assert.Contains("|error|500|This record is in use and cannot be deleted.|", browser.Post(null, "ibtnDelete", "UpdatePanel2"));
+            Assert.Equal("This record is in use and cannot be deleted.", AsyncError(browser, "ibtnDelete", "UpdatePanel2"));
             browser.Get("Maintenance/ProductCategoryManager.aspx");
             SelectRow(browser, "sgvProductCategory", renamed);
             Assert.Contains("Deleted successfully.", browser.Post(null, "ibtnDelete", "UpdatePanel2"));
@@ -123,7 +133,7 @@ namespace LS.Tests
             int laterID = NewCategory(later);
             Assert.DoesNotContain(later, browser.Html);
             browser.Post(null, "btnReloadProductType");
-            Assert.Contains("<option value=\"" + laterID + "\">" + later + "</option>", browser.Html);
+            Assert.Contains("value=\"" + laterID + "\">" + later + "</option>", browser.Html);
             browser.Post(Values("ProductNameTextBox", name, "ddlProductType", categoryID.ToString()), "InsertButton");
             Assert.Equal("Added successfully.", browser.Text("lblMessage"));
 
