@@ -33,12 +33,23 @@ namespace LS.Tests
             return values;
         }
 
-        /// <summary>Clicks the Select link of the grid row that shows text.</summary>
+        /// <summary>Clicks the Select link of the grid row that shows text, paging the grid until found.</summary>
         private static string SelectRow(Browser browser, string grid, string text)
         {
-            Match row = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*" + grid + ")&#39;,&#39;(Select\\$\\d+)&#39;\\)[^<]*</a></td><td>" + Regex.Escape(text) + "</td>");
-            Assert.True(row.Success, "no row " + text);
-            return browser.Post(Values("__EVENTTARGET", row.Groups[1].Value, "__EVENTARGUMENT", row.Groups[2].Value), null);
+            for (int page = 1; page < 50; page++)
+            {
+                Match row = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*" + grid + ")&#39;,&#39;(Select\\$\\d+)&#39;\\)[^<]*</a></td><td>" + Regex.Escape(text) + "</td>");
+                if (row.Success)
+                {
+                    return browser.Post(Values("__EVENTTARGET", row.Groups[1].Value, "__EVENTARGUMENT", row.Groups[2].Value), null);
+                }
+                Match pager = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*" + grid + ")&#39;,&#39;Page\\$" + page + "&#39;\\)");
+                if (pager.Success)
+                {
+                    browser.Post(Values("__EVENTTARGET", pager.Groups[1].Value, "__EVENTARGUMENT", "Page$" + page), null);
+                }
+            }
+            throw new Exception("no row " + text);
         }
 
         /// <summary>Clicks a button whose handler throws, in a partial postback of the panel; returns

@@ -31,14 +31,20 @@ namespace BusinessLogic.Maintenance
             return typeID == null ? new MaintenanceDAL.L_CategoryDataTable() : adapter.GetByID(typeID.Value);
         }
 
-        public int InsertCategory(string typeName, int? stopReasonID)
+        /// <param name="stopReasonID">The form's choice: a stop reason, or null/"" for all.</param>
+        public int InsertCategory(string typeName, string stopReasonID)
         {
-            return adapter.Insert(typeName, stopReasonID ?? AllStopReasons);
+            return adapter.Insert(typeName, StoredStopReason(stopReasonID));
         }
 
-        public int UpdateCategory(string typeName, int? stopReasonID, int typeID)
+        public int UpdateCategory(string typeName, string stopReasonID, int typeID)
         {
-            return adapter.Update(typeName, stopReasonID ?? AllStopReasons, typeID);
+            return adapter.Update(typeName, StoredStopReason(stopReasonID), typeID);
+        }
+
+        private static int StoredStopReason(string stopReasonID)
+        {
+            return string.IsNullOrEmpty(stopReasonID) ? AllStopReasons : int.Parse(stopReasonID);
         }
 
         public int DeleteCategory(int typeID)
