@@ -10,6 +10,10 @@ namespace LS.Tests
     /// prevention categories, and the AutoComplete service.</summary>
     public class MaintenanceTests
     {
+        /// <summary>AnalysisType and PreventType call LS.Action.CommAction.DoSumbit (the action steps' layer): their
+        /// code-behind stays out of the build (LS.csproj) until that layer builds; then drop that line and this Skip.</summary>
+        private const string ActionLayer = "needs the action steps' CommAction in the build";
+
         private static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
@@ -176,6 +180,52 @@ namespace LS.Tests
             SelectRow(browser, "sgvProductInfo", name);
             Assert.Equal(name, browser.Text("ProductNameLabel"));
             Assert.Contains("<option selected=\"selected\" value=\"" + categoryID + "\">" + category + "</option>", browser.Html);
+        }
+
+        [Fact(Skip = ActionLayer)]
+        public void AnalysisCategoriesAreFilteredByStopReasonAddedEditedAndDeleted()
+        {
+            string one = Unique("Cause "), all = Unique("Cause "), renamed = Unique("Cause ");
+            Browser browser = Admin("AnalysisType.aspx");
+            Assert.Equal("Add", browser.Text("lblOp"));
+            browser.Post(Values("TypeNameTextBox", one, "fvType$ddlStopName", "3"), "InsertButton");
+            Assert.Equal("Saved successfully.", browser.Text("lblMessage"));
+            browser.Post(Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
+            Assert.Equal(-1, Db.Scalar("SELECT StopReasonID FROM L_AnalysisType WHERE AnalysisTypeName = @p0", all));
+
+            browser.Post(Values("__EVENTTARGET", browser.Name("ctl00$ContentPlaceHolder1$ddlStopName"), "ctl00$ContentPlaceHolder1$ddlStopName", "3"), null);
+            Assert.Contains(">" + one + "</td>", browser.Html);
+            Assert.DoesNotContain(all, browser.Html);
+            browser.Post(Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
+            Assert.Matches(">" + all + "</td><td>\\s*<span id=\"[^\"]*lblSN[^\"]*\">All</span>", browser.Html);
+            Assert.DoesNotContain(one, browser.Html);
+
+            SelectRow(browser, "gvType", all);
+            Assert.Equal("Edit", browser.Text("lblOp"));
+            Assert.Contains("<option selected=\"selected\" value=\"\">All</option>", browser.Html);
+            browser.Post(Values("TypeNameTextBox", renamed, "fvType$ddlStopName", "4"), "UpdateButton");
+            Assert.Equal("Modified successfully.", browser.Text("lblMessage"));
+            Assert.Equal("Add", browser.Text("lblOp"));
+            Assert.Equal(4, Db.Scalar("SELECT StopReasonID FROM L_AnalysisType WHERE AnalysisTypeName = @p0", renamed));
+
+            browser.Get("AnalysisType.aspx");
+            SelectRow(browser, "gvType", renamed);
+            Assert.Contains("Deleted successfully.", browser.Post(null, "ibtnDelete", "UpdatePanel1"));
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_AnalysisType WHERE AnalysisTypeName = @p0", renamed));
+            browser.Get("AnalysisType.aspx");
+            Assert.Equal("Please select a record first.", AsyncError(browser, "ibtnDelete", "UpdatePanel1"));
+        }
+
+        [Fact(Skip = ActionLayer)]
+        public void PreventionCategoryForAllStopReasonsIsStoredAsGeneral()
+        {
+            string all = Unique("Measure ");
+            Browser browser = Admin("Action/PreventType.aspx");
+            Assert.Equal("Add", browser.Text("lblOp"));
+            browser.Post(Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
+            Assert.Equal(-1, Db.Scalar("SELECT StopReasonID FROM L_PreventType WHERE PreventTypeName = @p0", all));
+            browser.Post(Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
+            Assert.Contains(">" + all + "</td>", browser.Html);
         }
 
         [Fact]
