@@ -14,7 +14,10 @@ namespace LS.Maintenance
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-
+            if (!Page.IsPostBack)
+            {
+                Session["productNameManager"] = null;
+            }
         }
         /// <summary>
         /// Switches the form to read-only view; DefaultMode is left as it was.
