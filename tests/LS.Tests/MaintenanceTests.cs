@@ -95,7 +95,7 @@ namespace LS.Tests
             Assert.Equal("Added successfully.", browser.Text("lblMessage"));
 
             browser.Post(Values("txtLineName", name.Substring(5)), "imgSearch");
-            Assert.Equal(1, Regex.Matches(browser.Html, "Select\\$\\d+").Count);
+            Assert.Single(Regex.Matches(browser.Html, "Select\\$\\d+"));
             SelectRow(browser, "sgvlineInfo", name);
             browser.Post(null, "imgView");
             Assert.Equal("View", browser.Text("lblFunction"));
@@ -176,7 +176,7 @@ namespace LS.Tests
             NewProduct(name, categoryID);
             Browser browser = Admin("Maintenance/ProductView.aspx");
             browser.Post(Values("txtProductName", name), "imgSearch");
-            Assert.Equal(1, Regex.Matches(browser.Html, "Select\\$\\d+").Count);
+            Assert.Single(Regex.Matches(browser.Html, "Select\\$\\d+"));
             SelectRow(browser, "sgvProductInfo", name);
             Assert.Equal(name, browser.Text("ProductNameLabel"));
             Assert.Contains("<option selected=\"selected\" value=\"" + categoryID + "\">" + category + "</option>", browser.Html);
