@@ -13,12 +13,19 @@ CREATE TABLE L_UserGroup (
     GroupName varchar(50) NOT NULL
 );
 
+CREATE TABLE L_JobTitle (
+    JobTitleID serial PRIMARY KEY,
+    JobTitleName varchar(50) NOT NULL
+);
+
+-- LS is the user type: 1 a user of this system, 0 an account not enabled for it.
 CREATE TABLE L_UserInfo (
     UserID varchar(50) PRIMARY KEY,
     UserName varchar(50) NOT NULL,
     Password varchar(100) NOT NULL,
     GroupID int NOT NULL REFERENCES L_UserGroup,
     DeptID int REFERENCES L_Dept,
+    JobTitleID int REFERENCES L_JobTitle,
     Email varchar(100),
     LS int NOT NULL DEFAULT 1
 );

@@ -3,6 +3,9 @@
 INSERT INTO L_Dept (DeptID, DeptName, ParentID) VALUES (1, 'Production', 0);
 SELECT setval('l_dept_deptid_seq', 1);
 
+INSERT INTO L_JobTitle (JobTitleID, JobTitleName) VALUES (1, 'Engineer'), (2, 'Team Leader'), (3, 'Manager');
+SELECT setval('l_jobtitle_jobtitleid_seq', 3);
+
 INSERT INTO L_UserGroup (GroupID, GroupName) VALUES (1, 'Administrator'), (2, 'Engineer');
 SELECT setval('l_usergroup_groupid_seq', 2);
 

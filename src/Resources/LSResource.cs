@@ -23,6 +23,30 @@ namespace Resources {
             }
         }
 
+        internal static string CLCW0007 {
+            get {
+                return ResourceManager.GetString("CLCW0007", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0008 {
+            get {
+                return ResourceManager.GetString("CLCW0008", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0009 {
+            get {
+                return ResourceManager.GetString("CLCW0009", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0016 {
+            get {
+                return ResourceManager.GetString("CLCW0016", resourceCulture);
+            }
+        }
+
         internal static string CLCW0017 {
             get {
                 return ResourceManager.GetString("CLCW0017", resourceCulture);
@@ -50,6 +74,12 @@ namespace Resources {
         internal static string CLUW0008 {
             get {
                 return ResourceManager.GetString("CLUW0008", resourceCulture);
+            }
+        }
+
+        internal static string CLUW0011 {
+            get {
+                return ResourceManager.GetString("CLUW0011", resourceCulture);
             }
         }
     }

@@ -19,5 +19,20 @@ namespace BusinessLogic.UserManager
         {
             return adapter.GetGroupAuthDetailByGroupID(groupID);
         }
+
+        public UserManagerDAL.L_GroupAuthDataTable GetGroupAuthByGroupID(int groupID)
+        {
+            return adapter.GetGroupAuthByGroupID(groupID);
+        }
+
+        public int DeleteByGroupID(int groupID)
+        {
+            return adapter.DeleteByGroupID(groupID);
+        }
+
+        public int CreateGroupAuth(UserManagerDAL.L_GroupAuthRow row)
+        {
+            return adapter.Insert(row.GroupID, row.AuthID);
+        }
     }
 }
