@@ -34,9 +34,11 @@
                         <tr><td>Department:</td><td><asp:TextBox ID="DeptNameTextBox" runat="server" Text='<%# Bind("DeptName") %>' /></td></tr>
                         <tr><td>Parent:</td><td>
                             <asp:DropDownList ID="DropParentItem" runat="server" DataSourceID="dtsParentDept" DataTextField="DeptName" DataValueField="DeptID" OnDataBound="DropParentItem_DataBound" />
-                            <asp:HiddenField ID="hfParent" runat="server" Value='<%# Bind("ParentID") %>' OnDataBinding="hfParent_DataBinding" /></td></tr>
+                            <asp:HiddenField ID="hfParent" runat="server" Value='<%# Bind("ParentID") %>' /></td></tr>
                     </table>
-                    <asp:Panel ID="pnlDoSumbit" runat="server" OnPreRender="pnlDoSumbit_PreRender">
+                    <%-- Mono runs a control's own DataBinding handler before its Bind sets the value, so the parent is
+                         copied into DropParentItem when this panel binds, after hfParent and DropParentItem. --%>
+                    <asp:Panel ID="pnlDoSumbit" runat="server" OnPreRender="pnlDoSumbit_PreRender" OnDataBinding="hfParent_DataBinding">
                         <asp:Button ID="UpdateButton" runat="server" CommandName="Update" Text="Update" OnClick="UpdateButton_Click" />
                     </asp:Panel>
                 </EditItemTemplate>
