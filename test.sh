@@ -5,7 +5,8 @@ root=$(cd "$(dirname "$0")" && pwd)
 bash "$root/start.sh" --reset
 dotnet build "$root/tests/LS.Tests/LS.Tests.csproj" -nologo -v q
 set +e
-mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: *//')
+mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     "$root/tests/LS.Tests/bin/Debug/net48/LS.Tests.dll" -parallel none "$@" | tee "$root/run/tests.log"
 status=${PIPESTATUS[0]}
 set -e
