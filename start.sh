@@ -5,6 +5,8 @@ set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 run=$root/run
 mkdir -p "$run/mail" "$run/nginx"
+# What this starts must not inherit the descriptor of `flock /tmp/ls-site.lock`, or it holds the lock after the command.
+for fd in /proc/$$/fd/*; do [ "$(readlink "$fd")" = /tmp/ls-site.lock ] && eval "exec ${fd##*/}>&-"; done
 
 stop() {
     for name in nginx fastcgi smtp; do
@@ -38,8 +40,8 @@ rm -rf /tmp/$(whoami)-temp-aspnet-0
 python3 "$root/stubs/smtp/smtp-sink.py" 127.0.0.1 25 "$run/mail" > "$run/smtp.log" 2>&1 &
 echo $! > "$run/smtp.pid"
 
-# Site: fastcgi-mono-server4 behind nginx
-MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 \
+# Site: fastcgi-mono-server4 behind nginx, with the SSO stand-in as a second application at /stubs/sso
+MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$root/src",/stubs/sso:"$root/stubs/sso" /socket=tcp:127.0.0.1:9000 \
     > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
 cat > "$run/nginx/nginx.conf" <<CONF
@@ -60,6 +62,13 @@ http {
         listen 127.0.0.1:8080;
         location / {
             root $root/src;
+            fastcgi_pass 127.0.0.1:9000;
+            include /etc/nginx/fastcgi_params;
+            fastcgi_param PATH_INFO "";
+            fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;
+        }
+        location /stubs/sso/ {
+            root $root;
             fastcgi_pass 127.0.0.1:9000;
             include /etc/nginx/fastcgi_params;
             fastcgi_param PATH_INFO "";

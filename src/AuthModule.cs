@@ -86,6 +86,7 @@ public class AuthModule : IHttpModule
                             context.Response.Write(string.Format("<script type='text/javascript'>alert('{0}');history.back();</script>", "当前用户不允许操作本系统。"));
 
                             ClearResponseCache(context.Response);
+                            context.Response.End();
                             return;
                         }
                     }
@@ -105,6 +106,7 @@ public class AuthModule : IHttpModule
                         context.Response.Write(string.Format("<script type='text/javascript'>alert('{0}');window.location.href='{1}';</script>", "当前用户没有注册本系统，请注册。", pageURL));
 
                         ClearResponseCache(context.Response);
+                        context.Response.End();
                         return;
                     }
                 }

@@ -36,6 +36,7 @@ namespace LS
         protected void ibtnLogout_Click(object sender, ImageClickEventArgs e)
         {
             Session.Clear();
+            FormsAuthentication.SignOut();
             if (Request.Cookies["visitInfo"] != null)
             {
                 HttpCookie objCookie = new HttpCookie("visitInfo");
