@@ -20,9 +20,6 @@ stop() {
 }
 stop
 [ "${1:-}" = stop ] && exit 0
-# The servers started below must not inherit the descriptor of /tmp/ls-site.lock that flock holds for
-# the locked command, or the lock stays held as long as the site runs and every later flock waits.
-for fd in /proc/$$/fd/*; do [ "$(readlink "$fd")" = /tmp/ls-site.lock ] && eval "exec ${fd##*/}>&-"; done
 
 # Database
 service postgresql start >/dev/null
