@@ -92,7 +92,7 @@ namespace LS.Tests
             browser.Post(null, "imgAdd");
             Assert.Equal("Add Line Information", browser.Text("lblFunction"));
             browser.Post(Values("LineNameTextBox", name), "InsertButton");
-            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
+            Assert.Equal("The record was added.", browser.Text("lblMessage"));
 
             browser.Post(Values("txtLineName", name.Substring(5)), "imgSearch");
             Assert.Single(Regex.Matches(browser.Html, "Select\\$\\d+"));
@@ -103,12 +103,12 @@ namespace LS.Tests
 
             browser.Post(null, "imgEdit");
             browser.Post(Values("LineNameTextBox", renamed), "UpdateButton");
-            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
+            Assert.Equal("The changes were saved.", browser.Text("lblMessage"));
             Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM L_LineInfo WHERE LineName = @p0", renamed));
 
             browser.Post(Values("txtLineName", renamed), "imgSearch");
             SelectRow(browser, "sgvlineInfo", renamed);
-            Assert.Contains("Deleted successfully.", browser.Post(null, "imgDelete", "upSgv"));
+            Assert.Contains("The record was deleted.", browser.Post(null, "imgDelete", "upSgv"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_LineInfo WHERE LineName = @p0", renamed));
             browser.Get("Maintenance/LineInfoManager.aspx");
             Assert.Equal("Please select a record to delete.", AsyncError(browser, "imgDelete", "upSgv"));
@@ -121,18 +121,18 @@ namespace LS.Tests
             NewProduct(Unique("Prod "), NewCategory(used));
             Browser browser = Admin("Maintenance/ProductCategoryManager.aspx");
             browser.Post(Values("ProductTypeNameTextBox", name), "InsertButton");
-            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
+            Assert.Equal("The record was added.", browser.Text("lblMessage"));
 
             SelectRow(browser, "sgvProductCategory", name);
             browser.Post(Values("ProductTypeNameTextBox", renamed), "UpdateButton");
-            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
+            Assert.Equal("The changes were saved.", browser.Text("lblMessage"));
             Assert.Contains("InsertButton", browser.Html);
 
             SelectRow(browser, "sgvProductCategory", used);
-            Assert.Equal("This record is in use and cannot be deleted.", AsyncError(browser, "ibtnDelete", "UpdatePanel2"));
+            Assert.Equal("This record is still in use and cannot be deleted.", AsyncError(browser, "ibtnDelete", "UpdatePanel2"));
             browser.Get("Maintenance/ProductCategoryManager.aspx");
             SelectRow(browser, "sgvProductCategory", renamed);
-            Assert.Contains("Deleted successfully.", browser.Post(null, "ibtnDelete", "UpdatePanel2"));
+            Assert.Contains("The record was deleted.", browser.Post(null, "ibtnDelete", "UpdatePanel2"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_ProductType WHERE ProductTypeName = @p0", renamed));
             Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM L_ProductType WHERE ProductTypeName = @p0", used));
         }
@@ -150,7 +150,7 @@ namespace LS.Tests
             browser.Post(null, "btnReloadProductType");
             Assert.Contains("value=\"" + laterID + "\">" + later + "</option>", browser.Html);
             browser.Post(Values("ProductNameTextBox", name, "ddlProductType", categoryID.ToString()), "InsertButton");
-            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
+            Assert.Equal("The record was added.", browser.Text("lblMessage"));
 
             browser.Post(Values("txtProductName", name), "imgSearch");
             SelectRow(browser, "sgvProductInfo", name);
@@ -159,12 +159,12 @@ namespace LS.Tests
             browser.Post(null, "imgEdit");
             Assert.Contains("<option selected=\"selected\" value=\"" + categoryID + "\">", browser.Html);
             browser.Post(Values("ProductNameTextBox", renamed, "ddlProductType", laterID.ToString()), "UpdateButton");
-            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
+            Assert.Equal("The changes were saved.", browser.Text("lblMessage"));
             Assert.Equal(laterID, Db.Scalar("SELECT ProductTypeID FROM L_ProductInfo WHERE ProductName = @p0", renamed));
 
             browser.Post(Values("txtProductName", renamed), "imgSearch");
             SelectRow(browser, "sgvProductInfo", renamed);
-            Assert.Contains("Deleted successfully.", browser.Post(null, "imgDelete", "UpdatePanel2"));
+            Assert.Contains("The record was deleted.", browser.Post(null, "imgDelete", "UpdatePanel2"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_ProductInfo WHERE ProductName = @p0", renamed));
         }
 
@@ -210,7 +210,7 @@ namespace LS.Tests
 
             browser.Get("AnalysisType.aspx");
             SelectRow(browser, "gvType", renamed);
-            Assert.Contains("Deleted successfully.", browser.Post(null, "ibtnDelete", "UpdatePanel1"));
+            Assert.Contains("The record was deleted.", browser.Post(null, "ibtnDelete", "UpdatePanel1"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_AnalysisType WHERE AnalysisTypeName = @p0", renamed));
             browser.Get("AnalysisType.aspx");
             Assert.Equal("Please select a record first.", AsyncError(browser, "ibtnDelete", "UpdatePanel1"));
