@@ -47,10 +47,22 @@ CREATE TABLE L_GroupAuth (
 
 -- Line stops and their steps
 
--- A line stop; CurrState 0 detail fill, 1 team build, 2 work-around, 3 analysis, 4 prevention,
--- 5 effect tracking, 6 finished.
+-- A line stop, created by the production-file import at CurrState 0. CurrState 0 detail fill, 1 team build,
+-- 2 work-around, 3 analysis, 4 prevention, 5 effect tracking, 6 finished. RoundTime (stop to start) and
+-- StopTime (the break-down time, filled in by the user) are minutes. Updater filled in the details at
+-- FillLineStopDetailsInfoTime; TeamLeader built the team. LineID/ProductID are the master data's.
 CREATE TABLE L_StopInfoDetail (
     LineStopID varchar(20) PRIMARY KEY,
+    LineID int,
+    ProductID int,
+    LineStopTime timestamp,
+    LineStartTime timestamp,
+    RoundTime int,
+    StopTime int,
+    DeptID int REFERENCES L_Dept,
+    Updater varchar(50) REFERENCES L_UserInfo,
+    FillLineStopDetailsInfoTime timestamp,
+    TeamLeader varchar(50) REFERENCES L_UserInfo,
     CurrState int NOT NULL DEFAULT 0,
     IsClosed boolean NOT NULL DEFAULT FALSE
 );
@@ -61,7 +73,36 @@ CREATE TABLE L_TaskList (
     LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
     UserID varchar(50) NOT NULL REFERENCES L_UserInfo,
     TaskType int NOT NULL,
-    TaskState int NOT NULL DEFAULT 1
+    TaskState int NOT NULL DEFAULT 1,
+    PRIMARY KEY (LineStopID, UserID, TaskType)
+);
+
+-- The stop reason of a stop with its description; ReasonDo is reset to 0 when the reason changes.
+CREATE TABLE L_StopReasonMemo (
+    LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
+    StopReasonID int NOT NULL,
+    StopReasonMemo text,
+    ReasonDo int NOT NULL DEFAULT 0,
+    PRIMARY KEY (LineStopID, StopReasonID)
+);
+
+-- The suppliers of a supplier-related stop reason (StopReasonTypeID 1).
+CREATE TABLE L_SupplierStopReason (
+    LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
+    StopReasonID int NOT NULL,
+    SupplierID varchar(50) NOT NULL,
+    PRIMARY KEY (LineStopID, StopReasonID, SupplierID)
+);
+
+-- A record of a production file whose line or product is not in the master data.
+CREATE TABLE L_ExceptionRecord (
+    RecordID serial PRIMARY KEY,
+    LineName varchar(100),
+    ProductName varchar(100),
+    LineStopTime timestamp,
+    LineStartTime timestamp,
+    FileName varchar(260),
+    RecordTime timestamp NOT NULL DEFAULT now()
 );
 
 CREATE TABLE L_Prevent (
