@@ -96,11 +96,11 @@ CREATE TABLE L_PreventType (
 -- A line stop, created by the production-file import at CurrState 0. CurrState 0 detail fill, 1 team build,
 -- 2 work-around, 3 analysis, 4 prevention, 5 effect tracking, 6 finished. RoundTime (stop to start) and
 -- StopTime (the break-down time, filled in by the user) are minutes. Updater filled in the details at
--- FillLineStopDetailsInfoTime; TeamLeader built the team. LineID/ProductID are the master data's.
+-- FillLineStopDetailsInfoTime; TeamLeader built the team.
 CREATE TABLE L_StopInfoDetail (
     LineStopID varchar(20) PRIMARY KEY,
-    LineID int,
-    ProductID int,
+    LineID int REFERENCES L_LineInfo,
+    ProductID int REFERENCES L_ProductInfo,
     LineStopTime timestamp,
     LineStartTime timestamp,
     RoundTime int,
@@ -126,7 +126,7 @@ CREATE TABLE L_TaskList (
 -- The stop reason of a stop with its description; ReasonDo is reset to 0 when the reason changes.
 CREATE TABLE L_StopReasonMemo (
     LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
-    StopReasonID int NOT NULL,
+    StopReasonID int NOT NULL REFERENCES L_StopReason,
     StopReasonMemo text,
     ReasonDo int NOT NULL DEFAULT 0,
     PRIMARY KEY (LineStopID, StopReasonID)
@@ -135,8 +135,8 @@ CREATE TABLE L_StopReasonMemo (
 -- The suppliers of a supplier-related stop reason (StopReasonTypeID 1).
 CREATE TABLE L_SupplierStopReason (
     LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
-    StopReasonID int NOT NULL,
-    SupplierID varchar(50) NOT NULL,
+    StopReasonID int NOT NULL REFERENCES L_StopReason,
+    SupplierID varchar(20) NOT NULL,
     PRIMARY KEY (LineStopID, StopReasonID, SupplierID)
 );
 
