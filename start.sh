@@ -58,6 +58,10 @@ http {
     client_max_body_size 20m;
     server {
         listen 127.0.0.1:8080;
+        # The pop-up window script stand-in (stubs/window), served as a plain file.
+        location /stubs/window/ {
+            alias $root/stubs/window/;
+        }
         location / {
             root $root/src;
             fastcgi_pass 127.0.0.1:9000;

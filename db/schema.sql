@@ -151,10 +151,53 @@ CREATE TABLE L_ExceptionRecord (
     RecordTime timestamp NOT NULL DEFAULT now()
 );
 
+-- The work-around of a stop.
+CREATE TABLE L_Round (
+    RoundID serial PRIMARY KEY,
+    LineStopID varchar(20) NOT NULL UNIQUE REFERENCES L_StopInfoDetail,
+    RoundContent text,
+    UpdaterID varchar(50) REFERENCES L_UserInfo,
+    UpdateTime timestamp NOT NULL DEFAULT now()
+);
+
+-- The analysis of a stop reason. A redo adds the next HistoryVersion; State 0 open, then the effect
+-- tracking's verdict: 1 passed, 2 returned.
+CREATE TABLE L_Analysis (
+    AnalysisID serial PRIMARY KEY,
+    LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
+    StopReasonID int NOT NULL,
+    AnalysisContent text,
+    UpdaterID varchar(50) REFERENCES L_UserInfo,
+    HistoryVersion int NOT NULL DEFAULT 1,
+    State int NOT NULL DEFAULT 0,
+    UpdateTime timestamp NOT NULL DEFAULT now()
+);
+
+-- The analysis categories (L_AnalysisType) an analysis is filed under.
+CREATE TABLE L_AnalysisTypeLink (
+    AnalysisID int NOT NULL REFERENCES L_Analysis ON DELETE CASCADE,
+    AnalysisTypeID int NOT NULL,
+    PRIMARY KEY (AnalysisID, AnalysisTypeID)
+);
+
+-- The correction and prevention measure of an analysis; HistoryVersion and State as for the analyses.
 CREATE TABLE L_Prevent (
     PreventID serial PRIMARY KEY,
     LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
-    UpdaterID varchar(50) REFERENCES L_UserInfo
+    StopReasonID int NOT NULL,
+    AnalysisID int NOT NULL REFERENCES L_Analysis,
+    PreventContent text,
+    UpdaterID varchar(50) REFERENCES L_UserInfo,
+    HistoryVersion int NOT NULL DEFAULT 1,
+    State int NOT NULL DEFAULT 0,
+    UpdateTime timestamp NOT NULL DEFAULT now()
+);
+
+-- The prevention categories (L_PreventType) a measure is filed under.
+CREATE TABLE L_PreventTypeLink (
+    PreventID int NOT NULL REFERENCES L_Prevent ON DELETE CASCADE,
+    PreventTypeID int NOT NULL,
+    PRIMARY KEY (PreventID, PreventTypeID)
 );
 
 -- A finish sign-off of a prevention measure; RemindCount counts the overdue reminders sent.
@@ -167,6 +210,33 @@ CREATE TABLE L_FinishedDate (
     Memo text,
     HistoryMemo text,
     RemindCount int NOT NULL DEFAULT 0
+);
+
+-- A file uploaded for a step of a stop (Step 1 detail fill ... 6 effect tracking); Path as the page
+-- stores it, relative to the Attachment folder's page.
+CREATE TABLE L_Attachment (
+    AttachmentID serial PRIMARY KEY,
+    LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
+    StopReasonID int,
+    Step int,
+    Path varchar(400) NOT NULL
+);
+
+-- An effect tracking of a stop: the tracker's memo and whether every item passed.
+CREATE TABLE L_TrackContent (
+    TrackID serial PRIMARY KEY,
+    LineStopID varchar(20) NOT NULL REFERENCES L_StopInfoDetail,
+    UserID varchar(50) REFERENCES L_UserInfo,
+    TrackContent text,
+    IsAgree boolean NOT NULL DEFAULT TRUE,
+    TrackTime timestamp NOT NULL DEFAULT now()
+);
+
+-- The analysis and prevention pairs a tracking judged.
+CREATE TABLE L_TrackDetail (
+    TrackID int NOT NULL REFERENCES L_TrackContent ON DELETE CASCADE,
+    AnalysisID int NOT NULL REFERENCES L_Analysis,
+    PreventID int NOT NULL REFERENCES L_Prevent
 );
 
 -- Reports

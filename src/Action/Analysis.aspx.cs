@@ -829,7 +829,7 @@ namespace LS.Action {
         /// <param name="sender">sender</param>
         /// <param name="e">e</param>
         protected void gvStopReason_PageIndexChanged(object sender, EventArgs e) {
-            this.gvAnalysis.SelectedIndex = -1;
+            this.gvStopReason.SelectedIndex = -1;
             this.initAnalysis();
         }
 

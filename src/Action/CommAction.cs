@@ -7,6 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Collections.Generic;
 using BusinessLogic.Action;
+using BusinessLogic.UserManager;
 using LS.WebReference;
 using Utility.Tools;
 

@@ -65,6 +65,11 @@ namespace LS.Action
                     int.TryParse(Request.QueryString["state"], out nowState);
                 }
                 CommAction.RegisterView(this.Page, "gvPrevent.SelectedValue", false);
+                // The reminder mail's link opens the finish sign-off of its stop.
+                if (Request.QueryString["openFinished"] == "1")
+                {
+                    CommAction.OpenFinished(this.Page, Request.QueryString["lineStopID"], true);
+                }
             } // 结束第一次
 
             //重建多选框的按钮信息

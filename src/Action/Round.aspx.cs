@@ -447,7 +447,7 @@ namespace LS.Action
         }
         protected void btnViewAttach_PreRender(object sender, EventArgs e)
         {
-            Attachment objAttachment = new Attachment();
+            BusinessLogic.Action.Attachment objAttachment = new BusinessLogic.Action.Attachment();
             ((Button)sender).Enabled = objAttachment.CheckHaveAttach(gvRound.SelectedValue.ToString(), null, null);
         }
 

@@ -17,6 +17,108 @@ namespace Resources {
             }
         }
 
+        internal static string CLAE0001 {
+            get {
+                return ResourceManager.GetString("CLAE0001", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0002 {
+            get {
+                return ResourceManager.GetString("CLAE0002", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0003 {
+            get {
+                return ResourceManager.GetString("CLAE0003", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0005 {
+            get {
+                return ResourceManager.GetString("CLAE0005", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0006 {
+            get {
+                return ResourceManager.GetString("CLAE0006", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0007 {
+            get {
+                return ResourceManager.GetString("CLAE0007", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0008 {
+            get {
+                return ResourceManager.GetString("CLAE0008", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0009 {
+            get {
+                return ResourceManager.GetString("CLAE0009", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0010 {
+            get {
+                return ResourceManager.GetString("CLAE0010", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0011 {
+            get {
+                return ResourceManager.GetString("CLAE0011", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0012 {
+            get {
+                return ResourceManager.GetString("CLAE0012", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0013 {
+            get {
+                return ResourceManager.GetString("CLAE0013", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0014 {
+            get {
+                return ResourceManager.GetString("CLAE0014", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0016 {
+            get {
+                return ResourceManager.GetString("CLAE0016", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0018 {
+            get {
+                return ResourceManager.GetString("CLAE0018", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0019 {
+            get {
+                return ResourceManager.GetString("CLAE0019", resourceCulture);
+            }
+        }
+
+        internal static string CLAE0020 {
+            get {
+                return ResourceManager.GetString("CLAE0020", resourceCulture);
+            }
+        }
+
         internal static string CLCW0005 {
             get {
                 return ResourceManager.GetString("CLCW0005", resourceCulture);
@@ -32,6 +134,60 @@ namespace Resources {
         internal static string CLCW0019 {
             get {
                 return ResourceManager.GetString("CLCW0019", resourceCulture);
+            }
+        }
+
+        internal static string CLFE0003 {
+            get {
+                return ResourceManager.GetString("CLFE0003", resourceCulture);
+            }
+        }
+
+        internal static string CLFE0004 {
+            get {
+                return ResourceManager.GetString("CLFE0004", resourceCulture);
+            }
+        }
+
+        internal static string CLFE0005 {
+            get {
+                return ResourceManager.GetString("CLFE0005", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0002 {
+            get {
+                return ResourceManager.GetString("CLFW0002", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0003 {
+            get {
+                return ResourceManager.GetString("CLFW0003", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0004 {
+            get {
+                return ResourceManager.GetString("CLFW0004", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0007 {
+            get {
+                return ResourceManager.GetString("CLFW0007", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0008 {
+            get {
+                return ResourceManager.GetString("CLFW0008", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0017 {
+            get {
+                return ResourceManager.GetString("CLFW0017", resourceCulture);
             }
         }
 

@@ -1,3 +1,8 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 
 namespace Utility
@@ -10,10 +15,33 @@ namespace Utility
     }
 
     /// <summary>
-    /// The site's grid.
+    /// The site's grid. It gives the page's script a global object named after its ID whose
+    /// SelectedValue is the selected row's key, or null (used by View_Attachment()).
     /// </summary>
     public class SmartGridView : GridView
     {
+        private static readonly FieldInfo KeyPropertyCache = typeof(GridView).GetField("cachedKeyProperties", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        /// <summary>
+        /// Mono's GridView keeps the data-key property descriptors of the first table it bound: they
+        /// are cleared here so that each binding reads the keys of its own rows.
+        /// </summary>
+        protected override int CreateChildControls(IEnumerable dataSource, bool dataBinding)
+        {
+            if (KeyPropertyCache != null)
+            {
+                KeyPropertyCache.SetValue(this, null);
+            }
+            return base.CreateChildControls(dataSource, dataBinding);
+        }
+
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            object value = SelectedIndex < 0 ? null : SelectedValue;
+            string script = "var " + ID + " = { SelectedValue: " + (value == null ? "null" : "'" + HttpUtility.JavaScriptStringEncode(value.ToString()) + "'") + " };";
+            ScriptManager.RegisterStartupScript(this, typeof(SmartGridView), ClientID, script, true);
+        }
     }
 
     /// <summary>
