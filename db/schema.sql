@@ -113,6 +113,12 @@ CREATE TABLE L_StopInfoDetail (
     IsClosed boolean NOT NULL DEFAULT FALSE
 );
 
+-- The task types (team roles) of L_TaskList.
+CREATE TABLE L_TaskType (
+    TaskType int PRIMARY KEY,
+    TaskTypeName varchar(50) NOT NULL
+);
+
 -- A member's task on a stop: TaskType 2 team leader, 3 work-around, 4 analysis, 5 prevention,
 -- 6 effect tracking; TaskState 1 to fill, 2 to edit again.
 CREATE TABLE L_TaskList (

@@ -56,4 +56,7 @@ SELECT setval('l_stopreason_stopreasonid_seq', 5);
 
 -- Line stops and their steps
 
+INSERT INTO L_TaskType (TaskType, TaskTypeName) VALUES
+    (2, 'Team Leader'), (3, 'Work Around'), (4, 'Reason Analysis'), (5, 'Prevent Measure'), (6, 'Effect Track');
+
 -- Reports
