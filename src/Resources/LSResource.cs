@@ -35,6 +35,126 @@ namespace Resources {
             }
         }
 
+        internal static string CLFE0001 {
+            get {
+                return ResourceManager.GetString("CLFE0001", resourceCulture);
+            }
+        }
+
+        internal static string CLFE0002 {
+            get {
+                return ResourceManager.GetString("CLFE0002", resourceCulture);
+            }
+        }
+
+        internal static string CLFE0003 {
+            get {
+                return ResourceManager.GetString("CLFE0003", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0001 {
+            get {
+                return ResourceManager.GetString("CLFW0001", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0002 {
+            get {
+                return ResourceManager.GetString("CLFW0002", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0003 {
+            get {
+                return ResourceManager.GetString("CLFW0003", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0004 {
+            get {
+                return ResourceManager.GetString("CLFW0004", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0005 {
+            get {
+                return ResourceManager.GetString("CLFW0005", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0006 {
+            get {
+                return ResourceManager.GetString("CLFW0006", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0007 {
+            get {
+                return ResourceManager.GetString("CLFW0007", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0008 {
+            get {
+                return ResourceManager.GetString("CLFW0008", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0009 {
+            get {
+                return ResourceManager.GetString("CLFW0009", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0010 {
+            get {
+                return ResourceManager.GetString("CLFW0010", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0011 {
+            get {
+                return ResourceManager.GetString("CLFW0011", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0012 {
+            get {
+                return ResourceManager.GetString("CLFW0012", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0013 {
+            get {
+                return ResourceManager.GetString("CLFW0013", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0014 {
+            get {
+                return ResourceManager.GetString("CLFW0014", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0015 {
+            get {
+                return ResourceManager.GetString("CLFW0015", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0016 {
+            get {
+                return ResourceManager.GetString("CLFW0016", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0018 {
+            get {
+                return ResourceManager.GetString("CLFW0018", resourceCulture);
+            }
+        }
+
         internal static string CLUW0003 {
             get {
                 return ResourceManager.GetString("CLUW0003", resourceCulture);
