@@ -59,6 +59,15 @@ namespace LS.Tests
             return browser.Post(new Dictionary<string, string> { { "__EVENTTARGET", name }, { "__EVENTARGUMENT", argument } }, null);
         }
 
+        /// <summary>
+        /// A message thrown in a partial postback reaches the user as the async error, or (under Mono,
+        /// where AuthModule sees the error first) on the error page the postback is redirected to.
+        /// </summary>
+        public static void AssertShown(Browser browser, string html, string message)
+        {
+            Assert.True(html.Contains("|error|500|" + message + "|") || browser.Text("lblDetailError") == message, message + " not shown");
+        }
+
         private static bool WasRead(string file)
         {
             return !File.Exists(Path.Combine(Folder, file)) && Directory.GetFiles(Path.Combine(Folder, "Read"), "*-" + file).Length == 1;
@@ -127,10 +136,9 @@ namespace LS.Tests
             Assert.Single(Regex.Matches(html, "Nowhere " + tag));
             Assert.Contains("Other " + tag, html);
 
-            html = browser.Post(null, "imgDelete", "UpdatePanel1");
-            Assert.Contains("|error|500|Please select a record first.|", html);
-
             browser.Get("AutoReadFile/ExceptionRecord.aspx");
+            AssertShown(browser, browser.Post(null, "imgDelete", "UpdatePanel1"), "Please select a record first.");
+
             browser.Post(new Dictionary<string, string> { { "txtLineName", "Nowhere " + tag }, { "txtProductName", "Other " + tag } }, "imgSearch");
             GridCommand(browser, "sgvExceptionRecord", "Select$0");
             html = browser.Post(null, "imgDelete");
