@@ -13,12 +13,19 @@ CREATE TABLE L_UserGroup (
     GroupName varchar(50) NOT NULL
 );
 
+CREATE TABLE L_JobTitle (
+    JobTitleID serial PRIMARY KEY,
+    JobTitleName varchar(50) NOT NULL
+);
+
+-- LS is the user type: 1 a user of this system, 0 an account not enabled for it.
 CREATE TABLE L_UserInfo (
     UserID varchar(50) PRIMARY KEY,
     UserName varchar(50) NOT NULL,
     Password varchar(100) NOT NULL,
     GroupID int NOT NULL REFERENCES L_UserGroup,
     DeptID int REFERENCES L_Dept,
+    JobTitleID int REFERENCES L_JobTitle,
     Email varchar(100),
     LS int NOT NULL DEFAULT 1
 );
@@ -111,6 +118,12 @@ CREATE TABLE L_StopInfoDetail (
     TeamLeader varchar(50) REFERENCES L_UserInfo,
     CurrState int NOT NULL DEFAULT 0,
     IsClosed boolean NOT NULL DEFAULT FALSE
+);
+
+-- The task types (team roles) of L_TaskList.
+CREATE TABLE L_TaskType (
+    TaskType int PRIMARY KEY,
+    TaskTypeName varchar(50) NOT NULL
 );
 
 -- A member's task on a stop: TaskType 2 team leader, 3 work-around, 4 analysis, 5 prevention,

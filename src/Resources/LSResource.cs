@@ -125,6 +125,30 @@ namespace Resources {
             }
         }
 
+        internal static string CLCW0007 {
+            get {
+                return ResourceManager.GetString("CLCW0007", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0008 {
+            get {
+                return ResourceManager.GetString("CLCW0008", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0009 {
+            get {
+                return ResourceManager.GetString("CLCW0009", resourceCulture);
+            }
+        }
+
+        internal static string CLCW0016 {
+            get {
+                return ResourceManager.GetString("CLCW0016", resourceCulture);
+            }
+        }
+
         internal static string CLCW0017 {
             get {
                 return ResourceManager.GetString("CLCW0017", resourceCulture);
@@ -134,6 +158,18 @@ namespace Resources {
         internal static string CLCW0019 {
             get {
                 return ResourceManager.GetString("CLCW0019", resourceCulture);
+            }
+        }
+
+        internal static string CLFE0001 {
+            get {
+                return ResourceManager.GetString("CLFE0001", resourceCulture);
+            }
+        }
+
+        internal static string CLFE0002 {
+            get {
+                return ResourceManager.GetString("CLFE0002", resourceCulture);
             }
         }
 
@@ -155,6 +191,12 @@ namespace Resources {
             }
         }
 
+        internal static string CLFW0001 {
+            get {
+                return ResourceManager.GetString("CLFW0001", resourceCulture);
+            }
+        }
+
         internal static string CLFW0002 {
             get {
                 return ResourceManager.GetString("CLFW0002", resourceCulture);
@@ -173,6 +215,18 @@ namespace Resources {
             }
         }
 
+        internal static string CLFW0005 {
+            get {
+                return ResourceManager.GetString("CLFW0005", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0006 {
+            get {
+                return ResourceManager.GetString("CLFW0006", resourceCulture);
+            }
+        }
+
         internal static string CLFW0007 {
             get {
                 return ResourceManager.GetString("CLFW0007", resourceCulture);
@@ -185,9 +239,105 @@ namespace Resources {
             }
         }
 
+        internal static string CLFW0009 {
+            get {
+                return ResourceManager.GetString("CLFW0009", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0010 {
+            get {
+                return ResourceManager.GetString("CLFW0010", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0011 {
+            get {
+                return ResourceManager.GetString("CLFW0011", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0012 {
+            get {
+                return ResourceManager.GetString("CLFW0012", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0013 {
+            get {
+                return ResourceManager.GetString("CLFW0013", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0014 {
+            get {
+                return ResourceManager.GetString("CLFW0014", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0015 {
+            get {
+                return ResourceManager.GetString("CLFW0015", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0016 {
+            get {
+                return ResourceManager.GetString("CLFW0016", resourceCulture);
+            }
+        }
+
         internal static string CLFW0017 {
             get {
                 return ResourceManager.GetString("CLFW0017", resourceCulture);
+            }
+        }
+
+        internal static string CLFW0018 {
+            get {
+                return ResourceManager.GetString("CLFW0018", resourceCulture);
+            }
+        }
+
+        internal static string CLME0003 {
+            get {
+                return ResourceManager.GetString("CLME0003", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0001 {
+            get {
+                return ResourceManager.GetString("CLMI0001", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0002 {
+            get {
+                return ResourceManager.GetString("CLMI0002", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0003 {
+            get {
+                return ResourceManager.GetString("CLMI0003", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0004 {
+            get {
+                return ResourceManager.GetString("CLMI0004", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0005 {
+            get {
+                return ResourceManager.GetString("CLMI0005", resourceCulture);
+            }
+        }
+
+        internal static string CLMI0006 {
+            get {
+                return ResourceManager.GetString("CLMI0006", resourceCulture);
             }
         }
 
@@ -206,6 +356,12 @@ namespace Resources {
         internal static string CLUW0008 {
             get {
                 return ResourceManager.GetString("CLUW0008", resourceCulture);
+            }
+        }
+
+        internal static string CLUW0011 {
+            get {
+                return ResourceManager.GetString("CLUW0011", resourceCulture);
             }
         }
     }
