@@ -46,7 +46,7 @@
     <asp:UpdatePanel ID="UpdatePanel3" runat="server">
         <ContentTemplate>
             <h3><asp:Label ID="lblRound" runat="server" /></h3>
-            <asp:FormView ID="fvRound" runat="server" DataSourceID="dtsfvRound" DefaultMode="Insert"
+            <asp:FormView ID="fvRound" runat="server" DataSourceID="dtsfvRound" DefaultMode="Insert" Visible="false"
                 OnPreRender="fvRound_PreRender" OnPageIndexChanging="fvRound_PageIndexChanging">
                 <InsertItemTemplate>
                     Line Stop ID: <asp:Label ID="lblLineStopID" runat="server" Text='<%# Bind("LineStopID") %>' /><br />
