@@ -152,6 +152,7 @@ namespace LS.Tests
             Browser worker = Steps.As(stop.Worker, "Action/Round.aspx?lineStopID=" + stop.ID);
             Assert.Contains("Fill Work Around", worker.Html);
             Steps.Select(worker, "gvRound");
+            Assert.Contains("var gvRound = { SelectedValue: '" + stop.ID + "' };", worker.Html);
             worker.Post(Steps.Values("RoundContentTextBox", "restarted the belt"), "InsertButton");
             Assert.Equal("Saved successfully.", worker.Text("lblMessage"));
             Assert.Contains("Attachment.aspx?lineStopID=" + stop.ID + "&step=3&state=1", worker.Html);
@@ -308,6 +309,9 @@ namespace LS.Tests
             user.Get("Attachment/Attachment.aspx?lineStopID=" + stop.ID + "&state=2");
             Assert.Matches("LinkButton2\" class=\"aspNetDisabled\"", user.Html);
             Assert.Matches("LinkButton3\" href=", user.Html);
+            user.Post(Steps.Values("__EVENTTARGET", Regex.Match(user.Html, "__doPostBack\\(&#39;([^&]*\\$LinkButton3)&#39;").Groups[1].Value), null);
+            Assert.Contains(">report.txt</option>", user.Html);
+            Assert.DoesNotContain("bteDel", user.Html);
             user.Get("Attachment/Attachment.aspx?lineStopID=" + stop.ID + "&step=3&state=1");
             string value = "~/Attachment/" + stop.ID + "/3/report.txt";
             Assert.Contains("value=\"" + value + "\">report.txt</option>", user.Html);
