@@ -420,8 +420,8 @@ namespace LS.DetailFill
                                     // without Complete.
                                     if (lbSupplier.Items.Count == 0)
                                     {
-                                        string strresult = Resources.LSResource.CLFW0006;
-                                        ShowResult(strresult);
+                                        string strsupplierresult = Resources.LSResource.CLFW0006;
+                                        ShowResult(strsupplierresult);
                                         return;
                                     }
                                     for (int i = 0; i < lbSupplier.Items.Count; i++)
@@ -540,8 +540,8 @@ namespace LS.DetailFill
                                 // rollback and supplier deletion above are undone as well.
                                 if (lbSupplier.Items.Count == 0)
                                 {
-                                    string strresult = Resources.LSResource.CLFW0006;
-                                    ShowResult(strresult);
+                                    string strsupplierresult = Resources.LSResource.CLFW0006;
+                                    ShowResult(strsupplierresult);
                                     return;
                                 }
                                 CleanResult();
@@ -565,7 +565,7 @@ namespace LS.DetailFill
                             }
                             sendModifyEmail(this.ViewState["linestopid"].ToString(), txtUpdater.Text);
                             //if new teamleader and old teamlader are not the same then Update Tasklist tasktype=2
-                            if (detailOperate.GetTaskListByLIDTaskType(this.ViewState["linestopid"].ToString(), 2).Rows[0]["UserID"].ToString() != txtTeamLeader.Text)
+                            if (detailOperate.GetTaskListByLIDTaskType(this.ViewState["linestopid"].ToString(), 2).Rows[0]["UserID"].ToString() != Session["strTeamLeaderid"].ToString())
                             {
                                 detailOperate.DeleteTaskList(this.ViewState["linestopid"].ToString(), 2);
                                 // The new team leader ID comes from the session, set by

@@ -85,6 +85,10 @@ namespace LS.Tests
                 + " WHERE s.LineStopID = @p0 AND s.CurrState = 0 AND NOT s.IsClosed AND l.LineName = @p1 AND p.ProductName = @p2 AND s.LineStopTime = '2024-05-01 08:00'", first, names[0], names[1]));
             Assert.Equal(10L, Db.Scalar("SELECT RoundTime::bigint FROM L_StopInfoDetail WHERE LineStopID = @p0 AND CurrState = 0", second));
             Assert.True(WasRead(file));
+            Browser browser = new Browser();
+            browser.LogIn("admin", "admin");
+            browser.Get("DetailFill/DetailFill.aspx");
+            Assert.Contains(first, browser.Post(DetailFillTests.Values("txtSearch", first), "imgSearch"));
 
             Drop(names[0] + "," + names[1] + ",2024-05-02 08:00,2024-05-02 08:30");
             WaitFor("SELECT 1 FROM L_StopInfoDetail WHERE LineStopID = @p0 AND RoundTime = 30", Today + (n + 2).ToString("00"));

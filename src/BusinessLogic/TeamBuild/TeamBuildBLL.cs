@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Data;
 using BusinessLogic.DetailFill;
+using DataAccess.DetailFill;
 using DataAccess.DetailFill.DetailFillDALTableAdapters;
 using DataAccess.TeamBuild.TeamBuildDALTableAdapters;
 
@@ -36,12 +37,12 @@ namespace BusinessLogic.TeamBuild
         /// The user's stops as team leader: "add" those waiting for their team (CurrState 1),
         /// "modify" those with a team and not finished.
         /// </summary>
-        public DataTable GetTeamList(string actionType, string userID)
+        public DetailFillDAL.StopInfoDetailReportDataTable GetTeamList(string actionType, string userID)
         {
             return GetTeamListByID(actionType, userID, null);
         }
 
-        public DataTable GetTeamListByID(string actionType, string userID, string lineStopID)
+        public DetailFillDAL.StopInfoDetailReportDataTable GetTeamListByID(string actionType, string userID, string lineStopID)
         {
             if (actionType == "modify")
             {

@@ -70,7 +70,7 @@ namespace DataAccess.DetailFill.DetailFillDALTableAdapters
         public DetailFillDAL.StopInfoDetailReportDataTable GetRecentReports(int? recentlyDay, bool newestFirst)
         {
             return DBHelper.Fill(new DetailFillDAL.StopInfoDetailReportDataTable(), Select
-                + "WHERE @p0::int IS NULL OR s.LineStopTime >= now() - make_interval(days => @p0::int) ORDER BY s.LineStopTime " + (newestFirst ? "DESC" : "ASC") + ", s.LineStopID",
+                + "WHERE @p0::int IS NULL OR s.LineStopTime >= now() - make_interval(days => @p0::int) ORDER BY s.LineStopTime " + (newestFirst ? "DESC" : "ASC") + " NULLS LAST, s.LineStopID",
                 recentlyDay);
         }
 

@@ -1,4 +1,5 @@
 using System.Data;
+using DataAccess.DetailFill;
 
 namespace DataAccess.TeamBuild.TeamBuildDALTableAdapters
 {
@@ -8,9 +9,9 @@ namespace DataAccess.TeamBuild.TeamBuildDALTableAdapters
         /// The open stops at CurrState minState..maxState whose team leader (task type 2) is the
         /// user, whose ID contains lineStopID (null: any).
         /// </summary>
-        public DataTable GetTeamList(string userID, int minState, int maxState, string lineStopID)
+        public DetailFillDAL.StopInfoDetailReportDataTable GetTeamList(string userID, int minState, int maxState, string lineStopID)
         {
-            return DBHelper.Fill("SELECT s.LineStopID, l.LineName, p.ProductName, s.LineStopTime, s.LineStartTime, s.RoundTime, s.StopTime, s.CurrState"
+            return DBHelper.Fill(new DetailFillDAL.StopInfoDetailReportDataTable(), "SELECT s.LineStopID, l.LineName, p.ProductName, s.LineStopTime, s.LineStartTime, s.RoundTime, s.StopTime, s.CurrState"
                 + " FROM L_StopInfoDetail s LEFT JOIN L_LineInfo l ON l.LineID = s.LineID LEFT JOIN L_ProductInfo p ON p.ProductID = s.ProductID"
                 + " WHERE s.IsClosed = FALSE AND s.CurrState BETWEEN @p1 AND @p2 AND s.LineStopID ILIKE @p3"
                 + " AND EXISTS (SELECT 1 FROM L_TaskList t WHERE t.LineStopID = s.LineStopID AND t.TaskType = 2 AND t.UserID = @p0) ORDER BY s.LineStopID",
