@@ -1,3 +1,8 @@
+using System;
+using System.Collections;
+using System.Reflection;
+using System.Web;
+using System.Web.UI;
 using System.Web.UI.WebControls;
 
 namespace Utility
@@ -10,24 +15,32 @@ namespace Utility
     }
 
     /// <summary>
-    /// The site's grid.
+    /// The site's grid. It gives the page's script a global object named after its ID whose
+    /// SelectedValue is the selected row's key, or null (used by View_Attachment()).
     /// </summary>
     public class SmartGridView : GridView
     {
-        private static readonly System.Reflection.FieldInfo CachedKeyProperties = typeof(GridView).GetField("cachedKeyProperties",
-            System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+        private static readonly FieldInfo KeyPropertyCache = typeof(GridView).GetField("cachedKeyProperties", BindingFlags.Instance | BindingFlags.NonPublic);
 
         /// <summary>
-        /// Mono's GridView keeps the DataKeyNames descriptors of the table it bound first, and a bind
-        /// to another table in the same request fails on them: they are dropped before each row.
+        /// Mono's GridView keeps the data-key property descriptors of the first table it bound: they
+        /// are cleared here so that each binding reads the keys of its own rows.
         /// </summary>
-        protected override GridViewRow CreateRow(int rowIndex, int dataSourceIndex, DataControlRowType rowType, DataControlRowState rowState)
+        protected override int CreateChildControls(IEnumerable dataSource, bool dataBinding)
         {
-            if (CachedKeyProperties != null)
+            if (KeyPropertyCache != null)
             {
-                CachedKeyProperties.SetValue(this, null);
+                KeyPropertyCache.SetValue(this, null);
             }
-            return base.CreateRow(rowIndex, dataSourceIndex, rowType, rowState);
+            return base.CreateChildControls(dataSource, dataBinding);
+        }
+
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            object value = SelectedIndex < 0 ? null : SelectedValue;
+            string script = "var " + ID + " = { SelectedValue: " + (value == null ? "null" : "'" + HttpUtility.JavaScriptStringEncode(value.ToString()) + "'") + " };";
+            ScriptManager.RegisterStartupScript(this, typeof(SmartGridView), ClientID, script, true);
         }
     }
 
