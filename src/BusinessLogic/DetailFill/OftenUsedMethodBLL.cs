@@ -1,4 +1,3 @@
-using System.Web.UI;
 using System.Web.UI.WebControls;
 using Utility;
 
@@ -76,15 +75,12 @@ namespace BusinessLogic.DetailFill
 
         /// <summary>
         /// Shows the view-attachment button only while a stop is selected, wired to the page's
-        /// View_Attachment() (CommAction.RegisterView), which reads the client value
-        /// "&lt;grid ID&gt;.SelectedValue": that value is written here.
+        /// View_Attachment() (CommAction.RegisterView), which reads the grid's client SelectedValue.
         /// </summary>
         public void SetViewAttachmentButton(Button btn, SmartGridView sgv)
         {
             btn.Visible = sgv.SelectedValue != null;
             btn.OnClientClick = "return View_Attachment();";
-            string value = sgv.SelectedValue == null ? "null" : "'" + sgv.SelectedValue.ToString().Replace("'", "\\'") + "'";
-            ScriptManager.RegisterStartupScript(btn, typeof(OftenUsedMethodBLL), "selected" + sgv.ID, "window." + sgv.ID + " = { SelectedValue: " + value + " };", true);
         }
     }
 }
