@@ -208,6 +208,8 @@ namespace LS.Tests
             Db.Scalar("UPDATE L_StopInfoDetail SET LineStopTime = now() WHERE LineStopID = @p0", id);
             Browser browser = new Browser();
             browser.LogIn("admin", "admin");
+            browser.Get("DetailFill/DetailFill.aspx");
+            Assert.Matches("imgBreakDownTime\"[^>]*BreakDownTimeManager.aspx", browser.Html);
             browser.Get("DetailFill/BreakDownTimeManager.aspx");
             browser.Post(Values("txtRecentlyDay", "1"), "imgSearch");
             ImportTests.GridCommand(browser, "sgvReportTask", "Select$0");
