@@ -5,10 +5,6 @@ set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 run=$root/run
 mkdir -p "$run/mail" "$run/nginx"
-# The site outlives the command that holds /tmp/ls-site.lock: its processes must not inherit that lock.
-for fd in /proc/$$/fd/*; do
-    if [ "$(readlink "$fd")" = /tmp/ls-site.lock ]; then eval "exec ${fd##*/}>&-"; fi
-done
 
 stop() {
     for name in nginx fastcgi smtp supplier; do

@@ -67,11 +67,11 @@
                 </SelectParameters>
                 <InsertParameters>
                     <asp:Parameter Name="typeName" Type="String" />
-                    <asp:Parameter Name="stopReasonID" Type="Int32" />
+                    <asp:Parameter Name="stopReasonID" Type="String" />
                 </InsertParameters>
                 <UpdateParameters>
                     <asp:Parameter Name="typeName" Type="String" />
-                    <asp:Parameter Name="stopReasonID" Type="Int32" />
+                    <asp:Parameter Name="stopReasonID" Type="String" />
                     <asp:Parameter Name="typeID" Type="Int32" />
                 </UpdateParameters>
             </cc1:DataTableSource>

@@ -10,6 +10,10 @@ namespace LS.Tests
     /// prevention categories, and the AutoComplete service.</summary>
     public class MaintenanceTests
     {
+        /// <summary>AnalysisType and PreventType call LS.Action.CommAction.DoSumbit (the action steps' layer): their
+        /// code-behind stays out of the build (LS.csproj) until that layer builds; then drop that line and this Skip.</summary>
+        private const string ActionLayer = "needs the action steps' CommAction in the build";
+
         private static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
@@ -33,12 +37,32 @@ namespace LS.Tests
             return values;
         }
 
-        /// <summary>Clicks the Select link of the grid row that shows text.</summary>
+        /// <summary>Clicks the Select link of the grid row that shows text, paging the grid until found.</summary>
         private static string SelectRow(Browser browser, string grid, string text)
         {
-            Match row = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*" + grid + ")&#39;,&#39;(Select\\$\\d+)&#39;\\)[^<]*</a></td><td>" + Regex.Escape(text) + "</td>");
-            Assert.True(row.Success, "no row " + text);
-            return browser.Post(Values("__EVENTTARGET", row.Groups[1].Value, "__EVENTARGUMENT", row.Groups[2].Value), null);
+            for (int page = 1; page < 50; page++)
+            {
+                Match row = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*" + grid + ")&#39;,&#39;(Select\\$\\d+)&#39;\\)[^<]*</a></td><td>" + Regex.Escape(text) + "</td>");
+                if (row.Success)
+                {
+                    return browser.Post(Values("__EVENTTARGET", row.Groups[1].Value, "__EVENTARGUMENT", row.Groups[2].Value), null);
+                }
+                Match pager = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*" + grid + ")&#39;,&#39;Page\\$" + page + "&#39;\\)");
+                if (pager.Success)
+                {
+                    browser.Post(Values("__EVENTTARGET", pager.Groups[1].Value, "__EVENTARGUMENT", "Page$" + page), null);
+                }
+            }
+            throw new Exception("no row " + text);
+        }
+
+        /// <summary>Clicks a button whose handler throws, in a partial postback of the panel; returns
+        /// the message the error page shows.</summary>
+        private static string AsyncError(Browser browser, string button, string panel)
+        {
+            browser.Post(null, button, panel);
+            Assert.Contains("/ErrorMessage.aspx", browser.Url);
+            return browser.Text("lblDetailError");
         }
 
         /// <summary>Calls a method of Maintenance/AutoComplete.asmx as the page script does (JSON).</summary>
@@ -86,7 +110,8 @@ namespace LS.Tests
             SelectRow(browser, "sgvlineInfo", renamed);
             Assert.Contains("Deleted successfully.", browser.Post(null, "imgDelete", "upSgv"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_LineInfo WHERE LineName = @p0", renamed));
-            Assert.Contains("|error|500|Please select a record to delete.|", browser.Post(null, "imgDelete", "upSgv"));
+            browser.Get("Maintenance/LineInfoManager.aspx");
+            Assert.Equal("Please select a record to delete.", AsyncError(browser, "imgDelete", "upSgv"));
         }
 
         [Fact]
@@ -104,7 +129,7 @@ namespace LS.Tests
             Assert.Contains("InsertButton", browser.Html);
 
             SelectRow(browser, "sgvProductCategory", used);
-            Assert.Contains("|error|500|This record is in use and cannot be deleted.|", browser.Post(null, "ibtnDelete", "UpdatePanel2"));
+            Assert.Equal("This record is in use and cannot be deleted.", AsyncError(browser, "ibtnDelete", "UpdatePanel2"));
             browser.Get("Maintenance/ProductCategoryManager.aspx");
             SelectRow(browser, "sgvProductCategory", renamed);
             Assert.Contains("Deleted successfully.", browser.Post(null, "ibtnDelete", "UpdatePanel2"));
@@ -123,7 +148,7 @@ namespace LS.Tests
             int laterID = NewCategory(later);
             Assert.DoesNotContain(later, browser.Html);
             browser.Post(null, "btnReloadProductType");
-            Assert.Contains("<option value=\"" + laterID + "\">" + later + "</option>", browser.Html);
+            Assert.Contains("value=\"" + laterID + "\">" + later + "</option>", browser.Html);
             browser.Post(Values("ProductNameTextBox", name, "ddlProductType", categoryID.ToString()), "InsertButton");
             Assert.Equal("Added successfully.", browser.Text("lblMessage"));
 
@@ -155,6 +180,52 @@ namespace LS.Tests
             SelectRow(browser, "sgvProductInfo", name);
             Assert.Equal(name, browser.Text("ProductNameLabel"));
             Assert.Contains("<option selected=\"selected\" value=\"" + categoryID + "\">" + category + "</option>", browser.Html);
+        }
+
+        [Fact(Skip = ActionLayer)]
+        public void AnalysisCategoriesAreFilteredByStopReasonAddedEditedAndDeleted()
+        {
+            string one = Unique("Cause "), all = Unique("Cause "), renamed = Unique("Cause ");
+            Browser browser = Admin("AnalysisType.aspx");
+            Assert.Equal("Add", browser.Text("lblOp"));
+            browser.Post(Values("TypeNameTextBox", one, "fvType$ddlStopName", "3"), "InsertButton");
+            Assert.Equal("Saved successfully.", browser.Text("lblMessage"));
+            browser.Post(Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
+            Assert.Equal(-1, Db.Scalar("SELECT StopReasonID FROM L_AnalysisType WHERE AnalysisTypeName = @p0", all));
+
+            browser.Post(Values("__EVENTTARGET", browser.Name("ctl00$ContentPlaceHolder1$ddlStopName"), "ctl00$ContentPlaceHolder1$ddlStopName", "3"), null);
+            Assert.Contains(">" + one + "</td>", browser.Html);
+            Assert.DoesNotContain(all, browser.Html);
+            browser.Post(Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
+            Assert.Matches(">" + all + "</td><td>\\s*<span id=\"[^\"]*lblSN[^\"]*\">All</span>", browser.Html);
+            Assert.DoesNotContain(one, browser.Html);
+
+            SelectRow(browser, "gvType", all);
+            Assert.Equal("Edit", browser.Text("lblOp"));
+            Assert.Contains("<option selected=\"selected\" value=\"\">All</option>", browser.Html);
+            browser.Post(Values("TypeNameTextBox", renamed, "fvType$ddlStopName", "4"), "UpdateButton");
+            Assert.Equal("Modified successfully.", browser.Text("lblMessage"));
+            Assert.Equal("Add", browser.Text("lblOp"));
+            Assert.Equal(4, Db.Scalar("SELECT StopReasonID FROM L_AnalysisType WHERE AnalysisTypeName = @p0", renamed));
+
+            browser.Get("AnalysisType.aspx");
+            SelectRow(browser, "gvType", renamed);
+            Assert.Contains("Deleted successfully.", browser.Post(null, "ibtnDelete", "UpdatePanel1"));
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_AnalysisType WHERE AnalysisTypeName = @p0", renamed));
+            browser.Get("AnalysisType.aspx");
+            Assert.Equal("Please select a record first.", AsyncError(browser, "ibtnDelete", "UpdatePanel1"));
+        }
+
+        [Fact(Skip = ActionLayer)]
+        public void PreventionCategoryForAllStopReasonsIsStoredAsGeneral()
+        {
+            string all = Unique("Measure ");
+            Browser browser = Admin("Action/PreventType.aspx");
+            Assert.Equal("Add", browser.Text("lblOp"));
+            browser.Post(Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
+            Assert.Equal(-1, Db.Scalar("SELECT StopReasonID FROM L_PreventType WHERE PreventTypeName = @p0", all));
+            browser.Post(Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
+            Assert.Contains(">" + all + "</td>", browser.Html);
         }
 
         [Fact]
