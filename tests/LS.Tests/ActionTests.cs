@@ -149,7 +149,9 @@ namespace LS.Tests
         public void WorkAroundIsRecordedEditedAndMailsThePreventionMembers()
         {
             Stop stop = new Stop(2);
-            Browser worker = Steps.As(stop.Worker, "Action/Round.aspx?lineStopID=" + stop.ID);
+            Browser worker = Steps.As(stop.Worker, "Default.aspx");
+            Assert.Contains("Action/Round.aspx?state=1", worker.Html);
+            worker.Get("Action/Round.aspx?lineStopID=" + stop.ID);
             Assert.Contains("Fill Work Around", worker.Html);
             Steps.Select(worker, "gvRound");
             Assert.Contains("var gvRound = { SelectedValue: '" + stop.ID + "' };", worker.Html);
