@@ -10,10 +10,6 @@ namespace LS.Tests
     /// prevention categories, and the AutoComplete service.</summary>
     public class MaintenanceTests
     {
-        /// <summary>AnalysisType and PreventType call LS.Action.CommAction.DoSumbit (the action steps' layer): their
-        /// code-behind stays out of the build (LS.csproj) until that layer builds; then drop that line and this Skip.</summary>
-        private const string ActionLayer = "needs the action steps' CommAction in the build";
-
         private static string Unique(string prefix)
         {
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
@@ -182,7 +178,7 @@ namespace LS.Tests
             Assert.Contains("<option selected=\"selected\" value=\"" + categoryID + "\">" + category + "</option>", browser.Html);
         }
 
-        [Fact(Skip = ActionLayer)]
+        [Fact]
         public void AnalysisCategoriesAreFilteredByStopReasonAddedEditedAndDeleted()
         {
             string one = Unique("Cause "), all = Unique("Cause "), renamed = Unique("Cause ");
@@ -216,7 +212,7 @@ namespace LS.Tests
             Assert.Equal("Please select a record first.", AsyncError(browser, "ibtnDelete", "UpdatePanel1"));
         }
 
-        [Fact(Skip = ActionLayer)]
+        [Fact]
         public void PreventionCategoryForAllStopReasonsIsStoredAsGeneral()
         {
             string all = Unique("Measure ");
