@@ -10,3 +10,11 @@ namespace BusinessLogic.Maintenance
 namespace Utility.Security
 {
 }
+
+namespace BusinessLogic.Component.StationMachine
+{
+}
+
+namespace DataAccess.Component.StationMachine
+{
+}

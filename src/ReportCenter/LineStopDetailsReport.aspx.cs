@@ -135,7 +135,7 @@ namespace LS.ReportCenter
                 {
                     Parameter.productCategory = ddlProductType.SelectedItem.Text.ToString();
                 }
-                if (ddlProductName.SelectedItem == null)
+                if (ddlProductName.SelectedItem == null || ddlProductName.SelectedItem.Text == "Please Select")
                 {
                     Parameter.productName = null;
                 }
@@ -225,7 +225,7 @@ namespace LS.ReportCenter
         }
 
         /// <summary>
-        /// Refuses to export with no row selected; otherwise it opens a new window at this page
+        /// Refuses to export with no row selected; otherwise it opens the report page in a new window
         /// with the selected stop's LineStopID in the query string.
         /// </summary>
         protected void imgExport_Click(object sender, ImageClickEventArgs e)
@@ -240,7 +240,7 @@ namespace LS.ReportCenter
                 try
                 {
                     string line_stop_id = sgvLineStopDetailList.SelectedDataKey["LineStopID"].ToString();
-                    url = "LineStopDetailsReport.aspx?LineStopID=" + sgvLineStopDetailList.SelectedDataKey["LineStopID"].ToString();
+                    url = "LineStopDetailsReport1.aspx?LineStopID=" + sgvLineStopDetailList.SelectedDataKey["LineStopID"].ToString();
                 }
                 catch (Exception)
                 {

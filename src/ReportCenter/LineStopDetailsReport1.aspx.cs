@@ -38,9 +38,8 @@ namespace LS.ReportCenter
                     CrystalReportSource1.ReportDocument.Load(MapPath("LineStopMainReport.rpt"));
                     CrystalReportSource1.ReportDocument.SetDataSource(Session["tempTrackMainTable"]);
                     CrystalReportSource1.DataBind();
-                    // Only the exact text "true" gets the first label; any other value, including
-                    // a different case, gets the second.
-                    if (maintrack[0]["IsAgree"].ToString() == "true")
+                    // A passed tracking ("True") gets the first label; any other value gets the second.
+                    if (maintrack[0]["IsAgree"].ToString() == "True")
                     {
                         CrystalReportSource1.ReportDocument.ParameterFields["IsAgree"].CurrentValues.AddValue("通过");
                     }
@@ -78,7 +77,7 @@ namespace LS.ReportCenter
                     CrystalReportSource1.ReportDocument.Load(MapPath("LineStopMainReport.rpt"));
                     CrystalReportSource1.ReportDocument.SetDataSource(Session["tempTrackMainTable"]);
                     CrystalReportSource1.DataBind();
-                    if (maintrack[0]["IsAgree"].ToString() == "true")
+                    if (maintrack[0]["IsAgree"].ToString() == "True")
                     {
                         CrystalReportSource1.ReportDocument.ParameterFields["IsAgree"].CurrentValues.AddValue("通过");
                     }

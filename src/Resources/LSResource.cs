@@ -35,6 +35,12 @@ namespace Resources {
             }
         }
 
+        internal static string CLME0005 {
+            get {
+                return ResourceManager.GetString("CLME0005", resourceCulture);
+            }
+        }
+
         internal static string CLUW0003 {
             get {
                 return ResourceManager.GetString("CLUW0003", resourceCulture);

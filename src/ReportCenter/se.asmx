@@ -1,0 +1,1 @@
+<%@ WebService Language="C#" CodeBehind="se.asmx.cs" Class="LS.ReportCenter.se" %>
