@@ -136,5 +136,11 @@ namespace Resources {
                 return ResourceManager.GetString("CLUW0008", resourceCulture);
             }
         }
+
+        internal static string CLUW0011 {
+            get {
+                return ResourceManager.GetString("CLUW0011", resourceCulture);
+            }
+        }
     }
 }
