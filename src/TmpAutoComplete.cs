@@ -1,7 +1,0 @@
-namespace LS.Maintenance
-{
-    public class AutoComplete
-    {
-        public string getSupplierIDByName(string name) { return name; }
-    }
-}
