@@ -133,16 +133,10 @@ namespace LS.Tests
             Assert.Equal(0, Rows(html, failed.ID));
 
             Dictionary<string, string> details = Fields(SelectRow(browser, passed.ID));
-            Assert.Equal(passed.ID, details["txtLineStopID"]);
-            Assert.Equal("holds", details["txtTrackContent"]);
-            Assert.Equal("analysis A", details["txtAnalysisContent"]);
-            Assert.Equal(analysisType, details["txtAnalysisCategory"]);
-            Assert.Equal("prevention A", details["txtPreventContent"]);
-            Assert.Equal("Equipment Failure", details["txtStopReasonName"]);
-            Assert.Equal("memo A", details["txtMemo"]);
-            Assert.StartsWith("03/01/2001", details["txtExpected"]);
-            Assert.StartsWith("02/27/2001", details["txtActualDate"]);
-            Assert.Equal("通过", details["txtIsAgree"]);
+            Dictionary<string, string> expected = Values("txtLineStopID", passed.ID, "txtTrackContent", "holds", "txtAnalysisContent", "analysis A",
+                "txtAnalysisCategory", analysisType, "txtPreventContent", "prevention A", "txtStopReasonName", "Equipment Failure", "txtMemo", "memo A",
+                "txtExpected", "03/01/2001 00:00:00", "txtActualDate", "02/27/2001 00:00:00", "txtIsAgree", "通过");
+            Assert.Equal(expected, expected.Keys.ToDictionary(k => k, k => details[k]));
         }
 
         [Fact]
@@ -210,12 +204,11 @@ namespace LS.Tests
             stop.Track(true, "second try");
             Browser browser = Admin("LineStopDetailsReport1.aspx?LineStopID=" + stop.ID);
             string report = Regex.Replace(browser.Html, "\\s+", " ");
-            Assert.Contains("<th>IsAgree</th><td>通过</td>", report);
-            Assert.Contains("<th>LineName</th><td>" + stop.Line + "</td>", report);
-            Assert.Contains("<th>ProductName</th><td>" + stop.Product + "</td>", report);
-            Assert.Contains("<th>RoundContent</th><td>spare line</td>", report);
-            Assert.Contains("<th>Filler</th><td>Administrator</td>", report);
-            Assert.Contains("<th>StopTime</th><td>20</td>", report);
+            foreach (string field in new[] { "IsAgree</th><td>通过", "LineName</th><td>" + stop.Line, "ProductName</th><td>" + stop.Product,
+                "RoundContent</th><td>spare line", "Filler</th><td>Administrator", "StopTime</th><td>20" })
+            {
+                Assert.Contains("<th>" + field + "</td>", report);
+            }
             Assert.Contains("<td>second try</td>", report);
             Assert.Contains("<td>first try</td>", report);
 
