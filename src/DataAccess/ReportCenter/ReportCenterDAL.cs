@@ -11,7 +11,7 @@ namespace DataAccess.ReportCenter
     /// </summary>
     public partial class ReportCenterDAL : DataSet
     {
-        /// <summary>A prevention measure's finish sign-off, read by position: expected, actual, memo, history memo, signer, fill time.</summary>
+        /// <summary>A prevention measure's finish sign-off, read by position: expected, actual, memo, history memo, signer, fill time (when the measure and its expected date were filed).</summary>
         public class L_FinishedDateDataTable : TypedTable<L_FinishedDateRow>
         {
             public L_FinishedDateDataTable()
@@ -225,7 +225,7 @@ namespace DataAccess.ReportCenter.ReportCenterDALTableAdapters
         /// <summary>The measure's latest sign-off; a measure with none gives one empty row.</summary>
         public ReportCenterDAL.L_FinishedDateDataTable GetFinishedDateByPreventID(int preventID)
         {
-            return DBHelper.Fill(new ReportCenterDAL.L_FinishedDateDataTable(), "SELECT f.PreFinishedDate, f.FinishedDate, f.Memo, f.HistoryMemo, f.UserID, NULL::timestamp AS FillTime "
+            return DBHelper.Fill(new ReportCenterDAL.L_FinishedDateDataTable(), "SELECT f.PreFinishedDate, f.FinishedDate, f.Memo, f.HistoryMemo, f.UserID, p.UpdateTime AS FillTime "
                 + "FROM L_Prevent p LEFT JOIN L_FinishedDate f ON f.PreventID = p.PreventID WHERE p.PreventID = @p0 ORDER BY f.FinishedID DESC", preventID);
         }
     }
