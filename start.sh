@@ -9,13 +9,14 @@ mkdir -p "$run/mail" "$run/nginx"
 for fd in /proc/$$/fd/*; do [ "$(readlink "$fd")" = /tmp/ls-site.lock ] && eval "exec ${fd##*/}>&-"; done
 
 stop() {
-    for name in nginx fastcgi smtp; do
+    for name in nginx fastcgi smtp supplier; do
         if [ -f "$run/$name.pid" ]; then kill "$(cat "$run/$name.pid")" 2>/dev/null || true; rm -f "$run/$name.pid"; fi
     done
     # A site started from another checkout holds the same ports.
     pkill -f 'fastcgi-mono-server4' 2>/dev/null || true
     pkill -f "nginx -c .*/run/nginx/nginx.conf" 2>/dev/null || true
     pkill -f 'smtp-sink.py' 2>/dev/null || true
+    pkill -f 'supplier-service.py' 2>/dev/null || true
     sleep 1
 }
 stop
@@ -39,6 +40,8 @@ rm -rf /tmp/$(whoami)-temp-aspnet-0
 # Stand-ins
 python3 "$root/stubs/smtp/smtp-sink.py" 127.0.0.1 25 "$run/mail" > "$run/smtp.log" 2>&1 &
 echo $! > "$run/smtp.pid"
+python3 "$root/stubs/supplier/supplier-service.py" 127.0.0.1 8090 > "$run/supplier.log" 2>&1 &
+echo $! > "$run/supplier.pid"
 
 # Site: fastcgi-mono-server4 behind nginx, with the SSO stand-in as a second application at /stubs/sso
 MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$root/src",/stubs/sso:"$root/stubs/sso" /socket=tcp:127.0.0.1:9000 \
@@ -60,6 +63,10 @@ http {
     client_max_body_size 20m;
     server {
         listen 127.0.0.1:8080;
+        # The pop-up window script stand-in (stubs/window), served as a plain file.
+        location /stubs/window/ {
+            alias $root/stubs/window/;
+        }
         location / {
             root $root/src;
             fastcgi_pass 127.0.0.1:9000;

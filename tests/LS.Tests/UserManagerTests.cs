@@ -26,7 +26,7 @@ namespace LS.Tests
             return browser;
         }
 
-        /// <summary>Raises a control's postback event (a grid command, a link, a drop-down change).</summary>
+        /// <summary>Raises a postback event of a control that has no form field (a grid, a link).</summary>
         private static void Event(Browser browser, string id, string argument = "", Dictionary<string, string> values = null)
         {
             values = values ?? new Dictionary<string, string>();
@@ -36,6 +36,7 @@ namespace LS.Tests
             browser.Post(values, null);
         }
 
+        /// <summary>Changes an AutoPostBack drop-down list.</summary>
         private static void Choose(Browser browser, string id, string value)
         {
             Event(browser, id, "", new Dictionary<string, string> { { id, value } });
@@ -80,6 +81,7 @@ namespace LS.Tests
 
             Choose(browser, "ddlSelectDept", dept.ToString());
             Assert.Contains("<td>" + active + "</td>", browser.Html);
+            Assert.DoesNotContain("<td>" + other + "</td>", browser.Html);
             Assert.DoesNotContain("<td>admin</td>", browser.Html);
             Choose(browser, "ddlUserType", "0");
             Assert.Contains("<td>" + other + "</td>", browser.Html);
@@ -93,11 +95,12 @@ namespace LS.Tests
             int deptID = NewDept(dept);
             Browser browser = Admin("UserManager/AccountManager.aspx");
             browser.Post(null, "imgAdd");
+            Assert.Equal("Add New User", browser.Text("lblFunction"));
             Choose(browser, "ddlDept", deptID.ToString());
             Choose(browser, "ddlJobTitle", "2");
             browser.Post(new Dictionary<string, string> { { "UserIDTextBox", user }, { "UserNameTextBox", "New " + user },
                 { "PasswordTextBox", "secret" }, { "ddlGroup", "2" }, { "EmailTextBox", user + "@ls.example" }, { "ddlLS", "1" } }, "InsertButton");
-            Assert.Equal("The record was added.", browser.Text("lblMessage"));
+            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
             Assert.Equal(dept + "|2|2", Db.Scalar("SELECT d.DeptName || '|' || u.JobTitleID || '|' || u.GroupID FROM L_UserInfo u JOIN L_Dept d ON d.DeptID = u.DeptID WHERE UserID = @p0", user));
 
             Browser newcomer = new Browser();
@@ -117,11 +120,12 @@ namespace LS.Tests
             Assert.Equal("Manager", browser.Text("JobTitleNameLabel"));
 
             browser.Post(null, "imgEdit");
+            Assert.Equal("Edit User", browser.Text("lblFunction"));
             Assert.Matches("<option selected=\"selected\" value=\"3\">Manager</option>", Options(browser, "ddlJobTitle"));
             Dictionary<string, string> values = new Dictionary<string, string> { { "UserNameTextBox", "Renamed" }, { "PasswordTextBox", "" },
                 { "ddlGroup", "2" }, { "EmailTextBox", "renamed@ls.example" }, { "ddlLS", "1" } };
             browser.Post(values, "UpdateButton");
-            Assert.Equal("The changes were saved.", browser.Text("lblMessage"));
+            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
             Assert.Equal("Renamed|pw|3", Db.Scalar("SELECT UserName || '|' || Password || '|' || JobTitleID FROM L_UserInfo WHERE UserID = @p0", user));
 
             values["PasswordTextBox"] = "changed";
@@ -142,7 +146,8 @@ namespace LS.Tests
             Choose(browser, "ddlSelectDept", dept.ToString());
             SelectRow(browser, "gvAllUser", user);
             browser.Post(null, "imgDelete");
-            Assert.Equal("The record was deleted.", browser.Text("lblDelMessage"));
+            Assert.Equal("Deleted successfully.", browser.Text("lblDelMessage"));
+            Assert.DoesNotContain("<td>" + user + "</td>", browser.Html);
             Assert.Null(Db.Scalar("SELECT 1 FROM L_UserInfo WHERE UserID = @p0", user));
         }
 
@@ -169,7 +174,7 @@ namespace LS.Tests
             string top = Unique("Top "), child = Unique("Child ");
             Browser browser = Admin("UserManager/DeptManager.aspx");
             browser.Post(new Dictionary<string, string> { { "DeptNameTextBox", top }, { "DropParentItem", "0" } }, "InsertButton");
-            Assert.Equal("The record was added.", browser.Text("lblMessage"));
+            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
             object topID = Db.Scalar("SELECT DeptID FROM L_Dept WHERE DeptName = @p0 AND ParentID = 0", top);
             browser.Post(new Dictionary<string, string> { { "DeptNameTextBox", child }, { "DropParentItem", topID.ToString() } }, "InsertButton");
             object childID = Db.Scalar("SELECT DeptID FROM L_Dept WHERE DeptName = @p0 AND ParentID = @p1", child, topID);
@@ -178,7 +183,7 @@ namespace LS.Tests
             SelectRow(browser, "gvDept", childID.ToString());
             Assert.Contains("<option selected=\"selected\" value=\"" + topID + "\">", Options(browser, "DropParentItem"));
             browser.Post(new Dictionary<string, string> { { "DeptNameTextBox", child + " 2" }, { "DropParentItem", "1" } }, "UpdateButton");
-            Assert.Equal("The changes were saved.", browser.Text("lblMessage"));
+            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
             Assert.Equal(child + " 2|1", Db.Scalar("SELECT DeptName || '|' || ParentID FROM L_Dept WHERE DeptID = @p0", childID));
         }
 
@@ -191,14 +196,14 @@ namespace LS.Tests
             Browser browser = Admin("UserManager/DeptManager.aspx");
             SelectRow(browser, "gvDept", unused.ToString());
             browser.Post(null, "ibtnDelete");
-            Assert.Equal("The record was deleted.", browser.Text("lblMessage"));
+            Assert.Equal("Deleted successfully.", browser.Text("lblMessage"));
             Assert.Null(Db.Scalar("SELECT 1 FROM L_Dept WHERE DeptID = @p0", unused));
 
             foreach (int dept in new[] { staffed, parent })
             {
                 browser.Get("UserManager/DeptManager.aspx");
                 SelectRow(browser, "gvDept", dept.ToString());
-                Assert.Equal("This record is still in use and cannot be deleted.", AsyncError(browser, "ibtnDelete", "uplDept"));
+                Assert.Equal("This record is in use and cannot be deleted.", AsyncError(browser, "ibtnDelete", "uplDept"));
                 Assert.NotNull(Db.Scalar("SELECT 1 FROM L_Dept WHERE DeptID = @p0", dept));
             }
         }
@@ -217,18 +222,19 @@ namespace LS.Tests
             Event(browser, "lbtnSetting");
             Assert.Equal("The " + name + " group have 1 users", browser.Text("lblMessage"));
             Assert.Matches("User Manager<br/><div id=\"[^\"]*pnl4\" class=\"modulePanel\">", browser.Html);
-            Assert.Matches("chk404\" [^>]* disabled=\"disabled\" checked=\"checked\" /><label[^>]*>Change Email", browser.Html);
+            Assert.Matches("chk404\" type=\"checkbox\" name=\"[^\"]*\" disabled=\"disabled\" checked=\"checked\" /><label[^>]*>Change Email", browser.Html);
             browser.Post(new Dictionary<string, string> { { "chk401", "on" } }, "btnUpdate");
-            Assert.Equal("The changes were saved.", browser.Text("lblMessage"));
+            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
 
             browser.Get("UserManager/GroupAuthManager.aspx");
             Choose(browser, "ddlUserGroup", group.ToString());
-            Assert.Contains("$chk401\" checked=\"checked\"", browser.Html);
-            Assert.Contains("$chk402\" />", browser.Html);
+            Assert.Contains("chk401\" type=\"checkbox\" name=\"ctl00$ContentPlaceHolder1$chk401\" checked=\"checked\"", browser.Html);
+            Assert.Contains("chk402\" type=\"checkbox\" name=\"ctl00$ContentPlaceHolder1$chk402\" />", browser.Html);
 
             Browser member = new Browser();
             string html = member.LogIn(user, "pw");
             Assert.Contains("href=\"UserManager/AccountManager.aspx\">Account Manager</a>", html);
+            Assert.Contains("href=\"UserManager/PIM.aspx\">Personal Information</a>", html);
             Assert.DoesNotContain("href=\"UserManager/DeptManager.aspx\"", html);
             Assert.Contains("gvAllUser", member.Get("UserManager/AccountManager.aspx"));
             Assert.Contains("Login.aspx?ReadCooke=", member.Get("UserManager/DeptManager.aspx"));
@@ -284,6 +290,7 @@ namespace LS.Tests
             Assert.Equal(user, browser.Text("UserIDLabel"));
             Assert.Equal(dept, browser.Text("DeptNameLabel"));
             Assert.Equal("Engineer", browser.Text("JobTitleNameLabel"));
+            Assert.Equal("Engineer", browser.Text("GroupNameLabel"));
             Assert.Equal(user + "@ls.example", browser.Text("EmailLabel"));
         }
     }
