@@ -305,6 +305,12 @@ namespace Resources {
             }
         }
 
+        internal static string CLME0005 {
+            get {
+                return ResourceManager.GetString("CLME0005", resourceCulture);
+            }
+        }
+
         internal static string CLMI0001 {
             get {
                 return ResourceManager.GetString("CLMI0001", resourceCulture);
