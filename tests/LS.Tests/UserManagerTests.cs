@@ -100,7 +100,7 @@ namespace LS.Tests
             Choose(browser, "ddlJobTitle", "2");
             browser.Post(new Dictionary<string, string> { { "UserIDTextBox", user }, { "UserNameTextBox", "New " + user },
                 { "PasswordTextBox", "secret" }, { "ddlGroup", "2" }, { "EmailTextBox", user + "@ls.example" }, { "ddlLS", "1" } }, "InsertButton");
-            Assert.Equal("The record was added.", browser.Text("lblMessage"));
+            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
             Assert.Equal(dept + "|2|2", Db.Scalar("SELECT d.DeptName || '|' || u.JobTitleID || '|' || u.GroupID FROM L_UserInfo u JOIN L_Dept d ON d.DeptID = u.DeptID WHERE UserID = @p0", user));
 
             Browser newcomer = new Browser();
@@ -125,7 +125,7 @@ namespace LS.Tests
             Dictionary<string, string> values = new Dictionary<string, string> { { "UserNameTextBox", "Renamed" }, { "PasswordTextBox", "" },
                 { "ddlGroup", "2" }, { "EmailTextBox", "renamed@ls.example" }, { "ddlLS", "1" } };
             browser.Post(values, "UpdateButton");
-            Assert.Equal("The changes were saved.", browser.Text("lblMessage"));
+            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
             Assert.Equal("Renamed|pw|3", Db.Scalar("SELECT UserName || '|' || Password || '|' || JobTitleID FROM L_UserInfo WHERE UserID = @p0", user));
 
             values["PasswordTextBox"] = "changed";
@@ -146,7 +146,7 @@ namespace LS.Tests
             Choose(browser, "ddlSelectDept", dept.ToString());
             SelectRow(browser, "gvAllUser", user);
             browser.Post(null, "imgDelete");
-            Assert.Equal("The record was deleted.", browser.Text("lblDelMessage"));
+            Assert.Equal("Deleted successfully.", browser.Text("lblDelMessage"));
             Assert.DoesNotContain("<td>" + user + "</td>", browser.Html);
             Assert.Null(Db.Scalar("SELECT 1 FROM L_UserInfo WHERE UserID = @p0", user));
         }
@@ -174,7 +174,7 @@ namespace LS.Tests
             string top = Unique("Top "), child = Unique("Child ");
             Browser browser = Admin("UserManager/DeptManager.aspx");
             browser.Post(new Dictionary<string, string> { { "DeptNameTextBox", top }, { "DropParentItem", "0" } }, "InsertButton");
-            Assert.Equal("The record was added.", browser.Text("lblMessage"));
+            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
             object topID = Db.Scalar("SELECT DeptID FROM L_Dept WHERE DeptName = @p0 AND ParentID = 0", top);
             browser.Post(new Dictionary<string, string> { { "DeptNameTextBox", child }, { "DropParentItem", topID.ToString() } }, "InsertButton");
             object childID = Db.Scalar("SELECT DeptID FROM L_Dept WHERE DeptName = @p0 AND ParentID = @p1", child, topID);
@@ -183,7 +183,7 @@ namespace LS.Tests
             SelectRow(browser, "gvDept", childID.ToString());
             Assert.Contains("<option selected=\"selected\" value=\"" + topID + "\">", Options(browser, "DropParentItem"));
             browser.Post(new Dictionary<string, string> { { "DeptNameTextBox", child + " 2" }, { "DropParentItem", "1" } }, "UpdateButton");
-            Assert.Equal("The changes were saved.", browser.Text("lblMessage"));
+            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
             Assert.Equal(child + " 2|1", Db.Scalar("SELECT DeptName || '|' || ParentID FROM L_Dept WHERE DeptID = @p0", childID));
         }
 
@@ -196,7 +196,7 @@ namespace LS.Tests
             Browser browser = Admin("UserManager/DeptManager.aspx");
             SelectRow(browser, "gvDept", unused.ToString());
             browser.Post(null, "ibtnDelete");
-            Assert.Equal("The record was deleted.", browser.Text("lblMessage"));
+            Assert.Equal("Deleted successfully.", browser.Text("lblMessage"));
             Assert.Null(Db.Scalar("SELECT 1 FROM L_Dept WHERE DeptID = @p0", unused));
 
             foreach (int dept in new[] { staffed, parent })
@@ -224,7 +224,7 @@ namespace LS.Tests
             Assert.Matches("User Manager<br/><div id=\"[^\"]*pnl4\" class=\"modulePanel\">", browser.Html);
             Assert.Matches("chk404\" type=\"checkbox\" name=\"[^\"]*\" disabled=\"disabled\" checked=\"checked\" /><label[^>]*>Change Email", browser.Html);
             browser.Post(new Dictionary<string, string> { { "chk401", "on" } }, "btnUpdate");
-            Assert.Equal("The changes were saved.", browser.Text("lblMessage"));
+            Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
 
             browser.Get("UserManager/GroupAuthManager.aspx");
             Choose(browser, "ddlUserGroup", group.ToString());
