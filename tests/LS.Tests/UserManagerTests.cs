@@ -203,7 +203,7 @@ namespace LS.Tests
             {
                 browser.Get("UserManager/DeptManager.aspx");
                 SelectRow(browser, "gvDept", dept.ToString());
-                Assert.Equal("This record is still in use and cannot be deleted.", AsyncError(browser, "ibtnDelete", "uplDept"));
+                Assert.Equal("This record is in use and cannot be deleted.", AsyncError(browser, "ibtnDelete", "uplDept"));
                 Assert.NotNull(Db.Scalar("SELECT 1 FROM L_Dept WHERE DeptID = @p0", dept));
             }
         }
