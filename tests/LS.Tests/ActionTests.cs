@@ -68,22 +68,12 @@ namespace LS.Tests
                 name ?? "Cat " + Guid.NewGuid().ToString("N").Substring(0, 8), reason);
         }
 
-        public static Dictionary<string, string> Values(params string[] pairs)
-        {
-            Dictionary<string, string> values = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-            {
-                values[pairs[i]] = pairs[i + 1];
-            }
-            return values;
-        }
-
         /// <summary>Selects a row of a grid, as its Select link does.</summary>
         public static string Select(Browser browser, string grid, int row = 0)
         {
             string target = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*\\$" + grid + ")&#39;,&#39;Select\\$" + row + "&#39;").Groups[1].Value;
             Assert.NotEqual("", target);
-            return browser.Post(Values("__EVENTTARGET", target, "__EVENTARGUMENT", "Select$" + row), null);
+            return browser.Post(Browser.Values("__EVENTTARGET", target, "__EVENTARGUMENT", "Select$" + row), null);
         }
 
         /// <summary>The name of the category check box with this label.</summary>
@@ -155,7 +145,7 @@ namespace LS.Tests
             Assert.Contains("Fill Work Around", worker.Html);
             Steps.Select(worker, "gvRound");
             Assert.Contains("var gvRound = { SelectedValue: '" + stop.ID + "' };", worker.Html);
-            worker.Post(Steps.Values("RoundContentTextBox", "restarted the belt"), "InsertButton");
+            worker.Post(Browser.Values("RoundContentTextBox", "restarted the belt"), "InsertButton");
             Assert.Equal("Saved successfully.", worker.Text("lblMessage"));
             Assert.Contains("Attachment.aspx?lineStopID=" + stop.ID + "&step=3&state=1", worker.Html);
             Assert.Equal(3, stop.CurrState);
@@ -165,7 +155,7 @@ namespace LS.Tests
             worker.Get("Action/Round.aspx?lineStopID=" + stop.ID);
             Assert.Contains("Edit Work Around", worker.Html);
             Steps.Select(worker, "gvRound");
-            worker.Post(Steps.Values("RoundContentTextBox", "replaced the belt"), "UpdateButton");
+            worker.Post(Browser.Values("RoundContentTextBox", "replaced the belt"), "UpdateButton");
             Assert.Equal("Modified successfully.", worker.Text("lblMessage"));
             Assert.Equal("replaced the belt", Db.Scalar("SELECT RoundContent FROM L_Round WHERE LineStopID = @p0", stop.ID));
             Assert.Equal(3, stop.CurrState);
@@ -178,13 +168,13 @@ namespace LS.Tests
             Db.Scalar("INSERT INTO L_Round (LineStopID, RoundContent, UpdaterID) VALUES (@p0, 'restarted', @p1)", stop.ID, stop.Worker);
             Browser worker = Steps.As(stop.Worker, "Action/Round.aspx?lineStopID=" + stop.ID);
             Steps.Select(worker, "gvRound");
-            worker.Post(Steps.Values("RoundContentTextBox", "restarted twice"), "UpdateButton");
+            worker.Post(Browser.Values("RoundContentTextBox", "restarted twice"), "UpdateButton");
             string subject = "LineStopID:" + stop.ID + " work around has been modified";
             Assert.Contains(stop.Preventer + "@ls.example", Steps.MailTo("/Action/Prevent.aspx?lineStopID=", subject));
             Assert.NotNull(Mail.Find(stop.Tracker + "@ls.example"));
 
             Steps.Select(worker, "gvRound");
-            worker.Post(Steps.Values("RoundContentTextBox", "restarted twice"), "UpdateButton");
+            worker.Post(Browser.Values("RoundContentTextBox", "restarted twice"), "UpdateButton");
             Assert.Contains("Nothing was changed.", Steps.Decoded(worker));
         }
 
@@ -193,7 +183,7 @@ namespace LS.Tests
         {
             Stop stop = new Stop(2);
             Browser other = Steps.As(Db.NewUser(2), "Action/Round.aspx");
-            other.Post(Steps.Values("txtSearch", stop.ID), "imgSearch");
+            other.Post(Browser.Values("txtSearch", stop.ID), "imgSearch");
             Assert.Equal("No pending line stop was found.", other.Text("lblMessage"));
             Assert.DoesNotContain("Select$0", other.Html);
             other.Get("Action/Round.aspx?lineStopID=" + stop.ID);
@@ -211,19 +201,19 @@ namespace LS.Tests
             Browser analyst = Steps.As(stop.Analyst, "Action/Analysis.aspx?lineStopID=" + stop.ID);
             Steps.Select(analyst, "gvAnalysis");
             Assert.DoesNotContain(foreign, analyst.Html);
-            analyst.Post(Steps.Values("AnalysisContentTextBox", "worn", Steps.Box(analyst, own), "on", Steps.Box(analyst, general), "on"), "InsertButton");
+            analyst.Post(Browser.Values("AnalysisContentTextBox", "worn", Steps.Box(analyst, own), "on", Steps.Box(analyst, general), "on"), "InsertButton");
             Assert.Contains("Too many analysis categories are selected: choose 1.", Steps.Decoded(analyst));
 
             analyst.Get("Action/Analysis.aspx?lineStopID=" + stop.ID);
             Steps.Select(analyst, "gvAnalysis");
-            analyst.Post(Steps.Values("AnalysisContentTextBox", "worn"), "InsertButton");
+            analyst.Post(Browser.Values("AnalysisContentTextBox", "worn"), "InsertButton");
             Assert.Contains("Too few analysis categories are selected.", Steps.Decoded(analyst));
             Assert.Equal(3, stop.CurrState);
 
             analyst.Get("Action/Analysis.aspx?lineStopID=" + stop.ID);
             Assert.Contains("Fill Analysis", analyst.Html);
             Steps.Select(analyst, "gvAnalysis");
-            analyst.Post(Steps.Values("AnalysisContentTextBox", "the belt is worn", Steps.Box(analyst, own), "on"), "InsertButton");
+            analyst.Post(Browser.Values("AnalysisContentTextBox", "the belt is worn", Steps.Box(analyst, own), "on"), "InsertButton");
             Assert.Equal("Saved successfully.", analyst.Text("lblMessage"));
             Assert.Equal(4, stop.CurrState);
             Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM L_Analysis WHERE LineStopID = @p0", stop.ID));
@@ -241,7 +231,7 @@ namespace LS.Tests
             Browser analyst = Steps.As(stop.Analyst, "Action/Analysis.aspx?lineStopID=" + stop.ID);
             Assert.Contains("Edit Analysis", analyst.Html);
             Steps.Select(analyst, "gvAnalysis");
-            analyst.Post(Steps.Values("AnalysisContentTextBox", "belt worn by a burr", Steps.Box(analyst, other), "on"), "UpdateButton");
+            analyst.Post(Browser.Values("AnalysisContentTextBox", "belt worn by a burr", Steps.Box(analyst, other), "on"), "UpdateButton");
             Assert.Equal("Modified successfully.", analyst.Text("lblMessage"));
             Assert.Equal(other, Db.Scalar("SELECT t.AnalysisTypeName FROM L_AnalysisTypeLink k JOIN L_AnalysisType t USING (AnalysisTypeID) WHERE k.AnalysisID = @p0", analysis));
             Steps.MailTo(stop.Preventer + "@ls.example", "LineStopID:" + stop.ID + "  analysis has been modified");
@@ -251,7 +241,7 @@ namespace LS.Tests
             Assert.Contains("Redo Analysis", analyst.Html);
             Steps.Select(analyst, "gvAnalysis");
             Assert.Contains("belt worn by a burr</textarea>", analyst.Html);
-            analyst.Post(Steps.Values("AnalysisContentTextBox", "a burr on the pulley", Steps.Box(analyst, other), "on"), "InsertButton");
+            analyst.Post(Browser.Values("AnalysisContentTextBox", "a burr on the pulley", Steps.Box(analyst, other), "on"), "InsertButton");
             Assert.Equal(2, Db.Scalar("SELECT MAX(HistoryVersion) FROM L_Analysis WHERE LineStopID = @p0 AND State = 0", stop.ID));
             Assert.Equal(4, stop.CurrState);
             Steps.MailTo("a burr on the pulley", "LineStopID:" + stop.ID + "  analysis has been redo,");
@@ -265,7 +255,7 @@ namespace LS.Tests
             string type = Steps.TypeName("L_PreventType", Steps.NewType("L_PreventType", "PreventTypeName", 3));
             Browser preventer = Steps.As(stop.Preventer, "Action/Prevent.aspx?lineStopID=" + stop.ID);
             Steps.Select(preventer, "gvPrevent");
-            preventer.Post(Steps.Values("PreventContentTextBox", "check belts weekly", Steps.Box(preventer, type), "on", "TextBox3", "2030-01-15"), "InsertButton");
+            preventer.Post(Browser.Values("PreventContentTextBox", "check belts weekly", Steps.Box(preventer, type), "on", "TextBox3", "2030-01-15"), "InsertButton");
             Assert.Equal("插入成功，请按时完成登记", preventer.Text("lblMessage"));
             Assert.Equal(new DateTime(2030, 1, 15), Db.Scalar("SELECT f.PreFinishedDate FROM L_FinishedDate f JOIN L_Prevent p USING (PreventID) WHERE p.LineStopID = @p0", stop.ID));
             Assert.Equal(4, stop.CurrState);
@@ -275,11 +265,11 @@ namespace LS.Tests
             Browser other = Steps.As(second, "Action/Prevent.aspx?lineStopID=" + stop.ID);
             Steps.Select(other, "gvPrevent");
             Assert.Contains("Edit Correction and Prevention", other.Html);
-            other.Post(Steps.Values("txtED", "2030-02-01"), "btnED");
+            other.Post(Browser.Values("txtED", "2030-02-01"), "btnED");
             Assert.Equal("完工登记预计时间已填写，请按时填写完工登记", other.Text("lblMessage"));
             Assert.Equal(new DateTime(2030, 2, 1), Db.Scalar("SELECT PreFinishedDate FROM L_FinishedDate WHERE UserID = @p0", second));
             Steps.Select(other, "gvPrevent");
-            other.Post(Steps.Values("PreventContentTextBox", "check belts daily", Steps.Box(other, type), "on"), "UpdateButton");
+            other.Post(Browser.Values("PreventContentTextBox", "check belts daily", Steps.Box(other, type), "on"), "UpdateButton");
             Assert.Equal(second, Db.Scalar("SELECT UpdaterID FROM L_Prevent WHERE LineStopID = @p0 AND PreventContent = 'check belts daily'", stop.ID));
         }
 
@@ -291,7 +281,7 @@ namespace LS.Tests
             string type = Steps.TypeName("L_PreventType", Steps.NewType("L_PreventType", "PreventTypeName", -1));
             Browser preventer = Steps.As(stop.Preventer, "Action/Prevent.aspx?lineStopID=" + stop.ID);
             Steps.Select(preventer, "gvPrevent");
-            preventer.Post(Steps.Values("PreventContentTextBox", "new belt type", Steps.Box(preventer, type), "on", "TextBox3", "2030-01-15", "ckOK", "on"), "InsertButton");
+            preventer.Post(Browser.Values("PreventContentTextBox", "new belt type", Steps.Box(preventer, type), "on", "TextBox3", "2030-01-15", "ckOK", "on"), "InsertButton");
             Assert.Equal("Saved successfully.", preventer.Text("lblMessage"));
             Assert.Equal(5, stop.CurrState);
             string to = Steps.MailTo("/EffectTrack/EffectTrack.aspx?lineStopID=" + stop.ID, "LineStopID:" + stop.ID + " correction and prevention has been completed,");
@@ -311,18 +301,18 @@ namespace LS.Tests
             user.Get("Attachment/Attachment.aspx?lineStopID=" + stop.ID + "&state=2");
             Assert.Matches("LinkButton2\" class=\"aspNetDisabled\"", user.Html);
             Assert.Matches("LinkButton3\" href=", user.Html);
-            user.Post(Steps.Values("__EVENTTARGET", Regex.Match(user.Html, "__doPostBack\\(&#39;([^&]*\\$LinkButton3)&#39;").Groups[1].Value), null);
+            user.Post(Browser.Values("__EVENTTARGET", Regex.Match(user.Html, "__doPostBack\\(&#39;([^&]*\\$LinkButton3)&#39;").Groups[1].Value), null);
             Assert.Contains(">report.txt</option>", user.Html);
             Assert.DoesNotContain("bteDel", user.Html);
             user.Get("Attachment/Attachment.aspx?lineStopID=" + stop.ID + "&step=3&state=1");
             string value = "~/Attachment/" + stop.ID + "/3/report.txt";
             Assert.Contains("value=\"" + value + "\">report.txt</option>", user.Html);
-            Assert.Equal(content, user.Post(Steps.Values("ddlAttach", value), "btnDownload"));
+            Assert.Equal(content, user.Post(Browser.Values("ddlAttach", value), "btnDownload"));
 
             user.Get("Attachment/Attachment.aspx?lineStopID=" + stop.ID + "&step=3&state=1");
-            user.Post(Steps.Values("ddlAttach", ""), "bteDel");
+            user.Post(Browser.Values("ddlAttach", ""), "bteDel");
             Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM L_Attachment WHERE LineStopID = @p0", stop.ID));
-            user.Post(Steps.Values("ddlAttach", value), "bteDel");
+            user.Post(Browser.Values("ddlAttach", value), "bteDel");
             Assert.Equal("删除附件成功", user.Text("lblMessage"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_Attachment WHERE LineStopID = @p0", stop.ID));
         }

@@ -30,16 +30,6 @@ namespace LS.Tests
             return id;
         }
 
-        public static Dictionary<string, string> Values(params string[] pairs)
-        {
-            Dictionary<string, string> values = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-            {
-                values[pairs[i]] = pairs[i + 1];
-            }
-            return values;
-        }
-
         /// <summary>Opens DetailFill as admin in a mode (its button, or null for super add) and selects the stop.</summary>
         private static Browser Open(string mode, string id)
         {
@@ -50,7 +40,7 @@ namespace LS.Tests
             {
                 browser.Post(null, mode);
             }
-            browser.Post(Values("txtSearch", id), "imgSearch");
+            browser.Post(Browser.Values("txtSearch", id), "imgSearch");
             ImportTests.GridCommand(browser, "sgvReportTask", "Select$0");
             Assert.Equal(id, browser.Text("LineStopIDLabel"));
             return browser;
@@ -58,8 +48,8 @@ namespace LS.Tests
 
         private static void PickLeader(Browser browser, string leader)
         {
-            browser.Post(Values("ddlDepartment", "1", "__EVENTTARGET", browser.Name("ddlDepartment")), null);
-            browser.Post(Values("lbTeamLeader", leader), "btnTeamLeader");
+            browser.Post(Browser.Values("ddlDepartment", "1", "__EVENTTARGET", browser.Name("ddlDepartment")), null);
+            browser.Post(Browser.Values("lbTeamLeader", leader), "btnTeamLeader");
         }
 
         private static object Stored(string sql, string id)
@@ -75,7 +65,7 @@ namespace LS.Tests
             Browser browser = Open(null, id);
             PickLeader(browser, leader);
             Assert.Contains("value=\"Name " + leader + "\"", browser.Html);
-            browser.Post(Values("txtStopTime", "25", "ddlDutyDept", "1", "ddlStopReason", "3", "txtDescription", "Belt broke"), "btnSubmit");
+            browser.Post(Browser.Values("txtStopTime", "25", "ddlDutyDept", "1", "ddlStopReason", "3", "txtDescription", "Belt broke"), "btnSubmit");
 
             Assert.Equal("The operation succeeded.", browser.Text("lblMessage"));
             Assert.Equal("1 25 1 admin", Stored("SELECT CurrState || ' ' || StopTime || ' ' || DeptID || ' ' || Updater FROM L_StopInfoDetail WHERE LineStopID = @p0", id));
@@ -91,24 +81,24 @@ namespace LS.Tests
         {
             string id = NewStop();
             Browser browser = Open(null, id);
-            browser.Post(Values("ddlStopReason", "1", "__EVENTTARGET", browser.Name("ddlStopReason")), null);
-            browser.Post(Values("txtSupplier", "No Such Supplier"), "btnAdd");
+            browser.Post(Browser.Values("ddlStopReason", "1", "__EVENTTARGET", browser.Name("ddlStopReason")), null);
+            browser.Post(Browser.Values("txtSupplier", "No Such Supplier"), "btnAdd");
             Assert.Equal("No supplier has this name.", browser.Text("lblSMessage"));
-            browser.Post(Values("txtSupplier", "Apex Plastics"), "btnAdd");
+            browser.Post(Browser.Values("txtSupplier", "Apex Plastics"), "btnAdd");
             Assert.Contains("<option value=\"S0002\">Apex Plastics</option>", browser.Html);
-            browser.Post(Values("txtSupplier", "Apex Plastics"), "btnAdd");
+            browser.Post(Browser.Values("txtSupplier", "Apex Plastics"), "btnAdd");
             Assert.Equal("This supplier is already in the list.", browser.Text("lblSMessage"));
 
             string leader = Db.NewUser(2);
             PickLeader(browser, leader);
-            browser.Post(Values("txtStopTime", "5", "ddlDutyDept", "1", "ddlStopReason", "1", "txtDescription", "Cracked housings"), "btnSubmit");
+            browser.Post(Browser.Values("txtStopTime", "5", "ddlDutyDept", "1", "ddlStopReason", "1", "txtDescription", "Cracked housings"), "btnSubmit");
             Assert.Equal("S0002", Stored("SELECT SupplierID FROM L_SupplierStopReason WHERE StopReasonID = 1 AND LineStopID = @p0", id));
 
             string other = NewStop();
             browser = Open(null, other);
-            browser.Post(Values("ddlStopReason", "2", "__EVENTTARGET", browser.Name("ddlStopReason")), null);
+            browser.Post(Browser.Values("ddlStopReason", "2", "__EVENTTARGET", browser.Name("ddlStopReason")), null);
             PickLeader(browser, leader);
-            browser.Post(Values("txtStopTime", "5", "ddlDutyDept", "1", "ddlStopReason", "2", "txtDescription", "Late"), "btnSubmit");
+            browser.Post(Browser.Values("txtStopTime", "5", "ddlDutyDept", "1", "ddlStopReason", "2", "txtDescription", "Late"), "btnSubmit");
             Assert.Equal("This stop reason needs at least one supplier.", browser.Text("lblMessage"));
             Assert.Equal(0, Stored("SELECT CurrState FROM L_StopInfoDetail WHERE StopTime IS NULL AND LineStopID = @p0", other));
         }
@@ -120,14 +110,14 @@ namespace LS.Tests
             Browser browser = Open(null, id);
             PickLeader(browser, Db.NewUser(2));
             Db.Scalar("UPDATE L_StopInfoDetail SET CurrState = 1 WHERE LineStopID = @p0", id);
-            browser.Post(Values("txtStopTime", "5", "ddlDutyDept", "1", "ddlStopReason", "3"), "btnSubmit");
+            browser.Post(Browser.Values("txtStopTime", "5", "ddlDutyDept", "1", "ddlStopReason", "3"), "btnSubmit");
             Assert.Equal("The details of this line stop are already filled in.", browser.Text("lblMessage"));
 
             id = NewStop();
             browser = Open(null, id);
             PickLeader(browser, Db.NewUser(2));
             Db.Scalar("UPDATE L_StopInfoDetail SET IsClosed = TRUE WHERE LineStopID = @p0", id);
-            browser.Post(Values("txtStopTime", "5", "ddlDutyDept", "1", "ddlStopReason", "3"), "btnSubmit");
+            browser.Post(Browser.Values("txtStopTime", "5", "ddlDutyDept", "1", "ddlStopReason", "3"), "btnSubmit");
             Assert.Equal("This line stop is closed.", browser.Text("lblMessage"));
             Assert.Equal(DBNull.Value, Stored("SELECT StopTime FROM L_StopInfoDetail WHERE LineStopID = @p0", id));
         }
@@ -141,7 +131,7 @@ namespace LS.Tests
             Assert.Contains("value=\"25\"", browser.Html);
             Assert.Contains("Belt broke</textarea>", browser.Html);
             Assert.Contains("value=\"Name " + leader + "\"", browser.Html);
-            browser.Post(Values("txtStopTime", "40", "ddlDutyDept", "1", "ddlStopReason", "4", "txtDescription", "Wrong setting"), "btnSubmit");
+            browser.Post(Browser.Values("txtStopTime", "40", "ddlDutyDept", "1", "ddlStopReason", "4", "txtDescription", "Wrong setting"), "btnSubmit");
 
             Assert.Equal("The operation succeeded.", browser.Text("lblMessage"));
             Assert.Equal("3 40 admin", Stored("SELECT CurrState || ' ' || StopTime || ' ' || Updater FROM L_StopInfoDetail WHERE LineStopID = @p0", id));
@@ -152,7 +142,7 @@ namespace LS.Tests
             Assert.Contains(member + "@ls.example", mail);
 
             browser = Open("imgModify", id);
-            browser.Post(Values("txtStopTime", "45", "ddlDutyDept", "1", "ddlStopReason", "4", "txtDescription", "Wrong setting again"), "btnSubmit");
+            browser.Post(Browser.Values("txtStopTime", "45", "ddlDutyDept", "1", "ddlStopReason", "4", "txtDescription", "Wrong setting again"), "btnSubmit");
             Assert.Equal("3 45", Stored("SELECT CurrState || ' ' || StopTime FROM L_StopInfoDetail WHERE LineStopID = @p0", id));
             Assert.Equal("Wrong setting again", Stored("SELECT StopReasonMemo FROM L_StopReasonMemo WHERE StopReasonID = 4 AND LineStopID = @p0", id));
         }
@@ -193,7 +183,7 @@ namespace LS.Tests
             Browser browser = new Browser();
             browser.LogIn("admin", "admin");
             browser.Get("DetailFill/DetailFill.aspx");
-            string html = browser.Post(Values("txtSearch", tag), "imgSearch");
+            string html = browser.Post(Browser.Values("txtSearch", tag), "imgSearch");
             Assert.Contains(tag + "00", html);
             Assert.DoesNotContain(tag + "10", html);
             html = ImportTests.GridCommand(browser, "sgvReportTask", "Page$2");
@@ -211,12 +201,12 @@ namespace LS.Tests
             browser.Get("DetailFill/DetailFill.aspx");
             Assert.Matches("imgBreakDownTime\"[^>]*BreakDownTimeManager.aspx", browser.Html);
             browser.Get("DetailFill/BreakDownTimeManager.aspx");
-            browser.Post(Values("txtRecentlyDay", "1"), "imgSearch");
+            browser.Post(Browser.Values("txtRecentlyDay", "1"), "imgSearch");
             ImportTests.GridCommand(browser, "sgvReportTask", "Select$0");
             Assert.Contains("value=\"" + id + "\"", browser.Html);
-            browser.Post(Values("StopTimeTextBox", "99"), "btnCancel");
+            browser.Post(Browser.Values("StopTimeTextBox", "99"), "btnCancel");
             Assert.Contains("value=\"25\" name=\"" + browser.Name("StopTimeTextBox") + "\"", browser.Html);
-            browser.Post(Values("StopTimeTextBox", "35"), "btnUpdate");
+            browser.Post(Browser.Values("StopTimeTextBox", "35"), "btnUpdate");
             Assert.Equal("The operation succeeded.", browser.Text("lblMessage"));
             Assert.Equal(35, Stored("SELECT StopTime FROM L_StopInfoDetail WHERE LineStopID = @p0", id));
         }

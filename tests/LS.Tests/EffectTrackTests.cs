@@ -28,7 +28,7 @@ namespace LS.Tests
             Steps.Select(tracker, "sgvTrack");
             MatchCollection lists = Regex.Matches(tracker.Html, "name=\"([^\"]*rblIsAgree)\"[^>]*value=\"1\"");
             Assert.Equal(verdicts.Length, lists.Count);
-            var values = Steps.Values("txtMemo", memo);
+            var values = Browser.Values("txtMemo", memo);
             for (int i = 0; i < verdicts.Length; i++)
             {
                 values[lists[i].Groups[1].Value] = verdicts[i];
@@ -100,21 +100,21 @@ namespace LS.Tests
         {
             Stop stop = Tracked(3);
             Browser tracker = Steps.As(stop.Tracker, "EffectTrack/EffectTrack.aspx");
-            tracker.Post(Steps.Values("txtMemo", "x"), "btnSubmit");
+            tracker.Post(Browser.Values("txtMemo", "x"), "btnSubmit");
             Assert.Contains("Please select a line stop first.", Steps.Decoded(tracker));
 
             tracker.Get("EffectTrack/EffectTrack.aspx");
             Steps.Select(tracker, "sgvTrack");
             string list = Regex.Match(tracker.Html, "name=\"([^\"]*rblIsAgree)\"").Groups[1].Value;
-            tracker.Post(Steps.Values(list, "1", "txtMemo", "fine"), "btnReset");
+            tracker.Post(Browser.Values(list, "1", "txtMemo", "fine"), "btnReset");
             Assert.DoesNotContain("checked=\"checked\"", Regex.Match(tracker.Html, "<table id=\"[^\"]*dlTrack.*?</table>\\s*</td>", RegexOptions.Singleline).Value);
             Assert.DoesNotContain(">fine</textarea>", tracker.Html);
 
             Db.Scalar("UPDATE L_StopInfoDetail SET CurrState = 4 WHERE LineStopID = @p0", stop.ID);
-            tracker.Post(Steps.Values(list, "1"), "btnSubmit");
+            tracker.Post(Browser.Values(list, "1"), "btnSubmit");
             Assert.Equal(4, stop.CurrState);
             Db.Scalar("UPDATE L_StopInfoDetail SET CurrState = 5, IsClosed = TRUE WHERE LineStopID = @p0", stop.ID);
-            tracker.Post(Steps.Values(list, "1"), "btnSubmit");
+            tracker.Post(Browser.Values(list, "1"), "btnSubmit");
             Assert.Equal("This line stop is closed.", tracker.Text("lblMessage"));
             Assert.Equal(5, stop.CurrState);
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_TrackContent WHERE LineStopID = @p0", stop.ID));

@@ -45,16 +45,16 @@ namespace LS.Tests
             Assert.Contains("2030-03-01", preventer.Html);
             Assert.Contains("2030-04-01", preventer.Html);
 
-            preventer.Post(Steps.Values("PreFinishedDateTextBox", "2030-03-15", "HistroyMemoTextBox", "parts are late"), "UpdateButton");
+            preventer.Post(Browser.Values("PreFinishedDateTextBox", "2030-03-15", "HistroyMemoTextBox", "parts are late"), "UpdateButton");
             Assert.Equal("更新成功", preventer.Text("lblMessage"));
             Assert.Equal(new DateTime(2030, 3, 15), Db.Scalar("SELECT PreFinishedDate FROM L_FinishedDate WHERE PreventID = @p0", first));
             Steps.MailTo("parts are late", "LineStopID:" + stop.ID + "Expected Date has been Modify");
 
-            preventer.Post(Steps.Values("MemoTextBox", "done"), "btnfinish");
+            preventer.Post(Browser.Values("MemoTextBox", "done"), "btnfinish");
             Assert.Equal("done", Db.Scalar("SELECT Memo FROM L_FinishedDate WHERE PreventID = @p0 AND FinishedDate IS NOT NULL", first));
             Assert.Equal(4, stop.CurrState);
             Steps.Select(preventer, "gvFinished", 1);
-            preventer.Post(Steps.Values("MemoTextBox", "done too"), "btnfinish");
+            preventer.Post(Browser.Values("MemoTextBox", "done too"), "btnfinish");
             Assert.Equal(5, stop.CurrState);
             Assert.DoesNotContain(">Unfinished</span>", preventer.Html);
             string to = Steps.MailTo("/EffectTrack/EffectTrack.aspx?lineStopID=" + stop.ID, "LineStopID:" + stop.ID + " correction and prevention has been completed,");

@@ -88,7 +88,7 @@ namespace LS.Tests
             Browser browser = new Browser();
             browser.LogIn("admin", "admin");
             browser.Get("DetailFill/DetailFill.aspx");
-            Assert.Contains(first, browser.Post(DetailFillTests.Values("txtSearch", first), "imgSearch"));
+            Assert.Contains(first, browser.Post(Browser.Values("txtSearch", first), "imgSearch"));
 
             Drop(names[0] + "," + names[1] + ",2024-05-02 08:00,2024-05-02 08:30");
             WaitFor("SELECT 1 FROM L_StopInfoDetail WHERE LineStopID = @p0 AND RoundTime = 30", Today + (n + 2).ToString("00"));

@@ -10,10 +10,6 @@ namespace LS.Tests
     /// prevention categories, and the AutoComplete service.</summary>
     public class MaintenanceTests
     {
-        private static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
 
         private static Browser Admin(string page)
         {
@@ -21,16 +17,6 @@ namespace LS.Tests
             browser.LogIn("admin", "admin");
             browser.Get(page);
             return browser;
-        }
-
-        private static Dictionary<string, string> Values(params string[] pairs)
-        {
-            Dictionary<string, string> values = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-            {
-                values[pairs[i]] = pairs[i + 1];
-            }
-            return values;
         }
 
         /// <summary>Clicks the Select link of the grid row that shows text, paging the grid until found.</summary>
@@ -41,12 +27,12 @@ namespace LS.Tests
                 Match row = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*" + grid + ")&#39;,&#39;(Select\\$\\d+)&#39;\\)[^<]*</a></td><td>" + Regex.Escape(text) + "</td>");
                 if (row.Success)
                 {
-                    return browser.Post(Values("__EVENTTARGET", row.Groups[1].Value, "__EVENTARGUMENT", row.Groups[2].Value), null);
+                    return browser.Post(Browser.Values("__EVENTTARGET", row.Groups[1].Value, "__EVENTARGUMENT", row.Groups[2].Value), null);
                 }
                 Match pager = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*" + grid + ")&#39;,&#39;Page\\$" + page + "&#39;\\)");
                 if (pager.Success)
                 {
-                    browser.Post(Values("__EVENTTARGET", pager.Groups[1].Value, "__EVENTARGUMENT", "Page$" + page), null);
+                    browser.Post(Browser.Values("__EVENTTARGET", pager.Groups[1].Value, "__EVENTARGUMENT", "Page$" + page), null);
                 }
             }
             throw new Exception("no row " + text);
@@ -82,15 +68,15 @@ namespace LS.Tests
         [Fact]
         public void LinesAreAddedSearchedViewedEditedAndDeleted()
         {
-            string name = Unique("Line "), renamed = Unique("Line ");
+            string name = Db.Unique("Line "), renamed = Db.Unique("Line ");
             Browser browser = Admin("Maintenance/LineInfoManager.aspx");
             Assert.Contains("AutoCompleteBehavior('ctl00_ContentPlaceHolder1_txtLineName', '/Maintenance/AutoComplete.asmx', 'GetLineNameList'", browser.Html);
             browser.Post(null, "imgAdd");
             Assert.Equal("Add Line Information", browser.Text("lblFunction"));
-            browser.Post(Values("LineNameTextBox", name), "InsertButton");
+            browser.Post(Browser.Values("LineNameTextBox", name), "InsertButton");
             Assert.Equal("Added successfully.", browser.Text("lblMessage"));
 
-            browser.Post(Values("txtLineName", name.Substring(5)), "imgSearch");
+            browser.Post(Browser.Values("txtLineName", name.Substring(5)), "imgSearch");
             Assert.Single(Regex.Matches(browser.Html, "Select\\$\\d+"));
             SelectRow(browser, "sgvlineInfo", name);
             browser.Post(null, "imgView");
@@ -98,11 +84,11 @@ namespace LS.Tests
             Assert.Equal(name, browser.Text("LineNameLabel"));
 
             browser.Post(null, "imgEdit");
-            browser.Post(Values("LineNameTextBox", renamed), "UpdateButton");
+            browser.Post(Browser.Values("LineNameTextBox", renamed), "UpdateButton");
             Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
             Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM L_LineInfo WHERE LineName = @p0", renamed));
 
-            browser.Post(Values("txtLineName", renamed), "imgSearch");
+            browser.Post(Browser.Values("txtLineName", renamed), "imgSearch");
             SelectRow(browser, "sgvlineInfo", renamed);
             Assert.Contains("Deleted successfully.", browser.Post(null, "imgDelete", "upSgv"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_LineInfo WHERE LineName = @p0", renamed));
@@ -113,14 +99,14 @@ namespace LS.Tests
         [Fact]
         public void ProductCategoriesAreAddedEditedAndDeletedUnlessInUse()
         {
-            string name = Unique("Cat "), renamed = Unique("Cat "), used = Unique("Cat ");
-            NewProduct(Unique("Prod "), NewCategory(used));
+            string name = Db.Unique("Cat "), renamed = Db.Unique("Cat "), used = Db.Unique("Cat ");
+            NewProduct(Db.Unique("Prod "), NewCategory(used));
             Browser browser = Admin("Maintenance/ProductCategoryManager.aspx");
-            browser.Post(Values("ProductTypeNameTextBox", name), "InsertButton");
+            browser.Post(Browser.Values("ProductTypeNameTextBox", name), "InsertButton");
             Assert.Equal("Added successfully.", browser.Text("lblMessage"));
 
             SelectRow(browser, "sgvProductCategory", name);
-            browser.Post(Values("ProductTypeNameTextBox", renamed), "UpdateButton");
+            browser.Post(Browser.Values("ProductTypeNameTextBox", renamed), "UpdateButton");
             Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
             Assert.Contains("InsertButton", browser.Html);
 
@@ -136,7 +122,7 @@ namespace LS.Tests
         [Fact]
         public void ProductsAreAddedWithTheirCategorySearchedEditedAndDeleted()
         {
-            string category = Unique("Cat "), later = Unique("Cat "), name = Unique("Prod "), renamed = Unique("Prod ");
+            string category = Db.Unique("Cat "), later = Db.Unique("Cat "), name = Db.Unique("Prod "), renamed = Db.Unique("Prod ");
             int categoryID = NewCategory(category);
             Browser browser = Admin("Maintenance/ProductManager.aspx");
             browser.Post(null, "imgAdd");
@@ -145,20 +131,20 @@ namespace LS.Tests
             Assert.DoesNotContain(later, browser.Html);
             browser.Post(null, "btnReloadProductType");
             Assert.Contains("value=\"" + laterID + "\">" + later + "</option>", browser.Html);
-            browser.Post(Values("ProductNameTextBox", name, "ddlProductType", categoryID.ToString()), "InsertButton");
+            browser.Post(Browser.Values("ProductNameTextBox", name, "ddlProductType", categoryID.ToString()), "InsertButton");
             Assert.Equal("Added successfully.", browser.Text("lblMessage"));
 
-            browser.Post(Values("txtProductName", name), "imgSearch");
+            browser.Post(Browser.Values("txtProductName", name), "imgSearch");
             SelectRow(browser, "sgvProductInfo", name);
             browser.Post(null, "imgView");
             Assert.Equal(category, browser.Text("ProductTypeNameLabel"));
             browser.Post(null, "imgEdit");
             Assert.Contains("<option selected=\"selected\" value=\"" + categoryID + "\">", browser.Html);
-            browser.Post(Values("ProductNameTextBox", renamed, "ddlProductType", laterID.ToString()), "UpdateButton");
+            browser.Post(Browser.Values("ProductNameTextBox", renamed, "ddlProductType", laterID.ToString()), "UpdateButton");
             Assert.Equal("Updated successfully.", browser.Text("lblMessage"));
             Assert.Equal(laterID, Db.Scalar("SELECT ProductTypeID FROM L_ProductInfo WHERE ProductName = @p0", renamed));
 
-            browser.Post(Values("txtProductName", renamed), "imgSearch");
+            browser.Post(Browser.Values("txtProductName", renamed), "imgSearch");
             SelectRow(browser, "sgvProductInfo", renamed);
             Assert.Contains("Deleted successfully.", browser.Post(null, "imgDelete", "UpdatePanel2"));
             Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_ProductInfo WHERE ProductName = @p0", renamed));
@@ -167,11 +153,11 @@ namespace LS.Tests
         [Fact]
         public void ProductBrowserShowsTheSelectedProductsDetails()
         {
-            string category = Unique("Cat "), name = Unique("Prod ");
+            string category = Db.Unique("Cat "), name = Db.Unique("Prod ");
             int categoryID = NewCategory(category);
             NewProduct(name, categoryID);
             Browser browser = Admin("Maintenance/ProductView.aspx");
-            browser.Post(Values("txtProductName", name), "imgSearch");
+            browser.Post(Browser.Values("txtProductName", name), "imgSearch");
             Assert.Single(Regex.Matches(browser.Html, "Select\\$\\d+"));
             SelectRow(browser, "sgvProductInfo", name);
             Assert.Equal(name, browser.Text("ProductNameLabel"));
@@ -181,25 +167,25 @@ namespace LS.Tests
         [Fact]
         public void AnalysisCategoriesAreFilteredByStopReasonAddedEditedAndDeleted()
         {
-            string one = Unique("Cause "), all = Unique("Cause "), renamed = Unique("Cause ");
+            string one = Db.Unique("Cause "), all = Db.Unique("Cause "), renamed = Db.Unique("Cause ");
             Browser browser = Admin("AnalysisType.aspx");
             Assert.Equal("Add", browser.Text("lblOp"));
-            browser.Post(Values("TypeNameTextBox", one, "fvType$ddlStopName", "3"), "InsertButton");
+            browser.Post(Browser.Values("TypeNameTextBox", one, "fvType$ddlStopName", "3"), "InsertButton");
             Assert.Equal("Saved successfully.", browser.Text("lblMessage"));
-            browser.Post(Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
+            browser.Post(Browser.Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
             Assert.Equal(-1, Db.Scalar("SELECT StopReasonID FROM L_AnalysisType WHERE AnalysisTypeName = @p0", all));
 
-            browser.Post(Values("__EVENTTARGET", browser.Name("ctl00$ContentPlaceHolder1$ddlStopName"), "ctl00$ContentPlaceHolder1$ddlStopName", "3"), null);
+            browser.Post(Browser.Values("__EVENTTARGET", browser.Name("ctl00$ContentPlaceHolder1$ddlStopName"), "ctl00$ContentPlaceHolder1$ddlStopName", "3"), null);
             Assert.Contains(">" + one + "</td>", browser.Html);
             Assert.DoesNotContain(all, browser.Html);
-            browser.Post(Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
+            browser.Post(Browser.Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
             Assert.Matches(">" + all + "</td><td>\\s*<span id=\"[^\"]*lblSN[^\"]*\">All</span>", browser.Html);
             Assert.DoesNotContain(one, browser.Html);
 
             SelectRow(browser, "gvType", all);
             Assert.Equal("Edit", browser.Text("lblOp"));
             Assert.Contains("<option selected=\"selected\" value=\"\">All</option>", browser.Html);
-            browser.Post(Values("TypeNameTextBox", renamed, "fvType$ddlStopName", "4"), "UpdateButton");
+            browser.Post(Browser.Values("TypeNameTextBox", renamed, "fvType$ddlStopName", "4"), "UpdateButton");
             Assert.Equal("Modified successfully.", browser.Text("lblMessage"));
             Assert.Equal("Add", browser.Text("lblOp"));
             Assert.Equal(4, Db.Scalar("SELECT StopReasonID FROM L_AnalysisType WHERE AnalysisTypeName = @p0", renamed));
@@ -215,25 +201,25 @@ namespace LS.Tests
         [Fact]
         public void PreventionCategoryForAllStopReasonsIsStoredAsGeneral()
         {
-            string all = Unique("Measure ");
+            string all = Db.Unique("Measure ");
             Browser browser = Admin("Action/PreventType.aspx");
             Assert.Equal("Add", browser.Text("lblOp"));
-            browser.Post(Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
+            browser.Post(Browser.Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
             Assert.Equal(-1, Db.Scalar("SELECT StopReasonID FROM L_PreventType WHERE PreventTypeName = @p0", all));
-            browser.Post(Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
+            browser.Post(Browser.Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
             Assert.Contains(">" + all + "</td>", browser.Html);
         }
 
         [Fact]
         public void AutoCompleteSuggestsLinesProductsLineStopsAndSuppliers()
         {
-            string tag = Unique("");
+            string tag = Db.Unique("");
             foreach (string line in new[] { "A" + tag + "x1", "A" + tag + "x2", "B" + tag + "y3" })
             {
                 Db.Scalar("INSERT INTO L_LineInfo (LineName) VALUES (@p0)", line);
             }
-            NewProduct("P" + tag, NewCategory(Unique("Cat ")));
-            string stop = Unique("T");
+            NewProduct("P" + tag, NewCategory(Db.Unique("Cat ")));
+            string stop = Db.Unique("T");
             Db.Scalar("INSERT INTO L_StopInfoDetail (LineStopID) VALUES (@p0)", stop);
 
             Assert.Equal("{\"d\":[\"A" + tag + "x1\",\"A" + tag + "x2\",\"B" + tag + "y3\"]}", Call("GetLineNameList", "{\"prefixText\":\"" + tag + "\",\"count\":10}"));

@@ -14,14 +14,9 @@ namespace LS.Tests
     /// </summary>
     public class ReportStop
     {
-        public string ID = Unique("R"), Line = Unique("Line"), Type = Unique("Type"), Product = Unique("Prod");
+        public string ID = Db.Unique("R"), Line = Db.Unique("Line"), Type = Db.Unique("Type"), Product = Db.Unique("Prod");
         public DateTime Time = new DateTime(2001, 2, 3, 8, 0, 0);
         public int RoundTime = 30, StopTime = 20, State = 6;
-
-        public static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
-        }
 
         /// <summary>Inserts the stop with these stop reasons (1 and 2 are the supplier kinds) and their suppliers.</summary>
         public ReportStop Insert(int[] reasons, params string[] suppliers)
@@ -79,23 +74,13 @@ namespace LS.Tests
             return browser;
         }
 
-        private static Dictionary<string, string> Values(params string[] pairs)
-        {
-            Dictionary<string, string> values = new Dictionary<string, string>();
-            for (int i = 0; i < pairs.Length; i += 2)
-            {
-                values[pairs[i]] = pairs[i + 1];
-            }
-            return values;
-        }
-
         /// <summary>Posts a grid's "Select" link of the row holding text.</summary>
         private static string SelectRow(Browser browser, string text)
         {
             string row = Regex.Match(browser.Html, "<tr[^>]*>(?:(?!</tr>).)*<td>" + Regex.Escape(text) + "</td>(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
             Match link = Regex.Match(row, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;(Select\\$\\d+)&#39;\\)");
             Assert.True(link.Success, "no row with " + text);
-            return browser.Post(Values("__EVENTTARGET", link.Groups[1].Value, "__EVENTARGUMENT", link.Groups[2].Value), null);
+            return browser.Post(Browser.Values("__EVENTTARGET", link.Groups[1].Value, "__EVENTARGUMENT", link.Groups[2].Value), null);
         }
 
         /// <summary>The values of the page's text boxes, by ID.</summary>
@@ -113,7 +98,7 @@ namespace LS.Tests
         [Fact]
         public void AnalysisPreventQueryFiltersByCategoryAndVerdictAndShowsTheSelectedPair()
         {
-            string analysisType = ReportStop.Unique("AT"), preventType = ReportStop.Unique("PT");
+            string analysisType = Db.Unique("AT"), preventType = Db.Unique("PT");
             Db.Scalar("INSERT INTO L_AnalysisType (AnalysisTypeName) VALUES (@p0)", analysisType);
             Db.Scalar("INSERT INTO L_PreventType (PreventTypeName) VALUES (@p0)", preventType);
             ReportStop passed = new ReportStop().Insert(new[] { 3 });
@@ -122,18 +107,18 @@ namespace LS.Tests
             failed.Track(false, "came back", failed.Measure(4, analysisType, preventType, "B"));
 
             Browser browser = Admin("AnalysisPrevent.aspx");
-            string html = browser.Post(Values("ddlAnalysisType", analysisType, "rblTrackEffect", "2"), "btnQuerry");
+            string html = browser.Post(Browser.Values("ddlAnalysisType", analysisType, "rblTrackEffect", "2"), "btnQuerry");
             Assert.Equal(1, Rows(html, passed.ID));
             Assert.Equal(1, Rows(html, failed.ID));
-            html = browser.Post(Values("ddlAnalysisType", analysisType, "rblTrackEffect", "1"), "btnQuerry");
+            html = browser.Post(Browser.Values("ddlAnalysisType", analysisType, "rblTrackEffect", "1"), "btnQuerry");
             Assert.Equal(0, Rows(html, passed.ID));
             Assert.Equal(1, Rows(html, failed.ID));
-            html = browser.Post(Values("ddlAnalysisType", analysisType, "ddlPreventType", preventType, "rblTrackEffect", "0",
+            html = browser.Post(Browser.Values("ddlAnalysisType", analysisType, "ddlPreventType", preventType, "rblTrackEffect", "0",
                 "txtLineStopTimeFrom", "2001-02-03", "txtLineStopTimeTo", "2001-02-03"), "btnQuerry");
             Assert.Equal(0, Rows(html, failed.ID));
 
             Dictionary<string, string> details = Fields(SelectRow(browser, passed.ID));
-            Dictionary<string, string> expected = Values("txtLineStopID", passed.ID, "txtTrackContent", "holds", "txtAnalysisContent", "analysis A",
+            Dictionary<string, string> expected = Browser.Values("txtLineStopID", passed.ID, "txtTrackContent", "holds", "txtAnalysisContent", "analysis A",
                 "txtAnalysisCategory", analysisType, "txtPreventContent", "prevention A", "txtStopReasonName", "Equipment Failure", "txtMemo", "memo A",
                 "txtExpected", "03/01/2001 00:00:00", "txtActualDate", "02/27/2001 00:00:00", "txtIsAgree", "通过");
             Assert.Equal(expected, expected.Keys.ToDictionary(k => k, k => details[k]));
@@ -147,13 +132,13 @@ namespace LS.Tests
             Browser browser = Admin("LineStopDetailsReport.aspx");
             string lineID = Regex.Match(browser.Html, "<option value=\"(\\d+)\">" + twoReasons.Line + "<").Groups[1].Value;
 
-            string html = browser.Post(Values("ddlLineName", lineID), "btnQuerry");
+            string html = browser.Post(Browser.Values("ddlLineName", lineID), "btnQuerry");
             Assert.Equal(3, Rows(html, twoReasons.ID));
             Assert.Equal(1, Rows(html, other.ID));
-            html = browser.Post(Values("ddlLineName", lineID), "btnStatistics");
+            html = browser.Post(Browser.Values("ddlLineName", lineID), "btnStatistics");
             Assert.Equal("2", Fields(html)["txtLineStopCount"]);
 
-            browser.Post(Values("ddlLineName", lineID), "btnQuerry");
+            browser.Post(Browser.Values("ddlLineName", lineID), "btnQuerry");
             SelectRow(browser, other.ID);
             html = browser.Post(null, "imgExport");
             Assert.Contains("window.open('LineStopDetailsReport1.aspx?LineStopID=" + other.ID + "')", html);
@@ -174,24 +159,24 @@ namespace LS.Tests
             string lineID = Regex.Match(browser.Html, "<option value=\"(\\d+)\">" + a.Line + "<").Groups[1].Value;
 
             // A product type with no product chosen: the stops of every product of that type.
-            browser.Post(Values("ddlProductType", a.Type, "__EVENTTARGET", browser.Name("ddlProductType")), null);
-            string html = browser.Post(Values("ddlLineName", lineID), "btnQuerry");
+            browser.Post(Browser.Values("ddlProductType", a.Type, "__EVENTTARGET", browser.Name("ddlProductType")), null);
+            string html = browser.Post(Browser.Values("ddlLineName", lineID), "btnQuerry");
             Assert.Equal(new[] { 1, 1, 0 }, new[] { a, b, c }.Select(s => Rows(html, s.ID)));
 
             browser.Get("ReportCenter/LineStopDetailsReport.aspx");
-            browser.Post(Values("ddlRoundTime", ">=", "__EVENTTARGET", browser.Name("ddlRoundTime")), null);
-            browser.Post(Values("ddlStopTime", "<", "__EVENTTARGET", browser.Name("ddlStopTime")), null);
-            html = browser.Post(Values("ddlLineName", lineID, "txtRoundTime", "40", "txtStopTime", "50"), "btnQuerry");
+            browser.Post(Browser.Values("ddlRoundTime", ">=", "__EVENTTARGET", browser.Name("ddlRoundTime")), null);
+            browser.Post(Browser.Values("ddlStopTime", "<", "__EVENTTARGET", browser.Name("ddlStopTime")), null);
+            html = browser.Post(Browser.Values("ddlLineName", lineID, "txtRoundTime", "40", "txtStopTime", "50"), "btnQuerry");
             Assert.Equal(new[] { 0, 1, 0 }, new[] { a, b, c }.Select(s => Rows(html, s.ID)));
 
             // The supplier box appears for the supplier reasons; the name is looked up in the supplier system.
             browser.Get("ReportCenter/LineStopDetailsReport.aspx");
             Assert.DoesNotContain("id=\"ctl00_ContentPlaceHolder1_txtSupplierName\"", browser.Html);
-            html = browser.Post(Values("ddlStopReason", "1", "__EVENTTARGET", browser.Name("ddlStopReason")), null);
+            html = browser.Post(Browser.Values("ddlStopReason", "1", "__EVENTTARGET", browser.Name("ddlStopReason")), null);
             Assert.Contains("id=\"ctl00_ContentPlaceHolder1_txtSupplierName\"", html);
-            html = browser.Post(Values("ddlLineName", lineID), "btnQuerry");
+            html = browser.Post(Browser.Values("ddlLineName", lineID), "btnQuerry");
             Assert.Equal(new[] { 1, 0, 1 }, new[] { a, b, c }.Select(s => Rows(html, s.ID)));
-            html = browser.Post(Values("ddlLineName", lineID, "txtSupplierName", "Apex Plastics"), "btnQuerry");
+            html = browser.Post(Browser.Values("ddlLineName", lineID, "txtSupplierName", "Apex Plastics"), "btnQuerry");
             Assert.Equal(new[] { 1, 0, 0 }, new[] { a, b, c }.Select(s => Rows(html, s.ID)));
         }
 
@@ -221,7 +206,7 @@ namespace LS.Tests
         [Fact]
         public void EveryStepShowsTheRecordOfEachStepOfTheSelectedStop()
         {
-            string analysisType = ReportStop.Unique("AT"), preventType = ReportStop.Unique("PT");
+            string analysisType = Db.Unique("AT"), preventType = Db.Unique("PT");
             Db.Scalar("INSERT INTO L_AnalysisType (AnalysisTypeName) VALUES (@p0)", analysisType);
             Db.Scalar("INSERT INTO L_PreventType (PreventTypeName) VALUES (@p0)", preventType);
             ReportStop stop = new ReportStop().Insert(new[] { 1 }, "S9");
@@ -233,7 +218,7 @@ namespace LS.Tests
             stop.Track(true, "all good", pair);
 
             Browser browser = Admin("ViewEveryStepOfActions.aspx");
-            string html = browser.Post(Values("txtLineStopId", stop.ID, "rblIsFinished", "1"), "btnQuerry");
+            string html = browser.Post(Browser.Values("txtLineStopId", stop.ID, "rblIsFinished", "1"), "btnQuerry");
             Assert.Equal(1, Rows(html, stop.ID));
             html = WebUtility.HtmlDecode(SelectRow(browser, stop.ID));
             Assert.Contains("Step Done: <span id=\"ctl00_ContentPlaceHolder1_fvFirstStepsOfAction_CurrStateLabel\">实施效果跟踪</span>", html);
@@ -255,15 +240,15 @@ namespace LS.Tests
             Browser browser = Admin("ViewEveryStepOfActions.aspx");
             string lineID = Regex.Match(browser.Html, "<option value=\"(\\d+)\">" + analysing.Line + "<").Groups[1].Value;
 
-            string html = browser.Post(Values("ddlLineName", lineID, "rblIsFinished", "0"), "btnQuerry");
+            string html = browser.Post(Browser.Values("ddlLineName", lineID, "rblIsFinished", "0"), "btnQuerry");
             Assert.Equal(new[] { 1, 1, 0 }, new[] { analysing, preventing, finished }.Select(s => Rows(html, s.ID)));
-            html = browser.Post(Values("ddlLineName", lineID, "rblIsFinished", "1"), "btnQuerry");
+            html = browser.Post(Browser.Values("ddlLineName", lineID, "rblIsFinished", "1"), "btnQuerry");
             Assert.Equal(new[] { 0, 0, 1 }, new[] { analysing, preventing, finished }.Select(s => Rows(html, s.ID)));
 
             // Choosing a state switches the query to the unfinished stops in that state.
-            browser.Post(Values("ddlCurrentState", "4", "__EVENTTARGET", browser.Name("ddlCurrentState")), null);
+            browser.Post(Browser.Values("ddlCurrentState", "4", "__EVENTTARGET", browser.Name("ddlCurrentState")), null);
             Assert.Matches("checked=\"checked\"[^>]*value=\"0\"|value=\"0\"[^>]*checked=\"checked\"", browser.Html);
-            html = browser.Post(Values("ddlLineName", lineID), "btnQuerry");
+            html = browser.Post(Browser.Values("ddlLineName", lineID), "btnQuerry");
             Assert.Equal(new[] { 0, 1, 0 }, new[] { analysing, preventing, finished }.Select(s => Rows(html, s.ID)));
         }
 
@@ -284,7 +269,7 @@ namespace LS.Tests
         public void SupplierServiceSumsStopTimePerSupplierForAMonthOrQuarter()
         {
             int year = 1900 + new Random().Next(1, 99);
-            string a = ReportStop.Unique("SA"), b = ReportStop.Unique("SB");
+            string a = Db.Unique("SA"), b = Db.Unique("SB");
             new ReportStop { Time = new DateTime(year, 3, 2), StopTime = 10 }.Insert(new[] { 1 }, a);
             new ReportStop { Time = new DateTime(year, 3, 30), StopTime = 5 }.Insert(new[] { 1 }, a, b);
             new ReportStop { Time = new DateTime(year, 4, 1), StopTime = 9 }.Insert(new[] { 1 }, a);
@@ -303,7 +288,7 @@ namespace LS.Tests
             Assert.Contains("xsi:nil=\"true\"", Service("GetOuterLSByYearMonth", "eYear", year.ToString(), "eQuarter", "2"));
 
             Assert.Contains(">true</boolean>", Service("IsTheSupplierIDUsed", "supplierID", b));
-            Assert.Contains(">false</boolean>", Service("IsTheSupplierIDUsed", "supplierID", ReportStop.Unique("SX")));
+            Assert.Contains(">false</boolean>", Service("IsTheSupplierIDUsed", "supplierID", Db.Unique("SX")));
         }
     }
 }

@@ -65,6 +65,17 @@ namespace LS.Tests
             return html;
         }
 
+        /// <summary>Control values from ID, value pairs.</summary>
+        public static Dictionary<string, string> Values(params string[] pairs)
+        {
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            for (int i = 0; i < pairs.Length; i += 2)
+            {
+                values[pairs[i]] = pairs[i + 1];
+            }
+            return values;
+        }
+
         /// <summary>The full name of the control with this ID (or name) on the current page.</summary>
         public string Name(string id)
         {
@@ -178,6 +189,11 @@ namespace LS.Tests
                 }
                 return command.ExecuteScalar();
             }
+        }
+
+        public static string Unique(string prefix)
+        {
+            return prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
         }
 
         /// <summary>A new user of the group, password "pw"; returns its ID.</summary>

@@ -8,7 +8,7 @@ namespace LS.Tests
     {
         private static Dictionary<string, string> Values(params string[] pairs)
         {
-            return DetailFillTests.Values(pairs);
+            return Browser.Values(pairs);
         }
 
         /// <summary>The leader opens TeamBuild (from the mail link, or in modify mode) and selects the stop.</summary>

@@ -8,11 +8,6 @@ namespace LS.Tests
     /// <summary>Accounts, departments, group rights, own e-mail and own information (src/UserManager).</summary>
     public class UserManagerTests
     {
-        private static string Unique(string prefix)
-        {
-            return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
-        }
-
         private static int NewDept(string name, int parent = 0)
         {
             return Convert.ToInt32(Db.Scalar("INSERT INTO L_Dept (DeptName, ParentID) VALUES (@p0, @p1) RETURNING DeptID", name, parent));
@@ -73,7 +68,7 @@ namespace LS.Tests
         [Fact]
         public void AccountListFiltersByDepartmentAndUserType()
         {
-            int dept = NewDept(Unique("Dept "));
+            int dept = NewDept(Db.Unique("Dept "));
             string active = Db.NewUser(2), other = Db.NewUser(2, ls: 0);
             Db.Scalar("UPDATE L_UserInfo SET DeptID = @p0 WHERE UserID IN (@p1, @p2)", dept, active, other);
             Browser browser = Admin("UserManager/AccountManager.aspx");
@@ -91,7 +86,7 @@ namespace LS.Tests
         [Fact]
         public void AddUserWithDepartmentJobTitleAndGroupThenLogIn()
         {
-            string dept = Unique("Dept "), user = Unique("n");
+            string dept = Db.Unique("Dept "), user = Db.Unique("n");
             int deptID = NewDept(dept);
             Browser browser = Admin("UserManager/AccountManager.aspx");
             browser.Post(null, "imgAdd");
@@ -110,7 +105,7 @@ namespace LS.Tests
         [Fact]
         public void ViewAndEditUserKeepThePasswordWhenLeftBlank()
         {
-            int dept = NewDept(Unique("Dept "));
+            int dept = NewDept(Db.Unique("Dept "));
             string user = Db.NewUser(2);
             Db.Scalar("UPDATE L_UserInfo SET DeptID = @p0, JobTitleID = 3 WHERE UserID = @p1", dept, user);
             Browser browser = Admin("UserManager/AccountManager.aspx");
@@ -136,7 +131,7 @@ namespace LS.Tests
         [Fact]
         public void DeleteTheSelectedUserOnly()
         {
-            int dept = NewDept(Unique("Dept "));
+            int dept = NewDept(Db.Unique("Dept "));
             string user = Db.NewUser(2);
             Db.Scalar("UPDATE L_UserInfo SET DeptID = @p0 WHERE UserID = @p1", dept, user);
             Browser browser = Admin("UserManager/AccountManager.aspx");
@@ -156,7 +151,7 @@ namespace LS.Tests
         {
             Browser browser = Admin("UserManager/AccountManager.aspx");
             browser.Post(null, "imgAdd");
-            string dept = Unique("Dept "), title = Unique("Title ");
+            string dept = Db.Unique("Dept "), title = Db.Unique("Title ");
             int deptID = NewDept(dept);
             int titleID = Convert.ToInt32(Db.Scalar("INSERT INTO L_JobTitle (JobTitleName) VALUES (@p0) RETURNING JobTitleID", title));
             Assert.DoesNotContain(dept, browser.Html);
@@ -171,7 +166,7 @@ namespace LS.Tests
         [Fact]
         public void AddDepartmentsWithAndWithoutParentAndChangeTheParent()
         {
-            string top = Unique("Top "), child = Unique("Child ");
+            string top = Db.Unique("Top "), child = Db.Unique("Child ");
             Browser browser = Admin("UserManager/DeptManager.aspx");
             browser.Post(new Dictionary<string, string> { { "DeptNameTextBox", top }, { "DropParentItem", "0" } }, "InsertButton");
             Assert.Equal("Added successfully.", browser.Text("lblMessage"));
@@ -190,8 +185,8 @@ namespace LS.Tests
         [Fact]
         public void DeleteAnUnusedDepartmentButNotOneInUse()
         {
-            int unused = NewDept(Unique("Unused ")), staffed = NewDept(Unique("Staffed ")), parent = NewDept(Unique("Parent "));
-            NewDept(Unique("Child "), parent);
+            int unused = NewDept(Db.Unique("Unused ")), staffed = NewDept(Db.Unique("Staffed ")), parent = NewDept(Db.Unique("Parent "));
+            NewDept(Db.Unique("Child "), parent);
             Db.Scalar("UPDATE L_UserInfo SET DeptID = @p0 WHERE UserID = @p1", staffed, Db.NewUser(2));
             Browser browser = Admin("UserManager/DeptManager.aspx");
             SelectRow(browser, "gvDept", unused.ToString());
@@ -211,7 +206,7 @@ namespace LS.Tests
         [Fact]
         public void GroupRightsAreSetUpSavedAndApplyToTheGroupsUsers()
         {
-            string name = Unique("Group ");
+            string name = Db.Unique("Group ");
             int group = Convert.ToInt32(Db.Scalar("INSERT INTO L_UserGroup (GroupName) VALUES (@p0) RETURNING GroupID", name));
             string user = Db.NewUser(group);
             Browser browser = Admin("UserManager/GroupAuthManager.aspx");
@@ -243,7 +238,7 @@ namespace LS.Tests
         [Fact]
         public void FailedSaveOfGroupRightsKeepsTheOldRights()
         {
-            int group = Convert.ToInt32(Db.Scalar("INSERT INTO L_UserGroup (GroupName) VALUES (@p0) RETURNING GroupID", Unique("Group ")));
+            int group = Convert.ToInt32(Db.Scalar("INSERT INTO L_UserGroup (GroupName) VALUES (@p0) RETURNING GroupID", Db.Unique("Group ")));
             Db.Scalar("INSERT INTO L_GroupAuth (GroupID, AuthID) VALUES (@p0, 501), (@p0, 402)", group);
             Db.Scalar("CREATE OR REPLACE FUNCTION test_refuse_right() RETURNS trigger AS $$ BEGIN RAISE EXCEPTION 'refused'; END $$ LANGUAGE plpgsql");
             Db.Scalar("CREATE TRIGGER test_refuse_" + group + " BEFORE INSERT ON L_GroupAuth FOR EACH ROW WHEN (NEW.GroupID = " + group + " AND NEW.AuthID = 403) EXECUTE FUNCTION test_refuse_right()");
@@ -282,7 +277,7 @@ namespace LS.Tests
         [Fact]
         public void PersonalInformationShowsTheLoggedInUser()
         {
-            string dept = Unique("Dept "), user = Db.NewUser(2);
+            string dept = Db.Unique("Dept "), user = Db.NewUser(2);
             Db.Scalar("UPDATE L_UserInfo SET DeptID = @p0, JobTitleID = 1 WHERE UserID = @p1", NewDept(dept), user);
             Browser browser = new Browser();
             browser.LogIn(user, "pw");
