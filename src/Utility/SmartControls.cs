@@ -8,10 +8,20 @@ using System.Web.UI.WebControls;
 namespace Utility
 {
     /// <summary>
-    /// The site's image button.
+    /// The site's image button. A button that causes validation does not post back while the
+    /// page's validators fail: under Mono, an image button in an UpdatePanel otherwise posts back
+    /// after its client validation failed.
     /// </summary>
     public class SmartImageButton : ImageButton
     {
+        protected override void AddAttributesToRender(HtmlTextWriter writer)
+        {
+            if (CausesValidation && Page != null && Page.GetValidators(ValidationGroup).Count > 0)
+            {
+                OnClientClick = "if (typeof(Page_ClientValidate) == 'function' && !Page_ClientValidate('" + ValidationGroup + "')) return false;" + OnClientClick;
+            }
+            base.AddAttributesToRender(writer);
+        }
     }
 
     /// <summary>

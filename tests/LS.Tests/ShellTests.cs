@@ -24,6 +24,7 @@ namespace LS.Tests
             Browser browser = new Browser();
             browser.Get("Login.aspx");
             Assert.Contains("rfvUserID.controltovalidate = \"txtUserID\"", browser.Html);
+            Assert.Matches("name=\"ibtnSubmit\"[^>]*onclick=\"if \\(typeof\\(Page_ClientValidate\\)", browser.Html);
             browser.LogIn("nobody-" + Guid.NewGuid(), "x");
             Assert.Equal("This user ID does not exist.", browser.Text("lblMessage"));
             browser.LogIn("admin", "wrong");
@@ -72,8 +73,8 @@ namespace LS.Tests
         {
             Browser engineer = new Browser();
             string html = engineer.LogIn(Db.NewUser(2), "pw");
-            Assert.Contains("href=\"Default.aspx\">Home</a>", html);
-            Assert.Contains("href=\"UserManager/ChangeEmail.aspx\">Change Email</a>", html);
+            Assert.Matches("href=\"Default.aspx\"[^>]*>Home</a>", html);
+            Assert.Matches("href=\"UserManager/ChangeEmail.aspx\"[^>]*>Change Email</a>", html);
             Assert.DoesNotContain("href=\"UserManager/AccountManager.aspx\"", html);
 
             int group = Convert.ToInt32(Db.Scalar("INSERT INTO L_UserGroup (GroupName) VALUES ('none') RETURNING GroupID"));

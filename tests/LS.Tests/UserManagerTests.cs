@@ -228,8 +228,8 @@ namespace LS.Tests
 
             Browser member = new Browser();
             string html = member.LogIn(user, "pw");
-            Assert.Contains("href=\"UserManager/AccountManager.aspx\">Account Manager</a>", html);
-            Assert.Contains("href=\"UserManager/PIM.aspx\">Personal Information</a>", html);
+            Assert.Matches("href=\"UserManager/AccountManager.aspx\"[^>]*>Account Manager</a>", html);
+            Assert.Matches("href=\"UserManager/PIM.aspx\"[^>]*>Personal Information</a>", html);
             Assert.DoesNotContain("href=\"UserManager/DeptManager.aspx\"", html);
             Assert.Contains("gvAllUser", member.Get("UserManager/AccountManager.aspx"));
             Assert.Contains("Login.aspx?ReadCooke=", member.Get("UserManager/DeptManager.aspx"));
