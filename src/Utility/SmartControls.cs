@@ -8,17 +8,18 @@ using System.Web.UI.WebControls;
 namespace Utility
 {
     /// <summary>
-    /// The site's image button. A button that causes validation does not post back while the
-    /// page's validators fail: under Mono, an image button in an UpdatePanel otherwise posts back
-    /// after its client validation failed.
+    /// The site's image button. Under Mono, an image button posts back twice (its script postback,
+    /// then the form's own submit, which aborts the first) and posts even when client validation
+    /// failed: unless it posts to another page, the click validates and then lets the form submit.
     /// </summary>
     public class SmartImageButton : ImageButton
     {
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
-            if (CausesValidation && Page != null && Page.GetValidators(ValidationGroup).Count > 0)
+            if (string.IsNullOrEmpty(PostBackUrl))
             {
-                OnClientClick = "if (typeof(Page_ClientValidate) == 'function' && !Page_ClientValidate('" + ValidationGroup + "')) return false;" + OnClientClick;
+                string validate = CausesValidation ? "if (typeof(Page_ClientValidate) == 'function' && !Page_ClientValidate('" + ValidationGroup + "')) return false;" : "";
+                OnClientClick = validate + OnClientClick + ";return true;";
             }
             base.AddAttributesToRender(writer);
         }
