@@ -63,6 +63,7 @@ http {
     client_max_body_size 20m;
     server {
         listen 127.0.0.1:8080;
+        charset utf-8;
         # The pop-up window script stand-in (stubs/window), served as a plain file.
         location /stubs/window/ {
             alias $root/stubs/window/;
