@@ -26,6 +26,19 @@ namespace AjaxControlToolkit
     {
         public string Width { get; set; }
         public string HighlightCssClass { get; set; }
+
+        /// <summary>
+        /// Instead of a callout, the target validator shows its message beside its control.
+        /// </summary>
+        protected override void OnPreRender(EventArgs e)
+        {
+            System.Web.UI.WebControls.BaseValidator validator = NamingContainer.FindControl(TargetControlID) as System.Web.UI.WebControls.BaseValidator;
+            if (validator != null && validator.Display == System.Web.UI.WebControls.ValidatorDisplay.None)
+            {
+                validator.Display = System.Web.UI.WebControls.ValidatorDisplay.Dynamic;
+            }
+            base.OnPreRender(e);
+        }
     }
 
     [TargetControlType(typeof(Control))]
