@@ -339,7 +339,8 @@ namespace LS.Action
            fileUrl += "../Attachment/Attachment.aspx?lineStopID=";
            fileUrl += linestopID;
            fileUrl += "&step="+step+"&state=1";
-           js = "<script type=\"text/javascript\"> \n";
+           // Mono reads a partial postback's script as XML: the url's "&" must sit in a CDATA section.
+           js = "<script type=\"text/javascript\">//<![CDATA[\n";
             if (message != "")
             {
                 js += "if(confirm('" + message + "')){\n ";
@@ -355,7 +356,7 @@ namespace LS.Action
            {
                js += "}";
            }
-           js += "</script>";
+           js += "//]]></script>";
             
             ScriptManager.RegisterStartupScript(page, page.GetType(),
                "inclick", js, false);

@@ -88,7 +88,7 @@
                             </cc1:DataTableSource></td>
                         <td><asp:Button ID="btnAdd" runat="server" Text="Add &gt;&gt;" OnClick="btnAdd_Click" /><br />
                             <asp:Button ID="btnDelete" runat="server" Text="&lt;&lt; Remove" OnClick="btnDelete_Click" />
-                            <asp:UpdatePanel ID="uplActionMessage" runat="server">
+                            <asp:UpdatePanel ID="uplActionMessage" runat="server" UpdateMode="Conditional">
                                 <ContentTemplate>
                                     <asp:Label ID="lblActionMessage" runat="server" ForeColor="Red" />
                                 </ContentTemplate>
