@@ -5,18 +5,11 @@ set -euo pipefail
 root=$(cd "$(dirname "$0")" && pwd)
 run=$root/run
 mkdir -p "$run/mail" "$run/nginx"
-# What this starts must not inherit the descriptor of `flock /tmp/ls-site.lock`, or it holds the lock after the command.
-for fd in /proc/$$/fd/*; do [ "$(readlink "$fd")" = /tmp/ls-site.lock ] && eval "exec ${fd##*/}>&-"; done
 
 stop() {
     for name in nginx fastcgi smtp supplier; do
         if [ -f "$run/$name.pid" ]; then kill "$(cat "$run/$name.pid")" 2>/dev/null || true; rm -f "$run/$name.pid"; fi
     done
-    # A site started from another checkout holds the same ports.
-    pkill -f 'fastcgi-mono-server4' 2>/dev/null || true
-    pkill -f "nginx -c .*/run/nginx/nginx.conf" 2>/dev/null || true
-    pkill -f 'smtp-sink.py' 2>/dev/null || true
-    pkill -f 'supplier-service.py' 2>/dev/null || true
     sleep 1
 }
 stop

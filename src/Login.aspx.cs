@@ -27,7 +27,7 @@ namespace LS
                 {
                     HttpPrefix.Prefix = System.Web.HttpContext.Current.Request.Url.Scheme + @"://" + System.Web.HttpContext.Current.Request.Url.Authority;
                 }
-                if (Request.Cookies["visitInfo"] != null)
+                if (Request.Cookies["visitInfo"] != null && Request.QueryString["ReadCooke"] == null)
                 {
                     HttpCookie visitCookie = Request.Cookies["visitInfo"] as
                         HttpCookie;
@@ -116,7 +116,11 @@ namespace LS
             }
 
             else
-                Response.Redirect(Session["VisitURL"].ToString());
+            {
+                string visitURL = Session["VisitURL"].ToString();
+                Session.Remove("VisitURL");
+                Response.Redirect(visitURL);
+            }
         }
         protected void ScriptManager1_AsyncPostBackError(object sender, AsyncPostBackErrorEventArgs e)
         {

@@ -49,6 +49,12 @@ namespace LS.Tests
             string html = later.Get("Login.aspx");
             Assert.EndsWith("/Default.aspx", later.Url);
             Assert.Contains("Welcome:Name " + user, html);
+
+            // Asked to log in again (a refused page), the form shows, and the login goes on to that page.
+            later.Get("Login.aspx?ReadCooke=" + Uri.EscapeDataString(Browser.Root + "UserManager/ChangeEmail.aspx"));
+            Assert.Contains("/Login.aspx?ReadCooke=", later.Url);
+            later.LogIn("admin", "admin");
+            Assert.EndsWith("/UserManager/ChangeEmail.aspx", later.Url);
         }
 
         [Fact]
@@ -93,6 +99,12 @@ namespace LS.Tests
             Assert.Equal("You must log in to reach the requested page.", browser.Text("lblMessage"));
             browser.LogIn("admin", "admin");
             Assert.EndsWith("/Default.aspx?from=test", browser.Url);
+
+            // The page asked for is gone to once.
+            browser.Get("Login.aspx");
+            Assert.Null(browser.Text("lblMessage"));
+            browser.LogIn("admin", "admin");
+            Assert.EndsWith("/Default.aspx", browser.Url);
         }
 
         [Fact]
