@@ -1,11 +1,11 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPage.Master" AutoEventWireup="true" CodeBehind="Analysis.aspx.cs" Inherits="LS.Action.Analysis" Title="Reason Analysis" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <%-- The category check boxes are rebuilt from the session on every postback, so their panel keeps no view state. --%>
-    <cc1:SmartImageButton ID="imgAdd" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Fill" ToolTip="Fill Analysis" OnClick="imgAdd_Click" CausesValidation="false" />
-    <cc1:SmartImageButton ID="imgEdit" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Edit" ToolTip="Edit Analysis" OnClick="imgEdit_Click" CausesValidation="false" />
-    <cc1:SmartImageButton ID="imgRedo" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Redo" ToolTip="Redo Analysis" OnClick="imgRedo_Click" CausesValidation="false" />
     <asp:UpdatePanel ID="UpdatePanel2" runat="server">
         <ContentTemplate>
+            <cc1:SmartImageButton ID="imgAdd" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Fill" ToolTip="Fill Analysis" OnClick="imgAdd_Click" CausesValidation="false" />
+            <cc1:SmartImageButton ID="imgEdit" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Edit" ToolTip="Edit Analysis" OnClick="imgEdit_Click" CausesValidation="false" />
+            <cc1:SmartImageButton ID="imgRedo" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Redo" ToolTip="Redo Analysis" OnClick="imgRedo_Click" CausesValidation="false" />
             Line Stop ID: <asp:TextBox ID="txtSearch" runat="server" />
             <asp:ImageButton ID="imgSearch" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Search" ToolTip="Search" OnClick="imgSearch_Click" CausesValidation="false" />
             <cc1:SmartGridView ID="gvAnalysis" runat="server" DataSourceID="dtsgvAnalysis" DataKeyNames="LineStopID" AutoGenerateColumns="false" AllowPaging="true" PageSize="10"

@@ -187,7 +187,7 @@ namespace LS.Action
                 for (int i = 0; i < counter; i++)
                 {
                     Label lbReasonName = new Label();
-                    TextBox txtResonMemo = new TextBox();
+                    TextBox txtResonMemo = new Utility.SmartTextBox();
                     lbReasonName.Text = stopReason[i].name;
                     lbReasonName.Font.Italic = true;
                     txtResonMemo.Text = stopReason[i].memo;

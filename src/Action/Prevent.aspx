@@ -1,13 +1,13 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPage.Master" AutoEventWireup="true" CodeBehind="Prevent.aspx.cs" Inherits="LS.Action.Prevent" Title="Prevent Measure" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <%-- The category check boxes are rebuilt from the session on every postback, so their panel keeps no view state. --%>
-    <cc1:SmartImageButton ID="imgAdd" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Fill" ToolTip="Fill Correction and Prevention" OnClick="imgAdd_Click" CausesValidation="false" />
-    <cc1:SmartImageButton ID="imgEdit" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Edit" ToolTip="Edit Correction and Prevention" OnClick="imgEdit_Click" CausesValidation="false" />
-    <cc1:SmartImageButton ID="imgRedo" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Redo" ToolTip="Redo Correction and Prevention" OnClick="imgRedo_Click" CausesValidation="false" />
-    <cc1:SmartImageButton ID="SmartImageButton1" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Finish Sign-off" ToolTip="Finish Sign-off"
-        OnClientClick="location.href = 'Prevent.aspx?openFinished=1'; return false;" CausesValidation="false" />
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
+            <cc1:SmartImageButton ID="imgAdd" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Fill" ToolTip="Fill Correction and Prevention" OnClick="imgAdd_Click" CausesValidation="false" />
+            <cc1:SmartImageButton ID="imgEdit" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Edit" ToolTip="Edit Correction and Prevention" OnClick="imgEdit_Click" CausesValidation="false" />
+            <cc1:SmartImageButton ID="imgRedo" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Redo" ToolTip="Redo Correction and Prevention" OnClick="imgRedo_Click" CausesValidation="false" />
+            <cc1:SmartImageButton ID="SmartImageButton1" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Finish Sign-off" ToolTip="Finish Sign-off"
+                OnClientClick="location.href = 'Prevent.aspx?openFinished=1'; return false;" CausesValidation="false" />
             Line Stop ID: <asp:TextBox ID="txtSearch" runat="server" />
             <asp:ImageButton ID="imgSearch" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Search" ToolTip="Search" OnClick="imgSearch_Click" CausesValidation="false" />
             <cc1:SmartGridView ID="gvPrevent" runat="server" DataSourceID="dtsgvPrevent" DataKeyNames="LineStopID" AutoGenerateColumns="false" AllowPaging="true" PageSize="10"

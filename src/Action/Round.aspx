@@ -1,9 +1,9 @@
 <%@ Page Language="C#" MasterPageFile="~/MasterPage.Master" AutoEventWireup="true" CodeBehind="Round.aspx.cs" Inherits="LS.Action.Round" Title="Work Around" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-    <cc1:SmartImageButton ID="imgAdd" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Fill" ToolTip="Fill Work Around" OnClick="imgAdd_Click" CausesValidation="false" />
-    <cc1:SmartImageButton ID="imgEdit" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Edit" ToolTip="Edit Work Around" OnClick="imgEdit_Click" CausesValidation="false" />
     <asp:UpdatePanel ID="UpdatePanel1" runat="server">
         <ContentTemplate>
+            <cc1:SmartImageButton ID="imgAdd" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Fill" ToolTip="Fill Work Around" OnClick="imgAdd_Click" CausesValidation="false" />
+            <cc1:SmartImageButton ID="imgEdit" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Edit" ToolTip="Edit Work Around" OnClick="imgEdit_Click" CausesValidation="false" />
             Line Stop ID: <asp:TextBox ID="txtSearch" runat="server" />
             <asp:ImageButton ID="imgSearch" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Search" ToolTip="Search" OnClick="imgSearch_Click" CausesValidation="false" />
             <cc1:SmartGridView ID="gvRound" runat="server" DataSourceID="dtsgvRound" DataKeyNames="LineStopID" AutoGenerateColumns="false" AllowPaging="true" PageSize="10"

@@ -8,7 +8,7 @@
         <asp:ListItem Text="Newest first" Value="DESC" />
         <asp:ListItem Text="Oldest first" Value="ASC" />
     </asp:DropDownList>
-    <asp:ImageButton ID="imgSearch" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Search" ToolTip="Search" OnClick="imgSearch_Click" />
+    <cc1:SmartImageButton ID="imgSearch" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Search" ToolTip="Search" OnClick="imgSearch_Click" />
     <asp:UpdatePanel ID="uplDetailTaskList" runat="server">
         <ContentTemplate>
             <cc1:SmartGridView ID="sgvReportTask" runat="server" DataSourceID="dtsDetailTaskList" DataKeyNames="LineStopID" AutoGenerateColumns="false" AllowPaging="true" PageSize="10"

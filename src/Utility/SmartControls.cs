@@ -26,6 +26,22 @@ namespace Utility
     }
 
     /// <summary>
+    /// The site's text box (web.config maps every asp:TextBox to it). Mono writes a multi-line box's
+    /// text after a line break and the writer's indentation; the browser drops only the line break,
+    /// so the tabs would become part of the value. It renders with the indentation at 0.
+    /// </summary>
+    public class SmartTextBox : TextBox
+    {
+        protected override void Render(HtmlTextWriter writer)
+        {
+            int indent = writer.Indent;
+            writer.Indent = 0;
+            base.Render(writer);
+            writer.Indent = indent;
+        }
+    }
+
+    /// <summary>
     /// The site's grid. It gives the page's script a global object named after its ID whose
     /// SelectedValue is the selected row's key, or null (used by View_Attachment()).
     /// </summary>

@@ -68,12 +68,12 @@ namespace LS.Tests
                 name ?? "Cat " + Guid.NewGuid().ToString("N").Substring(0, 8), reason);
         }
 
-        /// <summary>Selects a row of a grid, as its Select link does.</summary>
-        public static string Select(Browser browser, string grid, int row = 0)
+        /// <summary>Selects a row of a grid, as its Select link does (with asyncPanel, as the browser does it).</summary>
+        public static string Select(Browser browser, string grid, int row = 0, string asyncPanel = null)
         {
             string target = Regex.Match(browser.Html, "__doPostBack\\(&#39;([^&]*\\$" + grid + ")&#39;,&#39;Select\\$" + row + "&#39;").Groups[1].Value;
             Assert.NotEqual("", target);
-            return browser.Post(Browser.Values("__EVENTTARGET", target, "__EVENTARGUMENT", "Select$" + row), null);
+            return browser.Post(Browser.Values("__EVENTTARGET", target, "__EVENTARGUMENT", "Select$" + row), null, asyncPanel);
         }
 
         /// <summary>The name of the category check box with this label.</summary>
@@ -167,6 +167,10 @@ namespace LS.Tests
             Stop stop = new Stop(5);
             Db.Scalar("INSERT INTO L_Round (LineStopID, RoundContent, UpdaterID) VALUES (@p0, 'restarted', @p1)", stop.ID, stop.Worker);
             Browser worker = Steps.As(stop.Worker, "Action/Round.aspx?lineStopID=" + stop.ID);
+            // The text area shows the stored text as it is (the browser drops one line break after the tag).
+            Steps.Select(worker, "gvRound", asyncPanel: "UpdatePanel1");
+            Assert.Matches("RoundContentTextBox\"[^>]*>\\r?\\nrestarted</textarea>", worker.Html);
+            worker.Get("Action/Round.aspx?lineStopID=" + stop.ID);
             Steps.Select(worker, "gvRound");
             worker.Post(Browser.Values("RoundContentTextBox", "restarted twice"), "UpdateButton");
             string subject = "LineStopID:" + stop.ID + " work around has been modified";

@@ -201,6 +201,7 @@ namespace LS.Tests
             browser.Get("DetailFill/DetailFill.aspx");
             Assert.Matches("imgBreakDownTime\"[^>]*BreakDownTimeManager.aspx", browser.Html);
             browser.Get("DetailFill/BreakDownTimeManager.aspx");
+            Assert.Matches("name=\"[^\"]*imgSearch\"[^>]*onclick=\"if \\(typeof\\(Page_ClientValidate\\)", browser.Html);
             browser.Post(Browser.Values("txtRecentlyDay", "1"), "imgSearch");
             ImportTests.GridCommand(browser, "sgvReportTask", "Select$0");
             Assert.Contains("value=\"" + id + "\"", browser.Html);
