@@ -7,7 +7,7 @@
             <div>
                 <cc1:SmartImageButton ID="ibtnDelete" runat="server" ImageUrl="~/Images/blank.png" AlternateText="Delete" ToolTip="Delete" OnClick="ibtnDelete_Click" OnClientClick="return confirm('Delete the selected category?');" />
                 Stop Reason:
-                <asp:DropDownList ID="ddlStopName" runat="server" DataSourceID="dtsStopNameByALL" DataTextField="StopReasonName" DataValueField="StopReasonID" AutoPostBack="true"
+                <asp:DropDownList ID="ddlStopName" runat="server" DataSourceID="dtsStopName" DataTextField="StopReasonName" DataValueField="StopReasonID" AutoPostBack="true"
                     OnDataBound="ddlStopName_DataBound" OnSelectedIndexChanged="ddlStopName_SelectedIndexChanged" />
             </div>
             <cc1:SmartGridView ID="gvType" runat="server" DataSourceID="dtsgvType" DataKeyNames="TypeID" AutoGenerateColumns="false" AllowPaging="true" PageSize="10"
@@ -33,6 +33,7 @@
                     <asp:Parameter Name="typeID" Type="Int32" />
                 </DeleteParameters>
             </cc1:DataTableSource>
+            <cc1:DataTableSource ID="dtsStopName" runat="server" TypeName="BusinessLogic.Maintenance.StopReasonBLL" SelectMethod="GetAllStopReason" />
             <cc1:DataTableSource ID="dtsStopNameByALL" runat="server" TypeName="BusinessLogic.Maintenance.StopReasonBLL" SelectMethod="GetAllStopReason"
                 OnSelecting="dtsStopNameByALL_Selecting" OnSelected="dtsStopNameByALL_Selected" />
         </ContentTemplate>

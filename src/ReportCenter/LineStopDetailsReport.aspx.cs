@@ -41,6 +41,7 @@ namespace LS.ReportCenter
             else
             {
                 txtSupplierName.Visible = false;
+                txtSupplierName.Text = "";
                 lblSupplierName.Visible = false;
             }
         }

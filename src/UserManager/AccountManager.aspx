@@ -89,13 +89,13 @@
                         <tr><td>Password:</td><td><asp:TextBox ID="PasswordTextBox" runat="server" TextMode="Password" Text='<%# Bind("Password") %>' /> (blank: unchanged)</td></tr>
                         <tr><td>Department:</td><td>
                             <asp:DropDownList ID="ddlDept" runat="server" DataSourceID="odsBindDept" DataTextField="DeptName" DataValueField="DeptID" AppendDataBoundItems="true"
-                                SelectedValue='<%# Eval("DeptID") %>' AutoPostBack="true" OnSelectedIndexChanged="ddlDept_SelectedIndexChanged">
+                                SelectedValue='<%# Eval("DeptID") %>' OnSelectedIndexChanged="ddlDept_SelectedIndexChanged">
                                 <asp:ListItem Text="Please select" Value="" />
                             </asp:DropDownList>
                             <asp:HiddenField ID="hfDept" runat="server" Value='<%# Bind("DeptID") %>' /></td></tr>
                         <tr><td>Job title:</td><td>
                             <asp:DropDownList ID="ddlJobTitle" runat="server" DataSourceID="odsBindJobTitle" DataTextField="JobTitleName" DataValueField="JobTitleID" AppendDataBoundItems="true"
-                                SelectedValue='<%# Eval("JobTitleID") %>' AutoPostBack="true" OnSelectedIndexChanged="ddlJobTitle_SelectedIndexChanged">
+                                SelectedValue='<%# Eval("JobTitleID") %>' OnSelectedIndexChanged="ddlJobTitle_SelectedIndexChanged">
                                 <asp:ListItem Text="Please select" Value="" />
                             </asp:DropDownList>
                             <asp:HiddenField ID="hfJobTitle" runat="server" Value='<%# Bind("JobTitleID") %>' /></td></tr>
@@ -115,13 +115,13 @@
                         <tr><td>Password:</td><td><asp:TextBox ID="PasswordTextBox" runat="server" TextMode="Password" Text='<%# Bind("Password") %>' /></td></tr>
                         <tr><td>Department:</td><td>
                             <asp:DropDownList ID="ddlDept" runat="server" DataSourceID="odsBindDept" DataTextField="DeptName" DataValueField="DeptID" AppendDataBoundItems="true"
-                                AutoPostBack="true" OnSelectedIndexChanged="ddlDept_SelectedIndexChanged">
+                                OnSelectedIndexChanged="ddlDept_SelectedIndexChanged">
                                 <asp:ListItem Text="Please select" Value="" />
                             </asp:DropDownList>
                             <asp:HiddenField ID="hfDept" runat="server" Value='<%# Bind("DeptID") %>' /></td></tr>
                         <tr><td>Job title:</td><td>
                             <asp:DropDownList ID="ddlJobTitle" runat="server" DataSourceID="odsBindJobTitle" DataTextField="JobTitleName" DataValueField="JobTitleID" AppendDataBoundItems="true"
-                                AutoPostBack="true" OnSelectedIndexChanged="ddlJobTitle_SelectedIndexChanged">
+                                OnSelectedIndexChanged="ddlJobTitle_SelectedIndexChanged">
                                 <asp:ListItem Text="Please select" Value="" />
                             </asp:DropDownList>
                             <asp:HiddenField ID="hfJobTitle" runat="server" Value='<%# Bind("JobTitleID") %>' /></td></tr>

@@ -76,5 +76,25 @@ namespace Utility
     /// </summary>
     public class DataTableSource : ObjectDataSource
     {
+        public DataTableSource()
+        {
+            Inserting += (sender, e) => EmptyToNull(InsertParameters, e.InputParameters);
+            Updating += (sender, e) => EmptyToNull(UpdateParameters, e.InputParameters);
+        }
+
+        /// <summary>
+        /// Mono passes a form's empty value on as "" even where the parameter converts empty strings
+        /// to null; for a typed (not string) parameter the method then cannot be called.
+        /// </summary>
+        private static void EmptyToNull(ParameterCollection parameters, IDictionary values)
+        {
+            foreach (Parameter parameter in parameters)
+            {
+                if (parameter.ConvertEmptyStringToNull && parameter.Type != TypeCode.String && parameter.Type != TypeCode.Empty && "".Equals(values[parameter.Name]))
+                {
+                    values[parameter.Name] = null;
+                }
+            }
+        }
     }
 }

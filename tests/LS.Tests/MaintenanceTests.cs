@@ -170,6 +170,7 @@ namespace LS.Tests
             string one = Db.Unique("Cause "), all = Db.Unique("Cause "), renamed = Db.Unique("Cause ");
             Browser browser = Admin("AnalysisType.aspx");
             Assert.Equal("Add", browser.Text("lblOp"));
+            Assert.Single(Regex.Matches(browser.Html, "value=\"\">All</option>"));
             browser.Post(Browser.Values("TypeNameTextBox", one, "fvType$ddlStopName", "3"), "InsertButton");
             Assert.Equal("Saved successfully.", browser.Text("lblMessage"));
             browser.Post(Browser.Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");

@@ -178,6 +178,10 @@ namespace LS.Tests
             Assert.Equal(new[] { 1, 0, 1 }, new[] { a, b, c }.Select(s => Rows(html, s.ID)));
             html = browser.Post(Browser.Values("ddlLineName", lineID, "txtSupplierName", "Apex Plastics"), "btnQuerry");
             Assert.Equal(new[] { 1, 0, 0 }, new[] { a, b, c }.Select(s => Rows(html, s.ID)));
+            // Hidden again, the supplier box filters nothing.
+            browser.Post(Browser.Values("ddlStopReason", "Please Select", "txtSupplierName", "Apex Plastics", "__EVENTTARGET", browser.Name("ddlStopReason")), null);
+            html = browser.Post(Browser.Values("ddlLineName", lineID), "btnQuerry");
+            Assert.Equal(new[] { 1, 1, 1 }, new[] { a, b, c }.Select(s => Rows(html, s.ID)));
         }
 
         [Fact]

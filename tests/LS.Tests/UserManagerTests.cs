@@ -91,12 +91,20 @@ namespace LS.Tests
             Browser browser = Admin("UserManager/AccountManager.aspx");
             browser.Post(null, "imgAdd");
             Assert.Equal("Add New User", browser.Text("lblFunction"));
-            Choose(browser, "ddlDept", deptID.ToString());
-            Choose(browser, "ddlJobTitle", "2");
-            browser.Post(new Dictionary<string, string> { { "UserIDTextBox", user }, { "UserNameTextBox", "New " + user },
-                { "PasswordTextBox", "secret" }, { "ddlGroup", "2" }, { "EmailTextBox", user + "@ls.example" }, { "ddlLS", "1" } }, "InsertButton");
+            // Picking a department or job title does not post the form back, which would empty the password box.
+            Assert.DoesNotMatch("\\$(ddlDept|ddlJobTitle)\"[^>]*onchange", browser.Html);
+            Dictionary<string, string> values = new Dictionary<string, string> { { "UserIDTextBox", user }, { "UserNameTextBox", "New " + user },
+                { "PasswordTextBox", "secret" }, { "ddlDept", deptID.ToString() }, { "ddlJobTitle", "2" }, { "ddlGroup", "2" }, { "EmailTextBox", user + "@ls.example" }, { "ddlLS", "1" } };
+            browser.Post(values, "InsertButton");
             Assert.Equal("Added successfully.", browser.Text("lblMessage"));
             Assert.Equal(dept + "|2|2", Db.Scalar("SELECT d.DeptName || '|' || u.JobTitleID || '|' || u.GroupID FROM L_UserInfo u JOIN L_Dept d ON d.DeptID = u.DeptID WHERE UserID = @p0", user));
+
+            // Without a job title or department the account is stored without one.
+            values["UserIDTextBox"] = Db.Unique("n");
+            values["ddlDept"] = values["ddlJobTitle"] = "";
+            browser.Post(values, "InsertButton");
+            Assert.Equal("Added successfully.", browser.Text("lblMessage"));
+            Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM L_UserInfo WHERE UserID = @p0 AND DeptID IS NULL AND JobTitleID IS NULL", values["UserIDTextBox"]));
 
             Browser newcomer = new Browser();
             Assert.Contains("Welcome:New " + user, newcomer.LogIn(user, "secret"));

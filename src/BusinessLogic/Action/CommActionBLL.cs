@@ -222,5 +222,11 @@ namespace BusinessLogic.Action
         {
             return value == null || value == DBNull.Value ? "" : HttpUtility.HtmlEncode(value.ToString());
         }
+
+        /// <summary>Sets how far the work on one stop reason of the stop has gone (0: not started).</summary>
+        public void ModifyReasonDo(string lineStopID, int reasonDo, int stopReasonID)
+        {
+            new DataAccess.DetailFill.DetailFillDALTableAdapters.StopReasonTableAdapter().UpdateReasonDo(lineStopID, reasonDo, stopReasonID);
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Data;
+using DataAccess.ReportCenter;
 using DataAccess.ReportCenter.ReportCenterDALTableAdapters;
 
 namespace BusinessLogic.ReportCenter
@@ -57,6 +58,11 @@ namespace BusinessLogic.ReportCenter
         public DataTable GetSixSteps(ViewEveryStepOfActionsParameterBLL ViewEveryStepOfActionsParameter)
         {
             return adapter.GetTracks(ViewEveryStepOfActionsParameter.lineStopId, ViewEveryStepOfActionsParameter.isFinished);
+        }
+
+        public ReportCenterDAL.L_StopInfoDetailDataTable GetAllLineStopID()
+        {
+            return new L_StopInfoDetailTableAdapter().GetAllLineStopID();
         }
     }
 }

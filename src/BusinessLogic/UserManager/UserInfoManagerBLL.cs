@@ -1,5 +1,7 @@
+using System.Data;
 using DataAccess.UserManager;
 using DataAccess.UserManager.UserManagerDALTableAdapters;
+using DataAccess.DetailFill.DetailFillDALTableAdapters;
 
 namespace BusinessLogic.UserManager
 {
@@ -61,6 +63,26 @@ namespace BusinessLogic.UserManager
         public int ChangeEmail(string newEmail, string userID)
         {
             return adapter.UpdateEmail(userID, newEmail);
+        }
+
+        /// <summary>The user's short (display) name; an unknown ID comes back unchanged.</summary>
+        public string GetUserInShortByUserIDString(string userID)
+        {
+            UserManagerDAL.UserInfoDataTable user = adapter.GetUserByID(userID);
+            return user.Count > 0 ? user[0].UserName : userID;
+        }
+
+        /// <summary>The user's e-mail address; null when the user has none or does not exist.</summary>
+        public string GetUserEmailByUserID(string userID)
+        {
+            UserManagerDAL.UserInfoDataTable user = adapter.GetUserByID(userID);
+            return user.Count > 0 ? user[0].Email : null;
+        }
+
+        /// <summary>The users of a department (UserID, UserName), for the team leader and member lists.</summary>
+        public DataTable GetUserListByDeptID(int deptID)
+        {
+            return new UserTableAdapter().GetUserListByDeptID(deptID);
         }
     }
 }

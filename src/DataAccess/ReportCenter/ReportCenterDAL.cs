@@ -77,6 +77,27 @@ namespace DataAccess.ReportCenter
             {
             }
         }
+
+        /// <summary>The line-stop IDs, for the AutoComplete service (other columns a query returns are added to the table by Fill).</summary>
+        public partial class L_StopInfoDetailDataTable : TypedTable<L_StopInfoDetailRow>
+        {
+            public L_StopInfoDetailDataTable()
+                : base("L_StopInfoDetail", "LineStopID")
+            {
+            }
+        }
+
+        public partial class L_StopInfoDetailRow : TypedRow
+        {
+            internal L_StopInfoDetailRow(DataRowBuilder builder) : base(builder)
+            {
+            }
+
+            public string LineStopID
+            {
+                get { return Get<string>("LineStopID"); }
+            }
+        }
     }
 }
 
@@ -323,6 +344,14 @@ namespace DataAccess.ReportCenter.ReportCenterDALTableAdapters
             return DBHelper.Fill("SELECT c.TrackID, c.TrackContent, CASE WHEN c.IsAgree THEN 'Passed' ELSE 'Not passed' END AS Verdict, u.UserName AS TrackUser, c.TrackTime "
                 + "FROM L_TrackContent c LEFT JOIN L_UserInfo u ON u.UserID = c.UserID WHERE c.LineStopID = @p0" + (passedOnly ? " AND c.IsAgree" : "")
                 + " ORDER BY c.TrackID", lineStopID);
+        }
+    }
+
+    public partial class L_StopInfoDetailTableAdapter
+    {
+        public ReportCenterDAL.L_StopInfoDetailDataTable GetAllLineStopID()
+        {
+            return DBHelper.Fill(new ReportCenterDAL.L_StopInfoDetailDataTable(), "SELECT LineStopID FROM L_StopInfoDetail ORDER BY LineStopID");
         }
     }
 }
