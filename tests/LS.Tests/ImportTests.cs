@@ -19,7 +19,6 @@ namespace LS.Tests
         /// <summary>Writes a production file into the import folder the way the line does: whole, then named *.txt.</summary>
         public static string Drop(params string[] lines)
         {
-            Directory.CreateDirectory(Folder);
             string name = Guid.NewGuid().ToString("N");
             File.WriteAllLines(Path.Combine(Folder, name + ".tmp"), lines);
             File.Move(Path.Combine(Folder, name + ".tmp"), Path.Combine(Folder, name + ".txt"));

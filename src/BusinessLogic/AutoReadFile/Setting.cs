@@ -33,6 +33,7 @@ namespace BusinessLogic.AutoReadFile
         public void StartTime()
         {
             long period = (long)(outinterval * 60 * 1000);
+            Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, path));
             timer = new Timer(Read, null, period, period);
             lock (Running)
             {
