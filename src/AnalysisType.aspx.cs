@@ -145,8 +145,8 @@ namespace LS
 
         }
         /// <summary>
-        /// Rebinds both controls even after a failed update; the success text shows only when
-        /// e.Exception is null.
+        /// Rebinds both controls even after a failed update; a failure is marked handled and shown
+        /// as the failure text.
         /// </summary>
         protected void dtsfvType_Updated(object sender, ObjectDataSourceStatusEventArgs e)
         {
@@ -158,6 +158,11 @@ namespace LS
             if (e.Exception == null)
             {
                 lblMessage.Text = Resources.LSResource.CLAE0002;
+            }
+            else
+            {
+                e.ExceptionHandled = true;
+                lblMessage.Text = Resources.LSResource.CLAE0008;
             }
         }
 
@@ -174,6 +179,11 @@ namespace LS
             if (e.Exception == null)
             {
                 lblMessage.Text = Resources.LSResource.CLAE0003;
+            }
+            else
+            {
+                e.ExceptionHandled = true;
+                lblMessage.Text = Resources.LSResource.CLAE0008;
             }
         }
         protected void gvType_SelectedIndexChanged(object sender, EventArgs e)

@@ -96,7 +96,7 @@ public class AuthModule : IHttpModule
 
                         // 用户没用注册到本系统，需要注册
 
-                        string pcPageUrl = "http://" + context.Request.Url.Authority;
+                        string pcPageUrl = context.Request.Url.Scheme + "://" + context.Request.Url.Authority;
                         string retUrl = context.Request.Url.ToString();
                         string ssoUrl = pcPageUrl + (context.Request.ApplicationPath != "/" ? context.Request.ApplicationPath : "")
                             + (ssoConfig.SynUrl[0] == '/' ? ssoConfig.SynUrl : "/" + ssoConfig.SynUrl);
@@ -186,17 +186,17 @@ public class AuthModule : IHttpModule
         cookie.Expires = DateTime.Now.AddMinutes(1);
         request.CookieContainer.Add(new Uri(url), cookie);
 
-        Stream sw = request.GetRequestStream();
-        sw.Write(ms.ToArray(), 0, (int)ms.Length);
-        sw.Close();
+        using (Stream sw = request.GetRequestStream())
+        {
+            sw.Write(ms.ToArray(), 0, (int)ms.Length);
+        }
 
-        HttpWebResponse response = (HttpWebResponse)request.GetResponse();
-        Stream sr = response.GetResponseStream();
-        StreamReader reader = new StreamReader(sr);
-
-        string result = reader.ReadToEnd();
-        reader.Close();
-        response.Close();
+        string result;
+        using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
+        using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+        {
+            result = reader.ReadToEnd();
+        }
 
         XmlDocument xmlDoc = new XmlDocument();
         xmlDoc.XmlResolver = null;

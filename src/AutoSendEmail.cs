@@ -104,6 +104,7 @@ namespace LS
                         // A failure on one row is recorded and the loop continues with the next
                         // row.
                         strKeyWords = ex.GetBaseException().Message; ;
+                        Console.Error.WriteLine("Reminder for " + _OverDueDateDAL[j].LineStopID + " failed: " + strKeyWords);
                     }
                     finally
                     {

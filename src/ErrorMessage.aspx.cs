@@ -18,7 +18,7 @@ namespace LS
         {
             if (!this.Page.IsPostBack)
             {
-                string strDetail = Request.Params["err"].ToString();
+                string strDetail = Request.Params["err"];
 
                 lblDetailError.Text = HttpUtility.HtmlEncode(strDetail);
             }

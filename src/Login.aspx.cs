@@ -34,8 +34,12 @@ namespace LS
                     Encrypt ssPsw = new Encrypt();
 
                     string UserID = ssPsw.DecryptString(visitCookie.Values["UserID"].ToString());
-                    string password = ssPsw.DecryptString(visitCookie.Values["Password"].ToString());
-                    Lonin(UserID, password);
+                    // The cookie holds no password, only a ticket the server signed for this user.
+                    FormsAuthenticationTicket ticket = visitCookie.Values["Ticket"] == null ? null : FormsAuthentication.Decrypt(visitCookie.Values["Ticket"]);
+                    if (ticket != null && !ticket.Expired && ticket.Name == UserID)
+                    {
+                        Lonin(UserID, null);
+                    }
 
                 }
                 if (Session["VisitURL"] != null)
@@ -66,7 +70,7 @@ namespace LS
             }
             else
             {
-                UserManagerDAL.UserInfoDataTable userInfoTable = objLogin.GetUserByIDPsw(UserID, Password);
+                UserManagerDAL.UserInfoDataTable userInfoTable = Password == null ? objLogin.GetUserByID(UserID) : objLogin.GetUserByIDPsw(UserID, Password);
                 if (userInfoTable.Count == 1)
                 {
                     if (userInfoTable[0].LS == 0)
@@ -100,7 +104,7 @@ namespace LS
             HttpCookie visitCookie = new HttpCookie("visitInfo");
             Encrypt ssPsw = new Encrypt();
             visitCookie.Values["UserID"] = ssPsw.EncryptString(this.txtUserID.Text.Trim());
-            visitCookie.Values["Password"] = ssPsw.EncryptString(this.txtPassword.Text);
+            visitCookie.Values["Ticket"] = FormsAuthentication.Encrypt(new FormsAuthenticationTicket(this.txtUserID.Text.Trim(), true, 60 * 24 * 31));
             visitCookie.Path = "/";
             visitCookie.Expires = DateTime.Now.AddMonths(1);
             Response.Cookies.Add(visitCookie);

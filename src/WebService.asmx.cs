@@ -58,6 +58,11 @@ namespace LS
                 {
                     throw new Exception(e.Message);
                 }              
+                finally
+                {
+                    mailMessage.Dispose();
+                    sendClient.Dispose();
+                }
                 return true;
             }
             else{

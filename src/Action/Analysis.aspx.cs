@@ -332,14 +332,14 @@ namespace LS.Action {
                 analysisID = anBLL.GetAnalysisID(lineStopID, stopreasonid, 0);
 
                 if (analysisID != 0) {
-                    // A checked box whose id read or hit update throws is skipped and not counted,
-                    // so it can turn an otherwise valid selection into a "too few" rejection.
+                    // A checked box is listed and counted before its hit update, so a failed hit
+                    // update cannot make the count disagree with the categories saved.
                     for (int i = 0; i < cbuser.Count; i++) {
                         if (cbuser[i].checkBox.Checked) {
                             try {
                                 anTypeID.Add(cbuser[i].analysisTypeID);
-                                anBLL.ModifyAnTypeInfoHit(cbuser[i].analysisTypeID);
                                 rowct++;
+                                anBLL.ModifyAnTypeInfoHit(cbuser[i].analysisTypeID);
                             }
                             catch (Exception) {
                                 continue;
@@ -504,8 +504,8 @@ namespace LS.Action {
             BusinessLogic.DetailFill.DetailFillBLL detailFillBLL = new BusinessLogic.DetailFill.DetailFillBLL();
             BusinessLogic.Action.AnalysisBLL anBLL = new BusinessLogic.Action.AnalysisBLL();
             string checkText = "";
-            // Usage checks run only when something is removed; a pure addition skips both checks.
-            if (removeTypeID.Count > 0) {
+            // Usage checks run whenever something is added or removed.
+            if (removeTypeID.Count > 0 || addTypeID.Count > 0) {
                 if (!(anBLL.CheckTypeCanUpdate(removeTypeID, analysisID) && anBLL.ChcekTypeCanIns(addTypeID, stopreasonid))) {
                     throw new Exception(Resources.LSResource.CLAE0019);
                 }
@@ -547,8 +547,8 @@ namespace LS.Action {
                         sendMail.SendMail(fromEmail, "LineStopAdmin", toEmail, text, mailBody);
                     }
                     catch {
-                        // The first send failure is only remembered, so the second send is still
-                        // attempted; checkText records it for the combined message.
+                        // The first send failure is remembered, so the second send is still
+                        // attempted; checkText records it for the final message.
                         checkText = checkText + "," + Resources.LSResource.CLAE0011;
                     }
 
@@ -564,8 +564,7 @@ namespace LS.Action {
                         }
                         catch {
                             // When the second send fails, the message names which failures
-                            // happened; when only the first fails, the plain success message below
-                            // hides it.
+                            // happened; when only the first fails, the message below names it.
                             if (checkText != "") {
                                 lblMessage.Text = Resources.LSResource.CLAE0002 + "," + Resources.LSResource.CLAE0011;
                             }
@@ -578,7 +577,7 @@ namespace LS.Action {
                 }
             }
 
-            lblMessage.Text = Resources.LSResource.CLAE0002;
+            lblMessage.Text = Resources.LSResource.CLAE0002 + checkText;
         }
 
         /// <summary>

@@ -164,7 +164,11 @@ namespace LS.Action
                 if (NewFinishedDateTextBox.Text != "")
                 {
                     DateTime NewFinishedDateTime;
-                    DateTime.TryParse(NewFinishedDateTextBox.Text, out NewFinishedDateTime);
+                    if (!DateTime.TryParse(NewFinishedDateTextBox.Text, out NewFinishedDateTime))
+                    {
+                        lblMessage.Text = "The new expected finish date is not a valid date.";
+                        return;
+                    }
                     NewFinishedDateTimeTemp = NewFinishedDateTime;
                 }
 

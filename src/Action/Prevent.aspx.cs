@@ -16,6 +16,7 @@ namespace LS.Action
         
         protected void Page_Load(object sender, EventArgs e)
         {
+            lblMessage.Text = "";
             //状态标记
             int nowState = 1;
             if (Session["prenowState"] != null)
@@ -86,7 +87,6 @@ namespace LS.Action
             Session["prenowState"] = nowState;
             //初始化Prevent部分
             initPrevent();
-            lblMessage.Text = "";
         } //end page_load
 
         /// <summary>
@@ -496,6 +496,10 @@ namespace LS.Action
                         }
                         CreateModType(pnlType, prei.preventID);
                     }
+                    else
+                    {
+                        CreateNewType(pnlType);
+                    }
                 }
                 commAction.SetUserName(fvPrevent, "lblUserID", "lblUserName");
                 if (lblUserID != null)
@@ -710,8 +714,9 @@ namespace LS.Action
                                 preventBLL.ModifyPreTypeInfoHit(listType[i].analysisTypeID);
                                 checkCount++;
                             }
-                            catch (Exception)
+                            catch
                             {
+                                throw new Exception(Resources.LSResource.CLAE0014);
                             }
                         }
                     }
@@ -1070,6 +1075,8 @@ namespace LS.Action
         protected void gvStopReason_PreRender(object sender, EventArgs e)
         {
             int stopReasonID = 0;
+            // A reason the user selected among several rows stays chosen.
+            int.TryParse(Convert.ToString(gvStopReason.SelectedValue), out stopReasonID);
             //每次有一个结果显示的时候，才能执行初始化
             if (gvStopReason.Rows.Count > 0)
             {
@@ -1179,7 +1186,11 @@ namespace LS.Action
                 int myPreventID;
                 int.TryParse(lblPreventID.Text, out myPreventID);
                 DateTime myDateTime;
-                DateTime.TryParse(txtED.Text, out myDateTime);
+                if (!DateTime.TryParse(txtED.Text, out myDateTime))
+                {
+                    lblMessage.Text = "Please fill in a valid expected finish date.";
+                    return;
+                }
                 BusinessLogic.Action.FinishedBLL myFinishedBLL = new BusinessLogic.Action.FinishedBLL();
                 myFinishedBLL.InsertNewTask(myPreventID, myDateTime);
                 lblMessage.Text = "完工登记预计时间已填写，请按时填写完工登记";

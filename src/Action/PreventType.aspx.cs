@@ -78,11 +78,11 @@ namespace LS.Action
             gvType.DeleteRow(gvType.SelectedIndex);
             lblMessage.Text = Resources.LSResource.CLCW0008;
             lblMessage.Visible = true;
-            fvType.DataBind();
-            gvType.DataBind();
-            // Cleared after the rebind so the form's data source finds no selected row and the
+            // Cleared before the rebind so the form's data source finds no selected row and the
             // grid shows nothing highlighted.
             gvType.SelectedIndex = -1;
+            fvType.DataBind();
+            gvType.DataBind();
 
             fvType.ChangeMode(FormViewMode.Insert);
             lblOp.Text = Resources.LSGlobalInfomation.CLAI0001;

@@ -184,7 +184,9 @@ namespace LS.Attachment
                 DirectoryInfo directoryInfo = new DirectoryInfo(Server.MapPath(GetNowPath()));
                 string fileName = Path.GetFileName(this.fu.FileName.Trim());
 
-                if (!IsUnderFolder(Server.MapPath("..\\Attachment\\"), directoryInfo.FullName))
+                // The folder lies under the web root: types the server would run are refused.
+                if (!IsUnderFolder(Server.MapPath("..\\Attachment\\"), directoryInfo.FullName)
+                    || Array.IndexOf(new string[] { ".aspx", ".asmx", ".ashx", ".axd", ".rem", ".soap", ".svc", ".config" }, Path.GetExtension(fileName).ToLowerInvariant()) >= 0)
                 {
                     lblMessage.Text = "上传失败";
                     return;
@@ -221,6 +223,10 @@ namespace LS.Attachment
 
                         attachment.InsertAttachment(hfLineStopID.Value, null, GetStep(), path);
                         lblMessage.Text = "上传成功";
+                    }
+                    else
+                    {
+                        lblMessage.Text = "上传失败";
                     }
 
                 }
@@ -314,7 +320,7 @@ namespace LS.Attachment
                 if (fi.Exists)
                 {
                     HttpContext.Current.Response.AddHeader( "Content-Disposition", "attachment; filename=" + HttpContext.Current.Server.UrlEncode(fileName));
-                    HttpContext.Current.Response.ContentType = "application/ms-excel";//设置输出文件类型为excel文件。 
+                    HttpContext.Current.Response.ContentType = MimeMapping.GetMimeMapping(fileName);
                     HttpContext.Current.Response.WriteFile(ddlAttach.SelectedValue.ToString());
                     HttpContext.Current.Response.End();	
                 }
@@ -357,8 +363,9 @@ namespace LS.Attachment
             }
             catch (Exception ex)
             {
-                lblMessage.Text = "删除附件成功";
+                lblMessage.Text = "删除附件失败";
                 this.ddlAttach.DataBind();
+                return;
             }
             
             

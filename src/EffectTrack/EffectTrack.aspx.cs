@@ -68,8 +68,7 @@ namespace LS.EffectTrack
                 {
                     try
                     {
-                        etBLL.InsertTrackContent(lineStopID, Session["UserID"].ToString(), txtMemo.Text, isAgree);
-                        trackID = etBLL.GetMaxTrackID();
+                        trackID = etBLL.InsertTrackContent(lineStopID, Session["UserID"].ToString(), txtMemo.Text, isAgree);
                     }
                     catch
                     {
@@ -106,6 +105,7 @@ namespace LS.EffectTrack
                             {
                                 etBLL.UpdateIsAgree(isAgree, trackID);
                             }
+                            lblMessage.Text = Resources.LSResource.CLFW0003;
                             if (!isAgree)
                             {
                                 sendNoteEmail(false, lineStopID, txtMemo.Text);
@@ -115,13 +115,14 @@ namespace LS.EffectTrack
                             {
                                 sendNoteEmail(true, lineStopID, txtMemo.Text);
                             }
-                            lblMessage.Text = Resources.LSResource.CLFW0003;
                             scope.Complete();
                         }
                         catch
                         {
+                            scope.Dispose();
                             etBLL.DeleteTrackContentByTrackID(trackID);
                             lblMessage.Text = Resources.LSResource.CLFW0004;
+                            return;
                         }
                     }
                     try

@@ -97,8 +97,7 @@ namespace LS.Maintenance
         [WebMethod]
         public string[] GetAllLineStopID(string prefixText, int count)
         {
-            // The converted prefix and count are never applied here: every stop ID is returned
-            // regardless of input.
+            // Returns at most count stop IDs that contain the typed text.
             string _prefixText = prefixText.Replace('*', '%');
             List<string> items = new List<string>(count);
             lineStopIdTable = LineStopIdAdapter.GetAllLineStopID();
@@ -107,9 +106,12 @@ namespace LS.Maintenance
                 return null;
             }
 
-            for (int i = 0; i < lineStopIdTable.Count; i++)
+            for (int i = 0; i < lineStopIdTable.Count && items.Count < count; i++)
             {
-                items.Add(lineStopIdTable[i].LineStopID.ToString());
+                if (lineStopIdTable[i].LineStopID.IndexOf(prefixText, StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    items.Add(lineStopIdTable[i].LineStopID.ToString());
+                }
             }
             return items.ToArray();
         }

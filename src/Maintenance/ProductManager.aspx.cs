@@ -54,6 +54,7 @@ namespace LS.Maintenance
             // After the delete the form falls back to a blank new entry instead of the removed
             // row.
             fvProductInfo.DefaultMode = FormViewMode.Insert;
+            fvProductInfo.ChangeMode(FormViewMode.Insert);
 
         }
 

@@ -96,6 +96,7 @@ namespace LS.ReportCenter
         protected void dtsGetQueryResult_Selecting(object sender, ObjectDataSourceSelectingEventArgs e)
         {
             AnalysisPreventParameterBll obAnalysisPreventParameterBLL = default(AnalysisPreventParameterBll);
+            DateTime date;
             e.Cancel = false;
             if (Page.IsPostBack)
             {
@@ -132,7 +133,7 @@ namespace LS.ReportCenter
                 }
                 else
                 {
-                    obAnalysisPreventParameterBLL.lineStopTimeFrom = Convert.ToDateTime(txtLineStopTimeFrom.Text);
+                    obAnalysisPreventParameterBLL.lineStopTimeFrom = DateTime.TryParse(txtLineStopTimeFrom.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
 
                 if (txtLineStopTimeTo.Text == "")//停线时间结束
@@ -141,7 +142,7 @@ namespace LS.ReportCenter
                 }
                 else
                 {
-                    obAnalysisPreventParameterBLL.lineStopTimeTo = Convert.ToDateTime(txtLineStopTimeTo.Text);
+                    obAnalysisPreventParameterBLL.lineStopTimeTo = DateTime.TryParse(txtLineStopTimeTo.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
 
                 if (rblTrackEffect.SelectedValue == "2")//跟踪效果
@@ -273,7 +274,7 @@ namespace LS.ReportCenter
                 {
                     txtStopReasonName.Text ="";
                 }
-                if (sgvGetAnalysisPrvent.SelectedRow.Cells[8].Text != null && sgvGetAnalysisPrvent.SelectedRow.Cells[8].Text != "")
+                if (sgvGetAnalysisPrvent.SelectedRow.Cells[8].Text != null && sgvGetAnalysisPrvent.SelectedRow.Cells[8].Text != "" && sgvGetAnalysisPrvent.SelectedRow.Cells[8].Text != "&nbsp;")
                 {
                     obAnalysisPreventQueryBLL = new AnalysisPreventQueryBLL();
                     dt = obAnalysisPreventQueryBLL.GetFinishedDateByPreventID(Convert.ToInt32(sgvGetAnalysisPrvent.SelectedRow.Cells[8].Text));

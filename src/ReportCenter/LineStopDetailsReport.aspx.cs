@@ -15,10 +15,9 @@ namespace LS.ReportCenter
     public partial class LineStopDetailsReport : System.Web.UI.Page
     {
         /// <summary>
-        /// Static, so this row count is shared by every request and user of the application, not
-        /// just this page instance.
+        /// The row count of this request's query, kept per page instance.
         /// </summary>
-        public static int rowNumStatic;
+        public int rowNumStatic;
         LineStopReportBLL temp = new LineStopReportBLL();
         private ReportCenterDAL.LineStopEventDataTable tempTable;
         protected void Page_Load(object sender, EventArgs e)
@@ -103,6 +102,7 @@ namespace LS.ReportCenter
             // page.
             if (Page.IsPostBack)
             {
+                DateTime date;
                 LineStopDetailParameter Parameter=new LineStopDetailParameter();
                 if (!String.IsNullOrEmpty(txtSupplierName.Text))
                 {
@@ -114,11 +114,11 @@ namespace LS.ReportCenter
                 }
                 if (!String.IsNullOrEmpty(txtLineStopTime.Text.ToString()))
                 {
-                    Parameter.lineStopTimeFrom = Convert.ToDateTime(txtLineStopTime.Text);
+                    Parameter.lineStopTimeFrom = DateTime.TryParse(txtLineStopTime.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
                 if (!String.IsNullOrEmpty(txtLineStopTimeTo.Text.ToString()))
                 {
-                    Parameter.lineStopTimeTo = Convert.ToDateTime(txtLineStopTimeTo.Text);
+                    Parameter.lineStopTimeTo = DateTime.TryParse(txtLineStopTimeTo.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
                 if (ddlLineName.SelectedItem.Text.ToString() == "Please Select")
                 {

@@ -89,6 +89,7 @@ namespace LS.ReportCenter
         {
             if (Page.IsPostBack)
             {
+                DateTime date;
                 // The state filter is the raw dropdown index, so its item order must match the
                 // state numbers the query expects, with 0 as the unfiltered first entry.
                 ViewEveryStepOfActionsParameter.currentState = ddlCurrentState.SelectedIndex;
@@ -100,16 +101,14 @@ namespace LS.ReportCenter
                 {
                     ViewEveryStepOfActionsParameter.isFinished = false;
                 }
-                // Convert.ToDateTime uses the server culture and throws on text it cannot parse,
-                // so the date validators on the page must accept only formats this conversion
-                // understands.
+                // A date the server culture cannot parse is refused with the validators' message.
                 if (!String.IsNullOrEmpty(txtLineStopTime.Text.ToString()))
                 {
-                    ViewEveryStepOfActionsParameter.lineStopTimeFrom = Convert.ToDateTime(txtLineStopTime.Text);
+                    ViewEveryStepOfActionsParameter.lineStopTimeFrom = DateTime.TryParse(txtLineStopTime.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
                 if (!String.IsNullOrEmpty(txtLineStopTimeTo.Text.ToString()))
                 {
-                    ViewEveryStepOfActionsParameter.lineStopTimeTo = Convert.ToDateTime(txtLineStopTimeTo.Text);
+                    ViewEveryStepOfActionsParameter.lineStopTimeTo = DateTime.TryParse(txtLineStopTimeTo.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
                 if (ddlLineName.SelectedItem.Text.ToString() == "Please Select")
                 {
@@ -231,7 +230,7 @@ namespace LS.ReportCenter
         #endregion
         /// <summary>
         /// Every form is rebound for the newly selected stop before being shown. An exception is
-        /// written to the console and swallowed, so the forms may keep their earlier visibility.
+        /// passed on, so the error page shows it.
         /// </summary>
         protected void sgvGetAllInfoByParameter_SelectedIndexChanged(object sender, EventArgs e)
         {
@@ -250,9 +249,9 @@ namespace LS.ReportCenter
                 fvFirthStepsOfAction.Visible = true;
                 fvSixStepsOfAction.Visible = true;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                Console.WriteLine(ex.ToString());
+                throw;
             }
         }
         protected void fvForthStepsOfAction_PageIndexChanging(object sender, FormViewPageEventArgs e)
@@ -286,11 +285,11 @@ namespace LS.ReportCenter
 
         /// <summary>
         /// Converts the state number in the first step's form into the same step names the grid
-        /// uses.
+        /// uses; a form with no data has nothing to convert.
         /// </summary>
         protected void fvFirstStepsOfAction_DataBound(object sender, EventArgs e)
         {
-            if (Page.IsPostBack)
+            if (Page.IsPostBack && fvFirstStepsOfAction.DataItemCount > 0)
             {
                 Label CurrStateLabel = new Label();
                 CurrStateLabel = (Label)fvFirstStepsOfAction.Row.FindControl("CurrStateLabel");

@@ -207,9 +207,12 @@ namespace LS.TeamBuild
                     
                     ca.CreateStopMemo(sd, pnlStopReason);
                     
-                    // This replaces the label's user ID with a short user name, so it relies on
-                    // the label still holding the raw ID from binding.
-                    lblUpdater.Text=uimBL.GetUserInShortByUserIDString(lblUpdater.Text.Trim());
+                    // This replaces the label's user ID with a short user name, so it is done only
+                    // when the form was bound in this request and the label holds the raw ID.
+                    if (fvTeamBuild.DataItem != null)
+                    {
+                        lblUpdater.Text=uimBL.GetUserInShortByUserIDString(lblUpdater.Text.Trim());
+                    }
                 }
             }
 
@@ -380,9 +383,8 @@ namespace LS.TeamBuild
                             {
                                 #region  构建BuildTeam操作
 
-                                // Each step catches its own error and only sets a message. Later
-                                // steps still run, and scope.Complete is still reached, so the
-                                // transaction commits whatever succeeded.
+                                // Each database step catches its own error, sets a message and
+                                // returns, so scope.Complete is not reached and nothing is kept.
                                 try
                                 {
                                     BusinessLogic.TeamBuild.TeamBuildBLL.BuildTeam(this.ViewState["linestopid"].ToString(), temp);
@@ -390,6 +392,7 @@ namespace LS.TeamBuild
                                 catch
                                 {
                                     lblMessage.Text = "数据库更新失败,无法组建团队";
+                                    return;
                                 }
                                 #endregion
 
@@ -401,6 +404,7 @@ namespace LS.TeamBuild
                                 catch
                                 {
                                     lblMessage.Text = "修改组建团队者失败";
+                                    return;
                                 }
                                 #endregion
 
@@ -415,6 +419,7 @@ namespace LS.TeamBuild
                                 catch
                                 {
                                     lblMessage.Text = "更改当前状态失败";
+                                    return;
                                 }
                                 #endregion
 
@@ -628,9 +633,9 @@ namespace LS.TeamBuild
             {
                 fromEmail = "admin@mailhost.example";
             }
-            try
+            for (int i = 0; i < actionUserID.Count; i++)
             {
-                for (int i = 0; i < actionUserID.Count; i++)
+                try
                 {
                     // Each entry is "role,user". str1[0] is the padded role and str1[1] is the
                     // user ID.
@@ -644,12 +649,12 @@ namespace LS.TeamBuild
                         ms.SendMail(fromEmail, Subject, toEmail, "LineStopID:" + lineStopID + "  Team members has been created", td);
                     }
                 }
-            }
-            catch
-            {
-                lblMessage.Text = Resources.LSResource.CLFE0003;
+                catch
+                {
+                    lblMessage.Text = Resources.LSResource.CLFE0003;
 
-                lblMessage.Visible = true;
+                    lblMessage.Visible = true;
+                }
             }
         }
 

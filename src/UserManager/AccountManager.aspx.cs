@@ -191,7 +191,7 @@ namespace LS.UserManager
             {
                 DropDownList ddlDept = ((DropDownList)fvUser.FindControl("ddlDept"));
                 ddlDept.Items.Clear();
-                ddlDept.Items.Add(new ListItem("Please select"));
+                ddlDept.Items.Add(new ListItem("Please select", ""));
                 ddlDept.DataBind();
             }
         }
@@ -202,7 +202,7 @@ namespace LS.UserManager
             {
                 DropDownList ddl = ((DropDownList)fvUser.FindControl("ddlJobTitle"));
                 ddl.Items.Clear();
-                ddl.Items.Add(new ListItem("Please select"));
+                ddl.Items.Add(new ListItem("Please select", ""));
                 ddl.DataBind();
             }
         }

@@ -20,6 +20,10 @@ namespace LS.UserManager
         }
         protected void btnUpdateEmail_Click(object sender, EventArgs e)
         {
+            if (!Page.IsValid)
+            {
+                return;
+            }
             UserInfoManagerBLL userInfoManagerBLL=new UserInfoManagerBLL();
             userInfoManagerBLL.ChangeEmail(this.txtNewEmail.Text, 
                 Session["UserID"].ToString());

@@ -252,6 +252,23 @@ namespace LS.Tests
         }
 
         [Fact]
+        public void AnalysisEditThatOnlyAddsACategoryChecksItsReason()
+        {
+            Stop stop = new Stop(4);
+            int analysis = stop.AddAnalysis();
+            Db.Scalar("DELETE FROM L_AnalysisType WHERE AnalysisTypeID IN (SELECT AnalysisTypeID FROM L_AnalysisTypeLink WHERE AnalysisID = @p0)", analysis);
+            int moved = Steps.NewType("L_AnalysisType", "AnalysisTypeName", -1);
+            Browser analyst = Steps.As(stop.Analyst, "Action/Analysis.aspx?lineStopID=" + stop.ID);
+            Steps.Select(analyst, "gvAnalysis");
+            string box = Steps.Box(analyst, Steps.TypeName("L_AnalysisType", moved));
+            // Meanwhile the category is filed under another stop reason.
+            Db.Scalar("UPDATE L_AnalysisType SET StopReasonID = 4 WHERE AnalysisTypeID = @p0", moved);
+            analyst.Post(Browser.Values("AnalysisContentTextBox", "belt worn", box, "on"), "UpdateButton");
+            Assert.Contains("This category change is not allowed.", Steps.Decoded(analyst));
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_AnalysisTypeLink WHERE AnalysisID = @p0 AND AnalysisTypeID = @p1", analysis, moved));
+        }
+
+        [Fact]
         public void MeasureIsRecordedWithItsExpectedDateAndEdited()
         {
             Stop stop = new Stop(4);
@@ -292,6 +309,31 @@ namespace LS.Tests
             Assert.Equal(stop.Tracker + "@ls.example", to);
         }
 
+        /// <summary>Of two stop reasons the second is chosen, when filling and when redoing (the first reason's measure passed, the second has none).</summary>
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void MeasureIsRecordedForTheChosenOfTwoReasons(bool redo)
+        {
+            Stop stop = new Stop(4);
+            Db.Scalar("INSERT INTO L_StopReasonMemo (LineStopID, StopReasonID, StopReasonMemo) VALUES (@p0, 4, 'wrong setting')", stop.ID);
+            int analysis = stop.AddAnalysis(3);
+            if (redo)
+            {
+                Db.Scalar("UPDATE L_Prevent SET State = 1 WHERE PreventID = @p0", stop.AddPrevent(analysis, "2030-01-01"));
+            }
+            stop.AddAnalysis(4);
+            string type = Steps.TypeName("L_PreventType", Steps.NewType("L_PreventType", "PreventTypeName", 4));
+            Browser preventer = Steps.As(stop.Preventer, "Action/Prevent.aspx?lineStopID=" + stop.ID);
+            Assert.Contains(redo ? "Redo Correction and Prevention" : "Fill Correction and Prevention", preventer.Html);
+            Steps.Select(preventer, "gvPrevent");
+            Steps.Select(preventer, "gvStopReason", 1);
+            preventer.Post(Browser.Values("PreventContentTextBox", "calibrate weekly", Steps.Box(preventer, type), "on", "TextBox3", "2030-01-15"), "InsertButton");
+            Assert.Equal("插入成功，请按时完成登记", preventer.Text("lblMessage"));
+            Assert.Equal(type, Db.Scalar("SELECT t.PreventTypeName FROM L_Prevent p JOIN L_PreventTypeLink k USING (PreventID) JOIN L_PreventType t USING (PreventTypeID)"
+                + " WHERE p.LineStopID = @p0 AND p.StopReasonID = 4", stop.ID));
+        }
+
         [Fact]
         public void AttachmentsAreUploadedListedDownloadedAndDeleted()
         {
@@ -301,6 +343,8 @@ namespace LS.Tests
             Assert.Contains("上传成功", Steps.Upload(user, "..\\..\\report.txt", content));
             Assert.Equal("..\\Attachment\\" + stop.ID + "\\3\\report.txt", Db.Scalar("SELECT Path FROM L_Attachment WHERE LineStopID = @p0", stop.ID));
             Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(Mail.Folder), "..", "src", "Attachment", stop.ID, "3", "report.txt")));
+            Assert.Contains("上传失败", Steps.Upload(user, "report.aspx", content));
+            Assert.False(File.Exists(Path.Combine(Path.GetDirectoryName(Mail.Folder), "..", "src", "Attachment", stop.ID, "3", "report.aspx")));
 
             user.Get("Attachment/Attachment.aspx?lineStopID=" + stop.ID + "&state=2");
             Assert.Matches("LinkButton2\" class=\"aspNetDisabled\"", user.Html);

@@ -96,6 +96,46 @@ namespace LS.Tests
         }
 
         [Fact]
+        public void ATrackSavedMeanwhileForAnotherStopGetsNoneOfTheItems()
+        {
+            Stop stop = Tracked(3);
+            string other = DetailFillTests.NewStop(5);
+            using (Npgsql.NpgsqlConnection connection = new Npgsql.NpgsqlConnection(Db.ConnectionString))
+            {
+                connection.Open();
+                Npgsql.NpgsqlTransaction hold = connection.BeginTransaction();
+                // The stop's row lock holds the tracker's insert until another user's track is saved.
+                Npgsql.NpgsqlCommand lockRow = new Npgsql.NpgsqlCommand("SELECT 1 FROM L_StopInfoDetail WHERE LineStopID = @p0 FOR UPDATE", connection, hold);
+                lockRow.Parameters.AddWithValue("p0", stop.ID);
+                lockRow.ExecuteNonQuery();
+                System.Threading.Tasks.Task<Browser> submit = System.Threading.Tasks.Task.Run(() => Judge(stop, "fine", "1"));
+                while ((long)Db.Scalar("SELECT COUNT(*) FROM pg_stat_activity WHERE wait_event_type = 'Lock' AND query LIKE 'INSERT INTO L_TrackContent%'") == 0 && !submit.IsCompleted)
+                {
+                    System.Threading.Thread.Sleep(100);
+                }
+                Db.Scalar("INSERT INTO L_TrackContent (LineStopID, TrackContent) VALUES (@p0, 'other user')", other);
+                hold.Commit();
+                submit.Wait();
+            }
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_TrackDetail d JOIN L_TrackContent c USING (TrackID) WHERE c.LineStopID = @p0", other));
+            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM L_TrackDetail d JOIN L_TrackContent c USING (TrackID) WHERE c.LineStopID = @p0", stop.ID));
+        }
+
+        [Fact]
+        public void AFailedSaveKeepsTheStopAndLeavesNoTrack()
+        {
+            Stop stop = Tracked(3);
+            Browser tracker = Steps.As(stop.Tracker, "EffectTrack/EffectTrack.aspx");
+            Steps.Select(tracker, "sgvTrack");
+            string list = Regex.Match(tracker.Html, "name=\"([^\"]*rblIsAgree)\"").Groups[1].Value;
+            Db.Scalar("DELETE FROM L_FinishedDate f USING L_Prevent p WHERE f.PreventID = p.PreventID AND p.LineStopID = @p0; DELETE FROM L_Prevent WHERE LineStopID = @p0", stop.ID);
+            tracker.Post(Browser.Values(list, "1", "txtMemo", "measure gone"), "btnSubmit");
+            Assert.Equal("The operation failed.", tracker.Text("lblMessage"));
+            Assert.Equal(5, stop.CurrState);
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_TrackContent WHERE LineStopID = @p0", stop.ID));
+        }
+
+        [Fact]
         public void ResetClearsTheVerdictsAndSubmitIsGuarded()
         {
             Stop stop = Tracked(3);

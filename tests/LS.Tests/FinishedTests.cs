@@ -45,6 +45,8 @@ namespace LS.Tests
             Assert.Contains("2030-03-01", preventer.Html);
             Assert.Contains("2030-04-01", preventer.Html);
 
+            preventer.Post(Browser.Values("PreFinishedDateTextBox", "next week"), "UpdateButton");
+            Assert.Equal(new DateTime(2030, 3, 1), Db.Scalar("SELECT PreFinishedDate FROM L_FinishedDate WHERE PreventID = @p0", first));
             preventer.Post(Browser.Values("PreFinishedDateTextBox", "2030-03-15", "HistroyMemoTextBox", "parts are late"), "UpdateButton");
             Assert.Equal("更新成功", preventer.Text("lblMessage"));
             Assert.Equal(new DateTime(2030, 3, 15), Db.Scalar("SELECT PreFinishedDate FROM L_FinishedDate WHERE PreventID = @p0", first));

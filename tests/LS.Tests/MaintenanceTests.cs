@@ -171,12 +171,14 @@ namespace LS.Tests
             Browser browser = Admin("AnalysisType.aspx");
             Assert.Equal("Add", browser.Text("lblOp"));
             Assert.Single(Regex.Matches(browser.Html, "value=\"\">All</option>"));
-            browser.Post(Browser.Values("TypeNameTextBox", one, "fvType$ddlStopName", "3"), "InsertButton");
+            browser.Post(Browser.Values("TypeNameTextBox", one, "fvType$ddlStopName", "5"), "InsertButton");
             Assert.Equal("Saved successfully.", browser.Text("lblMessage"));
+            browser.Post(Browser.Values("TypeNameTextBox", one + new string('x', 100), "fvType$ddlStopName", "5"), "InsertButton");
+            Assert.Equal("Saving failed.", browser.Text("lblMessage"));
             browser.Post(Browser.Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
             Assert.Equal(-1, Db.Scalar("SELECT StopReasonID FROM L_AnalysisType WHERE AnalysisTypeName = @p0", all));
 
-            browser.Post(Browser.Values("__EVENTTARGET", browser.Name("ctl00$ContentPlaceHolder1$ddlStopName"), "ctl00$ContentPlaceHolder1$ddlStopName", "3"), null);
+            browser.Post(Browser.Values("__EVENTTARGET", browser.Name("ctl00$ContentPlaceHolder1$ddlStopName"), "ctl00$ContentPlaceHolder1$ddlStopName", "5"), null);
             Assert.Contains(">" + one + "</td>", browser.Html);
             Assert.DoesNotContain(all, browser.Html);
             browser.Post(Browser.Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
@@ -228,7 +230,7 @@ namespace LS.Tests
             Assert.Equal("{\"d\":[\"A" + tag + "x2\"]}", Call("GetLineNameList", "{\"prefixText\":\"" + tag + "*2\",\"count\":10}"));
             Assert.Equal("{\"d\":null}", Call("GetLineNameList", "{\"prefixText\":\"" + tag + "zz\",\"count\":10}"));
             Assert.Equal("{\"d\":[\"P" + tag + "\"]}", Call("GetProductNameList", "{\"prefixText\":\"" + tag + "\",\"count\":10}"));
-            Assert.Contains("\"" + stop + "\"", Call("GetAllLineStopID", "{\"prefixText\":\"x\",\"count\":1}"));
+            Assert.Equal("{\"d\":[\"" + stop + "\"]}", Call("GetAllLineStopID", "{\"prefixText\":\"" + stop + "\",\"count\":1}"));
 
             Assert.Equal("{\"d\":[\"Acme Components\",\"Apex Plastics\"]}", Call("getSupplierNameList", "{\"prefixText\":\"a*e\",\"count\":2}"));
             Assert.Equal("{\"d\":\"S0002\"}", Call("getSupplierIDByName", "{\"SupplierName\":\"Apex Plastics\"}"));

@@ -150,6 +150,19 @@ namespace LS.Tests
         }
 
         [Fact]
+        public void DateFiltersRejectADateThatDoesNotExistWithTheFormatMessage()
+        {
+            foreach (string[] page in new[] { new[] { "LineStopDetailsReport.aspx", "txtLineStopTime" }, new[] { "AnalysisPrevent.aspx", "txtLineStopTimeFrom" },
+                new[] { "ViewEveryStepOfActions.aspx", "txtLineStopTimeTo" } })
+            {
+                Browser browser = Admin(page[0]);
+                browser.Post(Browser.Values(page[1], "2001-02-30"), "btnQuerry");
+                Assert.Contains("ErrorMessage.aspx", browser.Url);
+                Assert.Contains("Enter a date as yyyy-MM-dd.", browser.Html);
+            }
+        }
+
+        [Fact]
         public void LineStopQueryFiltersByProductTypeTimesReasonAndSupplier()
         {
             ReportStop a = new ReportStop { RoundTime = 10, StopTime = 50 }.Insert(new[] { 1 }, "S0002");
@@ -233,6 +246,13 @@ namespace LS.Tests
             Assert.Contains("prevention C", html);
             Assert.Contains("Passed; all good", html);
             Assert.DoesNotContain("not yet", html);
+
+            // A stop removed after the query: its steps show no record.
+            ReportStop removed = new ReportStop().Insert(new int[0]);
+            browser.Post(Browser.Values("txtLineStopId", removed.ID, "rblIsFinished", "1"), "btnQuerry");
+            Db.Scalar("DELETE FROM L_StopInfoDetail WHERE LineStopID = @p0", removed.ID);
+            html = SelectRow(browser, removed.ID);
+            Assert.Equal(6, Regex.Matches(html, "<td colspan=\"2\">No record.</td>").Count);
         }
 
         [Fact]

@@ -43,6 +43,7 @@ namespace LS.Tests
             Cookie cookie = first.Cookies.GetCookies(new Uri(Browser.Root))["visitInfo"];
             Assert.NotNull(cookie);
             Assert.DoesNotContain(user, cookie.Value);
+            Assert.DoesNotContain("Password", cookie.Value); // the password stays on the server
 
             Browser later = new Browser();
             later.Cookies.Add(new Uri(Browser.Root), new Cookie("visitInfo", cookie.Value, "/"));
@@ -125,6 +126,10 @@ namespace LS.Tests
             browser.Get("NoSuchPage.aspx");
             Assert.Contains("/ErrorMessage.aspx?err=", browser.Url);
             Assert.Contains("NoSuchPage.aspx", browser.Text("lblDetailError"));
+
+            // Opened directly, without an error, the page still shows.
+            browser.Get("ErrorMessage.aspx");
+            Assert.EndsWith("/ErrorMessage.aspx", browser.Url);
         }
 
         [Fact]

@@ -93,6 +93,24 @@ namespace LS.Tests
         }
 
         [Fact]
+        public void AFailedTeamInsertSavesNothingAndSaysSo()
+        {
+            string leader = Db.NewUser(2), user = Db.NewUser(2), gone = Db.NewUser(2);
+            string id = DetailFillTests.FilledStop(1, leader);
+            Browser browser = Open(leader, id);
+            Add(browser, "3", user);
+            Add(browser, "4", user);
+            Add(browser, "5", user);
+            Add(browser, "6", gone);
+            Db.Scalar("DELETE FROM L_UserInfo WHERE UserID = @p0", gone);
+            browser.Post(null, "btnSubmit");
+
+            Assert.Equal("数据库更新失败,无法组建团队", browser.Text("lblMessage"));
+            Assert.Equal("1 -", Db.Scalar("SELECT CurrState || ' ' || COALESCE(TeamLeader, '-') FROM L_StopInfoDetail WHERE LineStopID = @p0", id));
+            Assert.Equal(1L, Db.Scalar("SELECT COUNT(*) FROM L_TaskList WHERE LineStopID = @p0", id));
+        }
+
+        [Fact]
         public void LeaderModifiesTheTeamAndBothTeamsAreMailed()
         {
             string leader = Db.NewUser(2), old = Db.NewUser(2), other = Db.NewUser(2), fresh = Db.NewUser(2);

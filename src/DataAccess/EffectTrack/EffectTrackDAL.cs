@@ -18,7 +18,7 @@ namespace DataAccess.EffectTrack.EffectTrackDALTableAdapters
 
         public int Insert(string lineStopID, string userID, string trackContent, bool isAgree)
         {
-            return DBHelper.Execute("INSERT INTO L_TrackContent (LineStopID, UserID, TrackContent, IsAgree) VALUES (@p0, @p1, @p2, @p3)", lineStopID, userID, trackContent, isAgree);
+            return Convert.ToInt32(DBHelper.Scalar("INSERT INTO L_TrackContent (LineStopID, UserID, TrackContent, IsAgree) VALUES (@p0, @p1, @p2, @p3) RETURNING TrackID", lineStopID, userID, trackContent, isAgree));
         }
 
         public int GetMaxTrackID()
