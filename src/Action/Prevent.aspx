@@ -84,7 +84,7 @@
                 </SelectParameters>
             </cc1:DataTableSource>
             <h3><asp:Label ID="lblCaption" runat="server" /></h3>
-            <asp:FormView ID="fvPrevent" runat="server" DataSourceID="dtsPrevent" DefaultMode="Insert" OnPreRender="fvPrevent_PreRender">
+            <asp:FormView ID="fvPrevent" runat="server" DataSourceID="dtsPrevent" DefaultMode="Insert" OnPreRender="fvPrevent_PreRender" OnItemInserting="fvPrevent_ItemInserting">
                 <InsertItemTemplate>
                     <asp:HiddenField ID="hfMaxVer" runat="server" Value='<%# Bind("HistoryVersion") %>' />
                     <asp:HiddenField ID="hfAnalysisID" runat="server" Value='<%# Bind("AnalysisID") %>' />

@@ -649,6 +649,19 @@ namespace LS.Action
         #endregion
         #region 插入和更新部分
         /// <summary>
+        /// A measure whose expected date is not a valid date is not inserted.
+        /// </summary>
+        protected void fvPrevent_ItemInserting(object sender, FormViewInsertEventArgs e)
+        {
+            DateTime date;
+            if (!DateTime.TryParse(((TextBox)fvPrevent.FindControl("TextBox3")).Text, out date))
+            {
+                lblMessage.Text = "Please fill in a valid expected finish date.";
+                e.Cancel = true;
+            }
+        }
+
+        /// <summary>
         /// 处理插入预防措施的逻辑
         /// </summary>
         protected void dtsPrevent_Inserted(object sender, ObjectDataSourceStatusEventArgs e)

@@ -151,8 +151,8 @@ namespace LS.Action
 
         }
         /// <summary>
-        /// Drops the selection and rebinds both controls whether or not the update failed; only the
-        /// message depends on the outcome.
+        /// Drops the selection and rebinds both controls whether or not the update failed; a failure
+        /// is marked handled and shown as the failure text.
         /// </summary>
         protected void dtsfvType_Updated(object sender, ObjectDataSourceStatusEventArgs e)
         {
@@ -164,6 +164,11 @@ namespace LS.Action
             if (e.Exception == null)
             {
                 lblMessage.Text = Resources.LSResource.CLAE0002;
+            }
+            else
+            {
+                e.ExceptionHandled = true;
+                lblMessage.Text = Resources.LSResource.CLAE0008;
             }
         }
 
@@ -180,6 +185,11 @@ namespace LS.Action
             if (e.Exception == null)
             {
                 lblMessage.Text = Resources.LSResource.CLAE0003;
+            }
+            else
+            {
+                e.ExceptionHandled = true;
+                lblMessage.Text = Resources.LSResource.CLAE0008;
             }
         }
         protected void gvType_SelectedIndexChanged(object sender, EventArgs e)

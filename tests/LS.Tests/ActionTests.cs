@@ -276,6 +276,9 @@ namespace LS.Tests
             string type = Steps.TypeName("L_PreventType", Steps.NewType("L_PreventType", "PreventTypeName", 3));
             Browser preventer = Steps.As(stop.Preventer, "Action/Prevent.aspx?lineStopID=" + stop.ID);
             Steps.Select(preventer, "gvPrevent");
+            preventer.Post(Browser.Values("PreventContentTextBox", "check belts weekly", Steps.Box(preventer, type), "on", "TextBox3", "next week"), "InsertButton");
+            Assert.Equal("Please fill in a valid expected finish date.", preventer.Text("lblMessage"));
+            Assert.Equal(0L, Db.Scalar("SELECT COUNT(*) FROM L_Prevent WHERE LineStopID = @p0", stop.ID));
             preventer.Post(Browser.Values("PreventContentTextBox", "check belts weekly", Steps.Box(preventer, type), "on", "TextBox3", "2030-01-15"), "InsertButton");
             Assert.Equal("插入成功，请按时完成登记", preventer.Text("lblMessage"));
             Assert.Equal(new DateTime(2030, 1, 15), Db.Scalar("SELECT f.PreFinishedDate FROM L_FinishedDate f JOIN L_Prevent p USING (PreventID) WHERE p.LineStopID = @p0", stop.ID));

@@ -207,6 +207,8 @@ namespace LS.Tests
             string all = Db.Unique("Measure ");
             Browser browser = Admin("Action/PreventType.aspx");
             Assert.Equal("Add", browser.Text("lblOp"));
+            browser.Post(Browser.Values("TypeNameTextBox", all + new string('x', 100), "fvType$ddlStopName", ""), "InsertButton");
+            Assert.Equal("Saving failed.", browser.Text("lblMessage"));
             browser.Post(Browser.Values("TypeNameTextBox", all, "fvType$ddlStopName", ""), "InsertButton");
             Assert.Equal(-1, Db.Scalar("SELECT StopReasonID FROM L_PreventType WHERE PreventTypeName = @p0", all));
             browser.Post(Browser.Values("__EVENTTARGET", "ctl00$ContentPlaceHolder1$ddlStopName", "ctl00$ContentPlaceHolder1$ddlStopName", "-1"), null);
