@@ -41,11 +41,6 @@ namespace BusinessLogic.EffectTrack
             return adapter.Insert(lineStopID, userID, trackContent, isAgree);
         }
 
-        public int GetMaxTrackID()
-        {
-            return adapter.GetMaxTrackID();
-        }
-
         public int InsertTrackDetail(int trackID, int effectAnalysisID, int effectPreventID)
         {
             return adapter.InsertDetail(trackID, effectAnalysisID, effectPreventID);

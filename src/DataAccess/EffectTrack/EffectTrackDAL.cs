@@ -21,11 +21,6 @@ namespace DataAccess.EffectTrack.EffectTrackDALTableAdapters
             return Convert.ToInt32(DBHelper.Scalar("INSERT INTO L_TrackContent (LineStopID, UserID, TrackContent, IsAgree) VALUES (@p0, @p1, @p2, @p3) RETURNING TrackID", lineStopID, userID, trackContent, isAgree));
         }
 
-        public int GetMaxTrackID()
-        {
-            return Convert.ToInt32(DBHelper.Scalar("SELECT COALESCE(MAX(TrackID), 0) FROM L_TrackContent"));
-        }
-
         public int InsertDetail(int trackID, int analysisID, int preventID)
         {
             return DBHelper.Execute("INSERT INTO L_TrackDetail (TrackID, AnalysisID, PreventID) VALUES (@p0, @p1, @p2)", trackID, analysisID, preventID);
