@@ -59,13 +59,13 @@ namespace GARTATRO.WebReference {
 
             private global::System.Data.DataColumn columnEvaluateTime;
 
-            private S_QualityEvaluateRowChangeEventHandler q;
+            private S_QualityEvaluateRowChangeEventHandler S_QualityEvaluateRowChangingEvent;
             
-            private S_QualityEvaluateRowChangeEventHandler r;
+            private S_QualityEvaluateRowChangeEventHandler S_QualityEvaluateRowChangedEvent;
             
-            private S_QualityEvaluateRowChangeEventHandler s;
+            private S_QualityEvaluateRowChangeEventHandler S_QualityEvaluateRowDeletingEvent;
             
-            private S_QualityEvaluateRowChangeEventHandler t;
+            private S_QualityEvaluateRowChangeEventHandler S_QualityEvaluateRowDeletedEvent;
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             public S_QualityEvaluateDataTable() {

@@ -188,19 +188,19 @@ namespace GARTATRO.WebReference {
             }
             
             /// <summary>
-            /// Handlers are stored in a single-letter delegate field. Add and remove are
+            /// Handlers are stored in a delegate field named after the event. Add and remove are
             /// synchronized so that subscribing from several threads does not lose handlers.
             /// </summary>
             public event S_QualityEvaluateRowChangeEventHandler S_QualityEvaluateRowChanging {
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.q += value;
+                    this.S_QualityEvaluateRowChangingEvent += value;
                 }
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.q -= value;
+                    this.S_QualityEvaluateRowChangingEvent -= value;
                 }
             }
             
@@ -208,12 +208,12 @@ namespace GARTATRO.WebReference {
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.r += value;
+                    this.S_QualityEvaluateRowChangedEvent += value;
                 }
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.r -= value;
+                    this.S_QualityEvaluateRowChangedEvent -= value;
                 }
             }
             
@@ -221,12 +221,12 @@ namespace GARTATRO.WebReference {
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.s += value;
+                    this.S_QualityEvaluateRowDeletingEvent += value;
                 }
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.s -= value;
+                    this.S_QualityEvaluateRowDeletingEvent -= value;
                 }
             }
             
@@ -234,12 +234,12 @@ namespace GARTATRO.WebReference {
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 add {
-                    this.t += value;
+                    this.S_QualityEvaluateRowDeletedEvent += value;
                 }
                 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
                 [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
                 remove {
-                    this.t -= value;
+                    this.S_QualityEvaluateRowDeletedEvent -= value;
                 }
             }
             
@@ -462,32 +462,32 @@ namespace GARTATRO.WebReference {
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanged(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanged(e);
-                if ((this.r != null)) {
-                    this.r(this, new S_QualityEvaluateRowChangeEvent(((SupplierManagerDAL.S_QualityEvaluateRow)(e.Row)), e.Action));
+                if ((this.S_QualityEvaluateRowChangedEvent != null)) {
+                    this.S_QualityEvaluateRowChangedEvent(this, new S_QualityEvaluateRowChangeEvent(((SupplierManagerDAL.S_QualityEvaluateRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowChanging(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowChanging(e);
-                if ((this.q != null)) {
-                    this.q(this, new S_QualityEvaluateRowChangeEvent(((SupplierManagerDAL.S_QualityEvaluateRow)(e.Row)), e.Action));
+                if ((this.S_QualityEvaluateRowChangingEvent != null)) {
+                    this.S_QualityEvaluateRowChangingEvent(this, new S_QualityEvaluateRowChangeEvent(((SupplierManagerDAL.S_QualityEvaluateRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleted(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleted(e);
-                if ((this.t != null)) {
-                    this.t(this, new S_QualityEvaluateRowChangeEvent(((SupplierManagerDAL.S_QualityEvaluateRow)(e.Row)), e.Action));
+                if ((this.S_QualityEvaluateRowDeletedEvent != null)) {
+                    this.S_QualityEvaluateRowDeletedEvent(this, new S_QualityEvaluateRowChangeEvent(((SupplierManagerDAL.S_QualityEvaluateRow)(e.Row)), e.Action));
                 }
             }
             
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
             protected override void OnRowDeleting(global::System.Data.DataRowChangeEventArgs e) {
                 base.OnRowDeleting(e);
-                if ((this.s != null)) {
-                    this.s(this, new S_QualityEvaluateRowChangeEvent(((SupplierManagerDAL.S_QualityEvaluateRow)(e.Row)), e.Action));
+                if ((this.S_QualityEvaluateRowDeletingEvent != null)) {
+                    this.S_QualityEvaluateRowDeletingEvent(this, new S_QualityEvaluateRowChangeEvent(((SupplierManagerDAL.S_QualityEvaluateRow)(e.Row)), e.Action));
                 }
             }
             
