@@ -1,5 +1,5 @@
-// The members that SupplierManagerDAL.cs and SupplierManagerDAL.Designer.cs use but do not hold,
-// written in the style of the typed-DataSet generator that produced those two files.
+// The rest of SupplierManagerDAL: the quality table's column fields and constructor, the quality row's constructor,
+// the delivery table's column setup, the technology and price tables, and the row-change event types.
 #pragma warning disable 1591
 
 namespace GARTATRO.WebReference {
