@@ -221,11 +221,11 @@ public class AuthModule : IHttpModule
             }
 
             int currentGroup = Convert.ToInt32(page.Session["GroupID"]);
-            string currentUrl = page.Header.Title;
+            string pageTitle = page.Header.Title;
 
             UserGroupAuthManagerBLL bll = new UserGroupAuthManagerBLL();
 
-            if (bll.CheckHaveAuth(currentGroup, currentUrl) == false)
+            if (bll.CheckHaveAuth(currentGroup, pageTitle) == false)
             {
                 string mssStr = "没有权限访问本页面,需要重新登入吗？";
                 string mss = "<script> ";
