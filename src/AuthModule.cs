@@ -201,9 +201,8 @@ public class AuthModule : IHttpModule
         XmlDocument xmlDoc = new XmlDocument();
         xmlDoc.XmlResolver = null;
         xmlDoc.LoadXml(result);
-        String str = xmlDoc.InnerText;
 
-        return str;
+        return xmlDoc.InnerText;
     }
 
 
@@ -241,9 +240,7 @@ public class AuthModule : IHttpModule
             }
             else
             {
-                GroupAuthDetailDataTable groupDetailAuth = new GroupAuthDetailDataTable();
-
-                groupDetailAuth = bll.GetGroupAuthDetailByGroupID(currentGroup);
+                GroupAuthDetailDataTable groupDetailAuth = bll.GetGroupAuthDetailByGroupID(currentGroup);
 
                 Menu menu = (Menu)page.Master.FindControl("Menu1");
 
