@@ -136,7 +136,7 @@ public class AuthModule : IHttpModule
 
         try
         {
-            if (page != null && !(currentUrl.ToLower() == "~/errormessage.aspx".ToLower()))
+            if (page != null && !(currentUrl == "~/errormessage.aspx"))
             {
                 page.PreRenderComplete += new EventHandler(CurrentPage_PreRenderComplete);
             }
@@ -212,7 +212,7 @@ public class AuthModule : IHttpModule
 
         if (page.Master != null && page.IsPostBack == false)
         {
-            string masterName = page.MasterPageFile.ToString();
+            string masterName = page.MasterPageFile;
             masterName = masterName.Substring(masterName.LastIndexOf('/') + 1);
             if (masterName != "MasterPage.Master")
             {
