@@ -29,8 +29,7 @@ namespace LS
                 }
                 if (Request.Cookies["visitInfo"] != null && Request.QueryString["ReadCooke"] == null)
                 {
-                    HttpCookie visitCookie = Request.Cookies["visitInfo"] as
-                        HttpCookie;
+                    HttpCookie visitCookie = Request.Cookies["visitInfo"];
                     Encrypt ssPsw = new Encrypt();
 
                     string UserID = ssPsw.DecryptString(visitCookie.Values["UserID"].ToString());
