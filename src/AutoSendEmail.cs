@@ -143,12 +143,12 @@ namespace LS
         {
             int workdays = 0;
             //总天数
-            TimeSpan day = endTime.Date - startTime.Date;
-            int spandays = day.Days;
+            TimeSpan span = endTime.Date - startTime.Date;
+            int spandays = span.Days;
             for (int i = 0; i < spandays; i++)
             {
-                DateTime span = startTime.Date.AddDays(i);
-                if (!(span.DayOfWeek == DayOfWeek.Sunday || span.DayOfWeek == DayOfWeek.Saturday))
+                DateTime day = startTime.Date.AddDays(i);
+                if (!(day.DayOfWeek == DayOfWeek.Sunday || day.DayOfWeek == DayOfWeek.Saturday))
                 {
                     workdays++;
                 }
