@@ -103,13 +103,13 @@ namespace LS
                     {
                         // A failure on one row is recorded and the loop continues with the next
                         // row.
-                        strKeyWords = ex.GetBaseException().Message; ;
+                        strKeyWords = ex.GetBaseException().Message;
                         Console.Error.WriteLine("Reminder for " + _OverDueDateDAL[j].LineStopID + " failed: " + strKeyWords);
                     }
                     finally
                     {
                         overduedays = 0;
-                        strEmail = String.Empty; ;
+                        strEmail = String.Empty;
                     }
                 }
             }
