@@ -38,7 +38,7 @@ namespace LS.Action {
 
                 if ((this.Request.QueryString["lineStopID"]) != null) {
                     BusinessLogic.Action.AnalysisBLL aBLL = new BusinessLogic.Action.AnalysisBLL();
-                    string lineStopID = this.Request.QueryString["lineStopID"].ToString();
+                    string lineStopID = this.Request.QueryString["lineStopID"];
                     // A stop passed by query string is preset in the search box only when the user
                     // has a task on it; the returned task state then replaces the default add
                     // state.

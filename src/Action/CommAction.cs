@@ -156,14 +156,14 @@ namespace LS.Action
             //For check one
             string script, scriptShowType;
             string str = scriptCheckOne();
-            script = ActionTools.format(str, new string[] { "SelectOne", panel.ClientID.ToString() });
+            script = ActionTools.format(str, new string[] { "SelectOne", panel.ClientID });
             //For type more
 
 
 
             str = scriptShowAllType();
             scriptShowType = ActionTools.format(str, new string[]{"ShowAllType",
-                panel.ClientID.ToString(),"'"+width+"px'"});
+                panel.ClientID,"'"+width+"px'"});
 
             ScriptManager.RegisterStartupScript(panel.Page, panel.Page.GetType(),
                Guid.NewGuid().ToString(), script, true);

@@ -46,11 +46,11 @@ namespace LS.Action
                 }
                 if (Request.QueryString["lineStopID"] != null)
                 {
-                    txtLineStopID.Text = Request.QueryString["lineStopID"].ToString();
+                    txtLineStopID.Text = Request.QueryString["lineStopID"];
                 }
                 if (Request.QueryString["appState"] != null)
                 {
-                    this.ddlFinishState.SelectedValue = Request.QueryString["appState"].ToString();
+                    this.ddlFinishState.SelectedValue = Request.QueryString["appState"];
                 }
             }
             lblMessage.Text="";

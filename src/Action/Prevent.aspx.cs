@@ -48,7 +48,7 @@ namespace LS.Action
                 {
                     //得到前台传入的参数
                     PreventBLL preventBLL = new PreventBLL();
-                    string lineStopID = Request.QueryString["lineStopID"].ToString();
+                    string lineStopID = Request.QueryString["lineStopID"];
                     //去数据库里面验证这个用户可执行的状态
                     if ((nowState = preventBLL.GetTaskState(lineStopID, userID)) != 0)
                     {

@@ -48,7 +48,7 @@ namespace LS.Action
                 if (Request.QueryString["lineStopID"] != null)
                 {
                     RoundBLL objRound = new RoundBLL();
-                    string LineStopID = Request.QueryString["lineStopID"].ToString();
+                    string LineStopID = Request.QueryString["lineStopID"];
                     if ((nowEditState = objRound.GetTaskState(LineStopID, userID)) != 0)
                     {
                         txtSearch.Text = LineStopID;

@@ -40,7 +40,7 @@ namespace LS.Attachment
             {
                 if (Request.QueryString["lineStopID"] != null)
                 {
-                    hfLineStopID.Value = Request.QueryString["lineStopID"].ToString();
+                    hfLineStopID.Value = Request.QueryString["lineStopID"];
                 }
                 else
                 {
@@ -49,7 +49,7 @@ namespace LS.Attachment
 
                 if (Request.QueryString["step"] != null)
                 {
-                    hfStep.Value = Request.QueryString["step"].ToString();
+                    hfStep.Value = Request.QueryString["step"];
                 }
                 else
                 {
@@ -59,7 +59,7 @@ namespace LS.Attachment
 
                 if (Request.QueryString["stopReasonID"] != null)
                 {
-                    hfStopReasonID.Value = Request.QueryString["stopReasonID"].ToString();
+                    hfStopReasonID.Value = Request.QueryString["stopReasonID"];
                 }
                 else
                 {
@@ -109,7 +109,7 @@ namespace LS.Attachment
                     if (pnl.Controls[i].GetType() == typeof(LinkButton))
                     {
                         LinkButton lbtn = (LinkButton)pnl.Controls[i];
-                        lbtn.Enabled = att.CheckHaveAttach(hfLineStopID.Value.ToString(),GetStopReason() , GetStep(lbtn.CommandArgument.ToString()));
+                        lbtn.Enabled = att.CheckHaveAttach(hfLineStopID.Value,GetStopReason() , GetStep(lbtn.CommandArgument));
 
                     }
                 }
@@ -283,7 +283,7 @@ namespace LS.Attachment
 
         protected void ddlAttach_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string path = ddlAttach.SelectedValue.ToString();  
+            string path = ddlAttach.SelectedValue;  
             
             if (!String.IsNullOrEmpty(path))
             {
@@ -310,7 +310,7 @@ namespace LS.Attachment
 
         protected void btnDownload_Click(object sender, EventArgs e)
         {
-             if (!String.IsNullOrEmpty(ddlAttach.SelectedValue.ToString()))
+             if (!String.IsNullOrEmpty(ddlAttach.SelectedValue))
             {
                 string fileName = ddlAttach.SelectedItem.Text;//客户端保存的文件名
                 string filePath = GetNowPath() + ddlAttach.SelectedItem.Text.Trim();
@@ -321,7 +321,7 @@ namespace LS.Attachment
                 {
                     HttpContext.Current.Response.AddHeader( "Content-Disposition", "attachment; filename=" + HttpContext.Current.Server.UrlEncode(fileName));
                     HttpContext.Current.Response.ContentType = MimeMapping.GetMimeMapping(fileName);
-                    HttpContext.Current.Response.WriteFile(ddlAttach.SelectedValue.ToString());
+                    HttpContext.Current.Response.WriteFile(ddlAttach.SelectedValue);
                     HttpContext.Current.Response.End();	
                 }
                 else
