@@ -50,7 +50,7 @@ namespace LS
 
             ListItem liAll = new ListItem();
             liAll.Text = Resources.LSGlobalInfomation.CLAI0004;
-            liAll.Value = (-1).ToString();
+            liAll.Value = "-1";
 
             ddlStopName.Items.Add(liAll);
             ddlStopName.SelectedIndex = 0;

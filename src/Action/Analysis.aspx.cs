@@ -791,7 +791,7 @@ namespace LS.Action {
                 if (isComplete) {
                     this.fvAnalysis.ChangeMode(FormViewMode.Edit);
                     this.fvAnalysis.DefaultMode = FormViewMode.Edit;
-                    ((ObjectDataSource)this.dtsfvAnalysis).SelectParameters["TaskType"].DefaultValue = Convert.ToString(2);
+                    this.dtsfvAnalysis.SelectParameters["TaskType"].DefaultValue = Convert.ToString(2);
                     this.lblCaption.Text = ModCaptionString;
                 }
                 else {
@@ -806,7 +806,7 @@ namespace LS.Action {
                 }
             }
             else {
-                ((ObjectDataSource)this.dtsfvAnalysis).SelectParameters["taskType"].DefaultValue = state.ToString();
+                this.dtsfvAnalysis.SelectParameters["taskType"].DefaultValue = state.ToString();
                 this.fvAnalysis.ChangeMode(FormViewMode.Edit);
                 this.fvAnalysis.DefaultMode = FormViewMode.Edit;
             }

@@ -117,7 +117,7 @@ namespace LS.Action
         public void CreateControl(List<CheckBoxUser> list,Panel panel)
         {
             string width="";
-            double tem = panel.Width.Value / (double)2;
+            double tem = panel.Width.Value / 2;
             //for right control
             width = Convert.ToString((int)tem-10);
 

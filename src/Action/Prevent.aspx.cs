@@ -200,7 +200,7 @@ namespace LS.Action
                     #region 预防纠正详细
                     if (analysisID != 0)
                     {
-                        ((ObjectDataSource)dtsPrevent).SelectParameters["analysisID"].DefaultValue = analysisID.ToString();
+                        dtsPrevent.SelectParameters["analysisID"].DefaultValue = analysisID.ToString();
                         string perID = preBLL.SCheckPreventFinished(analysisID);//得到预防措施的ID
                         if (perID == null)
                         {

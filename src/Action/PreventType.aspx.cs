@@ -53,7 +53,7 @@ namespace LS.Action
 
             ListItem liAll = new ListItem();
             liAll.Text = Resources.LSGlobalInfomation.CLAI0004;
-            liAll.Value = (-1).ToString();
+            liAll.Value = "-1";
 
             ddlStopName.Items.Add(liAll);
             // Selects the prompt, so after a rebind nothing appears chosen until the user picks an
