@@ -206,9 +206,8 @@ namespace LS
 
             if (pnl != null)
             {
-                string scriptStr, scriptStr2;
-                scriptStr = LS.Action.CommAction.DoSumbit().format("ll",pnl.ClientID,"'none'");
-                scriptStr2 = LS.Action.CommAction.DoSumbit().format("ll2", pnl.ClientID, "'block'");
+                string scriptStr = LS.Action.CommAction.DoSumbit().format("ll",pnl.ClientID,"'none'");
+                string scriptStr2 = LS.Action.CommAction.DoSumbit().format("ll2", pnl.ClientID, "'block'");
                 ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(),
                                             System.Guid.NewGuid().ToString(),
                                             scriptStr, true);

@@ -325,11 +325,10 @@ namespace LS.Action {
                     throw new Exception(Resources.LSResource.CLAE0005);
                 }
 
-                int analysisID = 0;
                 // The new analysis id is looked up by stop and reason after the data source
                 // insert; zero means the insert left no row, and the save fails before any
                 // category is written.
-                analysisID = anBLL.GetAnalysisID(lineStopID, stopreasonid, 0);
+                int analysisID = anBLL.GetAnalysisID(lineStopID, stopreasonid, 0);
 
                 if (analysisID != 0) {
                     // A checked box is listed and counted before its hit update, so a failed hit

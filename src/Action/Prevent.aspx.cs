@@ -705,8 +705,7 @@ namespace LS.Action
             int checkCount = 0;//多种原因的数目计数器
             if (e.Exception == null)
             {
-                int addPreventID = 0;
-                addPreventID = preventBLL.GetPreventID(analysisID);//得到新建预防措施的ID
+                int addPreventID = preventBLL.GetPreventID(analysisID);//得到新建预防措施的ID
                 #region 参数检查
                 if (lineStopID == null || stopReasonID == 0 || analysisID == 0)//参数的有效性
                 {

@@ -212,9 +212,8 @@ namespace LS.Action
 
             if (pnl != null)
             {
-                string scriptStr, scriptStr2;
-                scriptStr = CommAction.DoSumbit().format("ll", pnl.ClientID, "'none'");
-                scriptStr2 = CommAction.DoSumbit().format("ll2", pnl.ClientID, "'block'");
+                string scriptStr = CommAction.DoSumbit().format("ll", pnl.ClientID, "'none'");
+                string scriptStr2 = CommAction.DoSumbit().format("ll2", pnl.ClientID, "'block'");
                 ScriptManager.RegisterStartupScript(this.Page, this.Page.GetType(),
                                             System.Guid.NewGuid().ToString(),
                                             scriptStr, true);
