@@ -402,7 +402,7 @@ namespace LS.Action {
             BusinessLogic.Action.AnalysisBLL anBLL = new BusinessLogic.Action.AnalysisBLL();
             // In state 3 the case moves forward only when the current round is finished; in any
             // other state it moves forward on every completed analysis.
-            if (commBLL.GetCurrentState(lineStopID) == 3) {
+            if (commBLL.GetCurrentState(lineStopID) == (int)BusinessLogic.Action.CurrentDealFlag.Analysis) {
                 if (commBLL.CheckRoundFinished(this.gvAnalysis.SelectedValue.ToString())) {
                     detailFillBLL.ChangeCurrStateByLineStopID(lineStopID);
                 }
@@ -433,7 +433,7 @@ namespace LS.Action {
             lblMessage.Text = Resources.LSResource.CLAE0003;
             // The upload prompt is keyed by the selected grid row, so gvAnalysis must still hold
             // its selection here; initUI clears it only after this returns.
-            CommAction.UploadFile(this.Page, this.gvAnalysis.SelectedValue.ToString(), 4, "Analysis was Completed,Do you want Upload Attachment?", false);
+            CommAction.UploadFile(this.Page, this.gvAnalysis.SelectedValue.ToString(), BusinessLogic.Action.AttachmentPageType.Analysis, "Analysis was Completed,Do you want Upload Attachment?", false);
         }
 
         /// <summary>
@@ -902,7 +902,7 @@ namespace LS.Action {
             if (Session["anlineStopID"] != null) {
                 lineStopID = Session["anlineStopID"].ToString();
             }
-            CommAction.UploadFile(this.Page, lineStopID, 4, "", false);
+            CommAction.UploadFile(this.Page, lineStopID, BusinessLogic.Action.AttachmentPageType.Analysis, "", false);
         }
     }
 }

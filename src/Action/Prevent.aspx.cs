@@ -790,7 +790,7 @@ namespace LS.Action
                 }
             }
 
-            CommAction.UploadFile(this.Page, lineStopID,5,"Correction and Prevention Is finished,Do you want Upload Attachment?",true);
+            CommAction.UploadFile(this.Page, lineStopID,AttachmentPageType.Prevent,"Correction and Prevention Is finished,Do you want Upload Attachment?",true);
 
 
             txtSearch.Text = "";
@@ -1217,7 +1217,7 @@ namespace LS.Action
         }
         protected void btnUpload_Click(object sender, EventArgs e)
         {
-            CommAction.UploadFile(this.Page, gvPrevent.SelectedValue.ToString(), 5, "", false);
+            CommAction.UploadFile(this.Page, gvPrevent.SelectedValue.ToString(), AttachmentPageType.Prevent, "", false);
         }
     }
 }

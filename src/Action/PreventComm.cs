@@ -40,7 +40,7 @@ namespace LS.Action
             DataAccess.Action.CommonInActDAL.LStopInfoDetailDataTable emailtable = emailTO.GetStopDetailByID(lineStopID);
             // Assumes at least one detail row exists; an unknown ID throws here. Only state 4
             // moves on to the effectiveness step, once every measure is signed off.
-            if (emailtable[0].CurrState == 4 && _PreventBLL.CheckAllFinished(lineStopID))
+            if (emailtable[0].CurrState == (int)CurrentDealFlag.Prevent && _PreventBLL.CheckAllFinished(lineStopID))
             {
                 stateChange.ChangeCurrStateByLineStopID(lineStopID);
                 if (emailByID.CanSendEmail(lineStopID, 5, nowState))

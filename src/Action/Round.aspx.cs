@@ -259,7 +259,7 @@ namespace LS.Action
                     }
                     txtSearch.Text = "";
 
-                    CommAction.UploadFile(this.Page, gvRound.SelectedValue.ToString(), 3, "Work Round is Is finished,Do you want Upload Attachment?", true);
+                    CommAction.UploadFile(this.Page, gvRound.SelectedValue.ToString(), AttachmentPageType.Round, "Work Round is Is finished,Do you want Upload Attachment?", true);
 
                     lblMessage.Text = LSResource.CLAE0003 + strFlag;
                     initUI(AddCaptionString);
@@ -453,7 +453,7 @@ namespace LS.Action
 
         protected void btnAttach_Click(object sender, EventArgs e)
         {
-            CommAction.UploadFile(this.Page, gvRound.SelectedValue.ToString(), 3, "", false);
+            CommAction.UploadFile(this.Page, gvRound.SelectedValue.ToString(), AttachmentPageType.Round, "", false);
         }
     }
 }
