@@ -117,9 +117,9 @@ namespace LS.Action
         public void CreateControl(List<CheckBoxUser> list,Panel panel)
         {
             string width="";
-            double tem = panel.Width.Value / 2;
+            double halfWidth = panel.Width.Value / 2;
             //for right control
-            width = Convert.ToString((int)tem-10);
+            width = Convert.ToString((int)halfWidth-10);
 
             if (list == null)
             {
@@ -128,7 +128,7 @@ namespace LS.Action
             for (int i = 0; i < list.Count; i++)
             {
                 CheckBox ck = list[i].checkBox;
-                ck.Width = (int)tem-10;
+                ck.Width = (int)halfWidth-10;
                 ck.ID = "ck"+i.ToString();
                 panel.Controls.Add(ck);
                 //for check one
