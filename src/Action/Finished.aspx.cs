@@ -76,16 +76,16 @@ namespace LS.Action
         protected void btnfinish_Click(object sender, EventArgs e)
         {
             FinishedBLL bll = new FinishedBLL();
-            HiddenField hfFinishedID = (HiddenField)this.fvFinished.FindControl("hfPreventID");
+            HiddenField hfPreventID = (HiddenField)this.fvFinished.FindControl("hfPreventID");
             Label lblLineStopID = (Label)fvFinished.FindControl("lblLineStopID");
             TextBox ReasonTextBox = (TextBox)fvFinished.FindControl("MemoTextBox");
 
             BusinessLogic.Action.AnalysisBLL bllAna = new BusinessLogic.Action.AnalysisBLL();
 
-            if (hfFinishedID != null && lblLineStopID != null && ReasonTextBox != null)
+            if (hfPreventID != null && lblLineStopID != null && ReasonTextBox != null)
             {
                 int preID = 0;
-                int.TryParse(hfFinishedID.Value, out preID);
+                int.TryParse(hfPreventID.Value, out preID);
 
                 int isAllFinsh = bllAna.GetAnalysis(lblLineStopID.Text, 2);
                 if (isAllFinsh == 0)//all finish
