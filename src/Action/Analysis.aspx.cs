@@ -414,15 +414,15 @@ namespace LS.Action {
             if (commBLL.CanSendEmail(lineStopID, 4, state)) {
                 string fromEmail = commBLL.GetFromEmail(userID);
                 string toEmail = commBLL.GetEmailAddr(lineStopID, 4);
-                string text = "LineStopID:" + lineStopID + "  " + doRdOrNew + "  waiting for you to deal with correction and prevention";
+                string subject = "LineStopID:" + lineStopID + "  " + doRdOrNew + "  waiting for you to deal with correction and prevention";
                 string url = "~/Action/Prevent.aspx?lineStopID=" + lineStopID;
                 url = Request.Url.Scheme + "://" + Request.Url.Authority + VirtualPathUtility.ToAbsolute(url.Substring(0, url.LastIndexOf('?'))) + url.Substring(url.LastIndexOf('?'));
                 string href = " <a href =" + url + ">" + url + "</a>";
-                string subject = CommAction.InsertEmailBody();
-                string mailBody = Utility.Tools.ActionTools.format(subject, lineStopID, "correction and prevention", text, GetAnalysisMailBody(lineStopID), href);
+                string bodyTemplate = CommAction.InsertEmailBody();
+                string mailBody = Utility.Tools.ActionTools.format(bodyTemplate, lineStopID, "correction and prevention", subject, GetAnalysisMailBody(lineStopID), href);
                 MailService sendMail = new MailService();
                 try {
-                    sendMail.SendMail(fromEmail, "LineStopAdmin", toEmail, text, mailBody);
+                    sendMail.SendMail(fromEmail, "LineStopAdmin", toEmail, subject, mailBody);
                 }
                 catch {
                     lblMessage.Text = Resources.LSResource.CLAE0009;
@@ -530,20 +530,20 @@ namespace LS.Action {
 
             if (commBLL.CanSendEmail(lineStopID, 4, state)) {
                 MailService sendMail = new MailService();
-                string text = "LineStopID:" + lineStopID + "  analysis has been modified";
+                string subject = "LineStopID:" + lineStopID + "  analysis has been modified";
 
                 string url = "~/Action/Prevent.aspx?lineStopID=" + lineStopID;
                 url = Request.Url.Scheme + "://" + Request.Url.Authority + VirtualPathUtility.ToAbsolute(url.Substring(0, url.LastIndexOf('?'))) + url.Substring(url.LastIndexOf('?'));
                 string href = " <a href =" + url + ">" + url + "</a>";
-                string subject = CommAction.ModifyEmailBody();
-                string mailBody = Utility.Tools.ActionTools.format(subject, lineStopID, "analysis", text, this.GetAnalysisMailBody(lineStopID), href);
+                string bodyTemplate = CommAction.ModifyEmailBody();
+                string mailBody = Utility.Tools.ActionTools.format(bodyTemplate, lineStopID, "analysis", subject, this.GetAnalysisMailBody(lineStopID), href);
                 string fromEmail = commBLL.GetFromEmail(userID);
                 // The modify mail goes to analysis recipients only once the analysis is finished,
                 // and additionally to effect tracking recipients once prevention is also finished.
                 if (commBLL.CheckAnalysisFinished(lineStopID)) {
                     string toEmail = commBLL.GetEmailAddr(lineStopID, 4);
                     try {
-                        sendMail.SendMail(fromEmail, "LineStopAdmin", toEmail, text, mailBody);
+                        sendMail.SendMail(fromEmail, "LineStopAdmin", toEmail, subject, mailBody);
                     }
                     catch {
                         // The first send failure is remembered, so the second send is still
@@ -556,10 +556,10 @@ namespace LS.Action {
                         url = "~/EffectTrack/EffectTrack.aspx?lineStopID=" + lineStopID;
                         url = Request.Url.Scheme + "://" + Request.Url.Authority + VirtualPathUtility.ToAbsolute(url.Substring(0, url.LastIndexOf('?'))) + url.Substring(url.LastIndexOf('?'));
                         href = " <a href =" + url + ">" + url + "</a>";
-                        subject = CommAction.ModifyEmailBody();
-                        mailBody = Utility.Tools.ActionTools.format(subject, lineStopID, "analysis", text, this.GetAnalysisMailBody(lineStopID), href);
+                        bodyTemplate = CommAction.ModifyEmailBody();
+                        mailBody = Utility.Tools.ActionTools.format(bodyTemplate, lineStopID, "analysis", subject, this.GetAnalysisMailBody(lineStopID), href);
                         try {
-                            sendMail.SendMail(fromEmail, "LineStopAdmin", toEmail, text, mailBody);
+                            sendMail.SendMail(fromEmail, "LineStopAdmin", toEmail, subject, mailBody);
                         }
                         catch {
                             // When the second send fails, the message names which failures
