@@ -102,18 +102,18 @@ namespace LS
         /// </summary>
         protected void gvType_RowDataBound(object sender, GridViewRowEventArgs e)
         {
-            Label lblPID = (Label)e.Row.FindControl("lblSN");
-            HiddenField hfPID = (HiddenField)e.Row.FindControl("hfName");
+            Label lblStopName = (Label)e.Row.FindControl("lblSN");
+            HiddenField hfName = (HiddenField)e.Row.FindControl("hfName");
 
-            if (lblPID != null && hfPID != null)
+            if (lblStopName != null && hfName != null)
             {
-                if (string.IsNullOrEmpty(hfPID.Value))
+                if (string.IsNullOrEmpty(hfName.Value))
                 {
-                    lblPID.Text = Resources.LSGlobalInfomation.CLAI0004;
+                    lblStopName.Text = Resources.LSGlobalInfomation.CLAI0004;
                 }
                 else
                 {
-                    lblPID.Text = hfPID.Value;
+                    lblStopName.Text = hfName.Value;
 
                 }
             }
