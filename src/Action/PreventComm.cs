@@ -23,7 +23,7 @@ namespace LS.Action
             BusinessLogic.DetailFill.DetailFillBLL stateChange = new BusinessLogic.DetailFill.DetailFillBLL();
             PreventBLL _PreventBLL = new PreventBLL();
             MailService objMail = new MailService();
-            string Abuf = "";
+            string mailFailure = "";
 
             // Only null is rejected; an empty ID passes through.
             if (lineStopID == null)
@@ -36,11 +36,11 @@ namespace LS.Action
             // even when no mail is sent.
             _FinishedBLL.UpdateState(Convert.ToInt32(true), preventID, memo);
 
-            CommActionBLL emailTO = new CommActionBLL();
-            DataAccess.Action.CommonInActDAL.LStopInfoDetailDataTable emailtable = emailTO.GetStopDetailByID(lineStopID);
+            CommActionBLL stopDetailBLL = new CommActionBLL();
+            DataAccess.Action.CommonInActDAL.LStopInfoDetailDataTable stopDetailTable = stopDetailBLL.GetStopDetailByID(lineStopID);
             // Assumes at least one detail row exists; an unknown ID throws here. Only state 4
             // moves on to the effectiveness step, once every measure is signed off.
-            if (emailtable[0].CurrState == (int)CurrentDealFlag.Prevent && _PreventBLL.CheckAllFinished(lineStopID))
+            if (stopDetailTable[0].CurrState == (int)CurrentDealFlag.Prevent && _PreventBLL.CheckAllFinished(lineStopID))
             {
                 stateChange.ChangeCurrStateByLineStopID(lineStopID);
                 if (emailByID.CanSendEmail(lineStopID, 5, nowState))
@@ -70,13 +70,13 @@ namespace LS.Action
                     }
                     catch
                     {
-                        Abuf = "," + Resources.LSResource.CLAE0011;
+                        mailFailure = "," + Resources.LSResource.CLAE0011;
                     }
                 }
 
-                return Resources.LSResource.CLAE0003 + Abuf;
+                return Resources.LSResource.CLAE0003 + mailFailure;
             }
-            return Abuf;
+            return mailFailure;
         }
 
         public string GetMail(string lineStopID, int nowState)
@@ -86,12 +86,12 @@ namespace LS.Action
             BusinessLogic.Action.RoundBLL act = new RoundBLL();
             string strBody = "";
             CommAction _CommAction = new CommAction();
-            StopReasonDetail[] mailTO = _CommAction.GetStopReasonMemo(lineStopID);
+            StopReasonDetail[] stopReasonDetails = _CommAction.GetStopReasonMemo(lineStopID);
             // Body content is produced only for states 1, 2 and 3; any other state gives an empty
             // string, and only state 3 adds the tracking section.
             if (nowState == 1 || nowState == 3 || nowState == 2)
             {
-                strBody = emailByID.GetStopDetailEmailBody(lineStopID, mailTO);
+                strBody = emailByID.GetStopDetailEmailBody(lineStopID, stopReasonDetails);
                 if (nowState == 3)
                     strBody += emailByID.GetTrackEmail(lineStopID);
                 strBody += act.GetRoundEmailBody(lineStopID);
