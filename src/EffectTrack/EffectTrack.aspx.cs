@@ -245,7 +245,7 @@ namespace LS.EffectTrack
             {
                 if (Request.QueryString["lineStopID"] != null)
                 {
-                    string lineStopID = Request.QueryString["lineStopID"].ToString();
+                    string lineStopID = Request.QueryString["lineStopID"];
                     string userID = Session["UserID"].ToString();
                     txtSearch.Text = lineStopID;
                     sgvTrack.DataSourceID = "dtsgvTrackByID";
@@ -283,24 +283,24 @@ namespace LS.EffectTrack
                 {
                     for (int i = 0; i < dtTask.Rows.Count; i++)
                     {
-                        if (int.Parse(dtTask.Rows[i]["TaskType"].ToString()) != Convert.ToInt32(TaskType.Manufacture)
-                            && int.Parse(dtTask.Rows[i]["TaskType"].ToString()) != Convert.ToInt32(TaskType.Analysis))
+                        if (int.Parse(dtTask.Rows[i]["TaskType"].ToString()) != (int)TaskType.Manufacture
+                            && int.Parse(dtTask.Rows[i]["TaskType"].ToString()) != (int)TaskType.Analysis)
                         {
                             recipientAddr += uiBLL.GetUserEmailByUserID(dtTask.Rows[i]["UserID"].ToString()) + ";";
                         }
                     }
                     MailBody = "Hi,Guys : <br/><br/>";
                     MailBody = MailBody + "LineStopID: " + lineStopID + ",Effectiveness is not passed,please check <br/>";
-                    MailBody += "Title: LineStopID:" + lineStopID + " " + lblTitle.Text.ToString().Trim() + "    is not passed<br/>";
+                    MailBody += "Title: LineStopID:" + lineStopID + " " + lblTitle.Text.Trim() + "    is not passed<br/>";
                     MailBody = MailBody + "Reason:" + HttpUtility.HtmlEncode(trackContent);
                     SubJect = "LineStopID:" + lineStopID + " Effectiveness is not Passed";
                 }
             }
             senderAddr = uiBLL.GetUserEmailByUserID(Session["UserID"].ToString());
-            senderName = ((DataTable)uiBLL.GetUserByID(Session["UserID"].ToString())).Rows[0]["UserName"].ToString();
+            senderName = uiBLL.GetUserByID(Session["UserID"].ToString()).Rows[0]["UserName"].ToString();
             if (!string.IsNullOrEmpty(senderAddr))
             {
-                senderAddr = senderAddr.ToString().Trim();
+                senderAddr = senderAddr.Trim();
             }
             else
             {
@@ -335,17 +335,17 @@ namespace LS.EffectTrack
             {
                 for (int i = 0; i < dtTask.Rows.Count; i++)
                 {
-                    if (int.Parse(dtTask.Rows[i]["TaskType"].ToString()) == Convert.ToInt32(TaskType.Analysis))
+                    if (int.Parse(dtTask.Rows[i]["TaskType"].ToString()) == (int)TaskType.Analysis)
                     {
                         recipientAddr += uiBLL.GetUserEmailByUserID(dtTask.Rows[i]["UserID"].ToString()) + ";";
                     }
                 }
             }
             senderAddr = uiBLL.GetUserEmailByUserID(Session["UserID"].ToString());
-            senderName = ((DataTable)uiBLL.GetUserByID(Session["UserID"].ToString())).Rows[0]["UserName"].ToString();
+            senderName = uiBLL.GetUserByID(Session["UserID"].ToString()).Rows[0]["UserName"].ToString();
             if (!string.IsNullOrEmpty(senderAddr))
             {
-                senderAddr = senderAddr.ToString().Trim();
+                senderAddr = senderAddr.Trim();
             }
             else
             {
@@ -353,7 +353,7 @@ namespace LS.EffectTrack
             }
             MailBody = "Hi,Guys :<br/> <br/>";
             MailBody = MailBody + "LineStopID: " + lineStopID + ",Effectiveness is not passed,please rewrite analysis <br/>";
-            MailBody += "Title: LineStopID:" + lineStopID + " " + lblTitle.Text.ToString().Trim() + " is not passed<br/>";
+            MailBody += "Title: LineStopID:" + lineStopID + " " + lblTitle.Text.Trim() + " is not passed<br/>";
             MailBody = MailBody + "Reason:" + HttpUtility.HtmlEncode(trackContent) + "<br />";
             MailBody += "Please click the URL and login the system.<br/>";
             string url = "~/Action/Analysis.aspx?lineStopID=" + lineStopID;
