@@ -64,7 +64,7 @@ namespace LS.EffectTrack
             }
             if (!dfBLL.IsClosed(lineStopID))
             {
-                if (dfBLL.GetCurrentState(lineStopID) == 5)
+                if (dfBLL.GetCurrentState(lineStopID) == (int)CurrentDealFlag.EffectTrack)
                 {
                     try
                     {
@@ -184,17 +184,17 @@ namespace LS.EffectTrack
 
         protected void dtsgvTrack_Selecting(object sender, ObjectDataSourceSelectingEventArgs e)
         {
-            e.InputParameters["currState"] = 5;
+            e.InputParameters["currState"] = (int)CurrentDealFlag.EffectTrack;
             e.InputParameters["isClosed"] = false;
-            e.InputParameters["taskType"] = 6;
+            e.InputParameters["taskType"] = (int)TaskType.EffectTrack;
             e.Cancel = false;
         }
 
         protected void dtsgvTrackByID_Selecting(object sender, ObjectDataSourceSelectingEventArgs e)
         {
-            e.InputParameters["currState"] = 5;
+            e.InputParameters["currState"] = (int)CurrentDealFlag.EffectTrack;
             e.InputParameters["isClosed"] = false;
-            e.InputParameters["taskType"] = 6;
+            e.InputParameters["taskType"] = (int)TaskType.EffectTrack;
             e.Cancel = false;
         }
 
