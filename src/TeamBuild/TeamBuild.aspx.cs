@@ -58,7 +58,7 @@ namespace LS.TeamBuild
                 // stoppage instead of the full list.
                 if (Request.QueryString["lineStopID"] != null)
                 {
-                    string search = Request.QueryString["lineStopID"].ToString();
+                    string search = Request.QueryString["lineStopID"];
 
                     string userID = Session["UserID"].ToString();
 
@@ -271,7 +271,7 @@ namespace LS.TeamBuild
                                 for (int s = 0; s < lbActionUser.Items.Count; s++)
                                 {
                                     //如果两个List对应的Value值相同则为重复
-                                    if (lbActionUser.Items[s].Value.ToString().Trim() == lbAction.SelectedValue.ToString().Trim().PadLeft(2, char.Parse("0")) + "," + lbUnActionUser.Items[i].Value.ToString().Trim())
+                                    if (lbActionUser.Items[s].Value.Trim() == lbAction.SelectedValue.Trim().PadLeft(2, '0') + "," + lbUnActionUser.Items[i].Value.Trim())
                                     {
                                         flage = true;
                                     }
@@ -287,10 +287,10 @@ namespace LS.TeamBuild
                                         //首先将用户添加到ActionUser:lbActionUser
                                         this.lbActionUser.Items.Add(lbUnActionUser.Items[i]);
                                         //将得到的ActionUser的Value修改为构成的“ActionType,actionID，UserID”的格式
-                                        this.lbActionUser.Items[num].Value = lbAction.SelectedValue.ToString().Trim().PadLeft(2, char.Parse("0")) + "," + this.lbActionUser.Items[num].Value.ToString().Trim();
+                                        this.lbActionUser.Items[num].Value = lbAction.SelectedValue.Trim().PadLeft(2, '0') + "," + this.lbActionUser.Items[num].Value.Trim();
                                         // The display text becomes "RoleName : UserName". Only
                                         // Value is used when the team is saved.
-                                        this.lbActionUser.Items[num].Text = lbAction.SelectedItem.Text.ToString().Trim() + " : " + this.lbActionUser.Items[num].Text.ToString();
+                                        this.lbActionUser.Items[num].Text = lbAction.SelectedItem.Text.Trim() + " : " + this.lbActionUser.Items[num].Text;
                                         //清空被选中状态
                                         this.lbActionUser.ClearSelection();
                                         // num moves forward only when an item is added, so it
@@ -372,7 +372,7 @@ namespace LS.TeamBuild
                         ArrayList temp = new ArrayList();
                         for (int i = 0; i < lbActionUser.Items.Count; i++)
                         {
-                            temp.Add(lbActionUser.Items[i].Value.ToString());
+                            temp.Add(lbActionUser.Items[i].Value);
                         }
 
                         // The team must cover role types 3, 4, 5 and 6 before anything is written.
@@ -486,7 +486,7 @@ namespace LS.TeamBuild
                         {
                             // Members are collected from the chosen list. The list must already
                             // hold the full new team, because the old tasks are deleted below.
-                            temp.Add(lbActionUser.Items[i].Value.ToString());
+                            temp.Add(lbActionUser.Items[i].Value);
                         }
                         using (TransactionScope scope = new TransactionScope())
                         {
@@ -627,7 +627,7 @@ namespace LS.TeamBuild
             // When the sender has no e-mail address, a fixed fallback address is used.
             if (!string.IsNullOrEmpty(fromEmail))
             {
-                fromEmail = fromEmail.ToString().Trim();
+                fromEmail = fromEmail.Trim();
             }
             else
             {
@@ -640,12 +640,12 @@ namespace LS.TeamBuild
                     // Each entry is "role,user". str1[0] is the padded role and str1[1] is the
                     // user ID.
                     string[] str1 = actionUserID[i].ToString().Split(',');
-                    toEmail = uimBLL.GetUserEmailByUserID(str1[1].ToString().Trim()).Trim();
+                    toEmail = uimBLL.GetUserEmailByUserID(str1[1].Trim()).Trim();
                     // Only roles 3 and 4 receive a task link. Members with other roles are saved
                     // but get no mail here.
-                    if (int.Parse(str1[0].ToString().Trim()) == 3 || int.Parse(str1[0].ToString().Trim()) == 4)
+                    if (int.Parse(str1[0].Trim()) == 3 || int.Parse(str1[0].Trim()) == 4)
                     {
-                        td = this.GetMailBody(int.Parse(str1[0].ToString().Trim()), lineStopID);
+                        td = this.GetMailBody(int.Parse(str1[0].Trim()), lineStopID);
                         ms.SendMail(fromEmail, Subject, toEmail, "LineStopID:" + lineStopID + "  Team members has been created", td);
                     }
                 }
@@ -703,7 +703,7 @@ namespace LS.TeamBuild
 
             if (!string.IsNullOrEmpty(fromEmail))
             {
-                fromEmail = fromEmail.ToString().Trim();
+                fromEmail = fromEmail.Trim();
             }
             else
             {
