@@ -297,7 +297,7 @@ namespace LS.DetailFill
             // one ID count as the same supplier.
             for (int i = 0; i < lbSupplier.Items.Count; i++)
             {
-                if (lbSupplier.Items[i].Value.ToString().Trim() == nw.getSupplierIDByName(txtSupplier.Text.ToString().Trim()))
+                if (lbSupplier.Items[i].Value.Trim() == nw.getSupplierIDByName(txtSupplier.Text.Trim()))
                 {
                     isExisted = true;
                 }
@@ -547,7 +547,7 @@ namespace LS.DetailFill
                                 CleanResult();
                                 for (int i = 0; i < lbSupplier.Items.Count; i++)
                                 {
-                                    detailOperate.InsertSupplierStopReason(this.ViewState["linestopid"].ToString(), stopreasonid, lbSupplier.Items[i].Value.ToString());
+                                    detailOperate.InsertSupplierStopReason(this.ViewState["linestopid"].ToString(), stopreasonid, lbSupplier.Items[i].Value);
                                 }
                             }
                             //insert memo stop reason
@@ -657,10 +657,10 @@ namespace LS.DetailFill
             {
                 if (lbTeamLeader.SelectedIndex > -1)
                 {
-                    txtTeamLeader.Text = lbTeamLeader.SelectedItem.Text.ToString().Trim();
+                    txtTeamLeader.Text = lbTeamLeader.SelectedItem.Text.Trim();
                     // The leader ID is kept in session because txtTeamLeader shows only the short
                     // name; submit reads the ID from here.
-                    Session["strTeamLeaderid"] = lbTeamLeader.SelectedItem.Value.ToString().Trim();
+                    Session["strTeamLeaderid"] = lbTeamLeader.SelectedItem.Value.Trim();
                 }
                 else
                 {
@@ -893,7 +893,7 @@ namespace LS.DetailFill
 
             if (!string.IsNullOrEmpty(useremail))
             {
-                useremail = useremail.ToString().Trim();
+                useremail = useremail.Trim();
             }
             else
             {
@@ -937,7 +937,7 @@ namespace LS.DetailFill
 
             if (!string.IsNullOrEmpty(useremail))
             {
-                useremail = useremail.ToString().Trim();
+                useremail = useremail.Trim();
             }
             else
             {
@@ -1023,7 +1023,7 @@ namespace LS.DetailFill
             username = userinfomgr.GetUserByID(userID).Rows[0]["UserName"].ToString();
             if (!string.IsNullOrEmpty(useremail))
             {
-                useremail = useremail.ToString().Trim();
+                useremail = useremail.Trim();
             }
             else
             {
