@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 using System.Transactions;
+using BusinessLogic.Action;
 
 namespace LS.DetailFill
 {
@@ -432,7 +433,7 @@ namespace LS.DetailFill
                                 //insert memo stop reason
                                 detailOperate.InsertMemoStopReason(this.ViewState["linestopid"].ToString(), stopreasonid, txtDescription.Text);
                                 //insert tasklist  tasktype=2
-                                detailOperate.InsertTaskList(this.ViewState["linestopid"].ToString(), Session["strTeamLeaderid"].ToString(), 2);
+                                detailOperate.InsertTaskList(this.ViewState["linestopid"].ToString(), Session["strTeamLeaderid"].ToString(), (int)TaskType.TeamLeader);
 
                                 //change linestop currstate
                                 detailOperate.ChangeCurrStateByLineStopID(this.ViewState["linestopid"].ToString());
@@ -451,7 +452,7 @@ namespace LS.DetailFill
                                 sgvReportTask.SelectedIndex = -1;
                                 pnlOperate.Visible = false;
                                 // The upload prompt is offered only on a committed superadd.
-                                LS.Action.CommAction.UploadFile(this.Page, this.ViewState["linestopid"].ToString(), 1, "Production Report Superadd was Completed,Do you want Upload Attachment?", false);
+                                LS.Action.CommAction.UploadFile(this.Page, this.ViewState["linestopid"].ToString(), AttachmentPageType.DetailFill, "Production Report Superadd was Completed,Do you want Upload Attachment?", false);
                                 
                             }
                             else
@@ -514,9 +515,9 @@ namespace LS.DetailFill
                             if (stopreasonismodify)
                             {
                                 etBll.DeleteTrackContent(this.ViewState["linestopid"].ToString());
-                                detailOperate.ChangeCurrStateByLineStopID(3, this.ViewState["linestopid"].ToString());
-                                aBLL.ModifyAnalysisState(this.ViewState["linestopid"].ToString(), 2);
-                                aBLL.ModifyPreventState(this.ViewState["linestopid"].ToString(), 2);
+                                detailOperate.ChangeCurrStateByLineStopID((int)CurrentDealFlag.Analysis, this.ViewState["linestopid"].ToString());
+                                aBLL.ModifyAnalysisState(this.ViewState["linestopid"].ToString(), (int)AnalysisFlag.Return);
+                                aBLL.ModifyPreventState(this.ViewState["linestopid"].ToString(), (int)PreventFlag.Return);
                                 aBLL.ModifyReasonDo(this.ViewState["linestopid"].ToString(), 0, int.Parse(stroldstopreason));
                             }
                            
@@ -565,13 +566,13 @@ namespace LS.DetailFill
                             }
                             sendModifyEmail(this.ViewState["linestopid"].ToString(), txtUpdater.Text);
                             //if new teamleader and old teamlader are not the same then Update Tasklist tasktype=2
-                            if (detailOperate.GetTaskListByLIDTaskType(this.ViewState["linestopid"].ToString(), 2).Rows[0]["UserID"].ToString() != Session["strTeamLeaderid"].ToString())
+                            if (detailOperate.GetTaskListByLIDTaskType(this.ViewState["linestopid"].ToString(), (int)TaskType.TeamLeader).Rows[0]["UserID"].ToString() != Session["strTeamLeaderid"].ToString())
                             {
-                                detailOperate.DeleteTaskList(this.ViewState["linestopid"].ToString(), 2);
+                                detailOperate.DeleteTaskList(this.ViewState["linestopid"].ToString(), (int)TaskType.TeamLeader);
                                 // The new team leader ID comes from the session, set by
                                 // btnTeamLeader_Click or by loading the report in
                                 // fvOrignalData_DataBound.
-                                detailOperate.InsertTaskList(this.ViewState["linestopid"].ToString(), Session["strTeamLeaderid"].ToString(), 2);                                
+                                detailOperate.InsertTaskList(this.ViewState["linestopid"].ToString(), Session["strTeamLeaderid"].ToString(), (int)TaskType.TeamLeader);                                
                             }
                             // The team leader mail is sent on every modify, whether or not the
                             // team leader changed.
@@ -582,7 +583,7 @@ namespace LS.DetailFill
                         ShowResult(strresult);
                         sgvReportTask.SelectedIndex = -1;
                         pnlOperate.Visible = false;
-                        LS.Action.CommAction.UploadFile(this.Page, this.ViewState["linestopid"].ToString(), 1, "Production Report Modify was Completed,Do you want Upload Attachment?", false);
+                        LS.Action.CommAction.UploadFile(this.Page, this.ViewState["linestopid"].ToString(), AttachmentPageType.DetailFill, "Production Report Modify was Completed,Do you want Upload Attachment?", false);
                         }
                         else
                         {
@@ -980,19 +981,19 @@ namespace LS.DetailFill
             String statusName = "Detail Fill";
             switch (iCurrState)
             {
-                case 1:
+                case (int)CurrentDealFlag.TeamBuild:
                     statusName = "Team Build";
                     break;
-                case 2:
+                case (int)CurrentDealFlag.Round:
                     statusName = "Round Measure";
                     break;
-                case 3:
+                case (int)CurrentDealFlag.Analysis:
                     statusName = "Reason Analysis";
                     break;
-                case 4:
+                case (int)CurrentDealFlag.Prevent:
                     statusName = "Prevent Measure";
                     break;
-                case 5:
+                case (int)CurrentDealFlag.EffectTrack:
                     statusName = "Effect Track";
                     break;
             }
