@@ -10,6 +10,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
 
 using System.Transactions;
+using BusinessLogic.Action;
 
 namespace LS.TeamBuild
 {
@@ -366,7 +367,7 @@ namespace LS.TeamBuild
                 {
                     // Building a new team is allowed only while the stoppage is open and its
                     // current state is 1.
-                    if (dfBLL.GetCurrentState(this.ViewState["linestopid"].ToString()) == 1)
+                    if (dfBLL.GetCurrentState(this.ViewState["linestopid"].ToString()) == (int)CurrentDealFlag.TeamBuild)
                     {
 
                         ArrayList temp = new ArrayList();
@@ -445,7 +446,7 @@ namespace LS.TeamBuild
                                 //隐藏panel
                                 ouBLL.HidePanel(pnlTeamBuild);
                                 //上传文件
-                                Action.CommAction.UploadFile(Page, ViewState["linestopid"].ToString(), 2, "Team Members was Build,Do you want Upload Attachment?", false);
+                                Action.CommAction.UploadFile(Page, ViewState["linestopid"].ToString(), AttachmentPageType.TeamBuild, "Team Members was Build,Do you want Upload Attachment?", false);
                             }
                         }
                         else
@@ -505,7 +506,7 @@ namespace LS.TeamBuild
                                     // This deletes the tasks of types 3 to 6, the same role types
                                     // that HasSelectAllAction requires, before the team is added
                                     // again.
-                                    for (int i = 3; i <= 6; i++)
+                                    for (int i = (int)TaskType.Manufacture; i <= (int)TaskType.EffectTrack; i++)
                                     {
                                         dfBLL.DeleteTaskList(this.ViewState["linestopid"].ToString(), i);
 
@@ -530,7 +531,7 @@ namespace LS.TeamBuild
                                     ouBLL.HidePanel(pnlTeamBuild);
 
                                     //上传文件
-                                    Action.CommAction.UploadFile(Page, ViewState["linestopid"].ToString(), 2, "Team Members was rebuild,Do you want Upload Attachment?", false);
+                                    Action.CommAction.UploadFile(Page, ViewState["linestopid"].ToString(), AttachmentPageType.TeamBuild, "Team Members was rebuild,Do you want Upload Attachment?", false);
                                 }
                                 catch
                                 {
@@ -643,7 +644,7 @@ namespace LS.TeamBuild
                     toEmail = uimBLL.GetUserEmailByUserID(str1[1].Trim()).Trim();
                     // Only roles 3 and 4 receive a task link. Members with other roles are saved
                     // but get no mail here.
-                    if (int.Parse(str1[0].Trim()) == 3 || int.Parse(str1[0].Trim()) == 4)
+                    if (int.Parse(str1[0].Trim()) == (int)TaskType.Manufacture || int.Parse(str1[0].Trim()) == (int)TaskType.Analysis)
                     {
                         td = this.GetMailBody(int.Parse(str1[0].Trim()), lineStopID);
                         ms.SendMail(fromEmail, Subject, toEmail, "LineStopID:" + lineStopID + "  Team members has been created", td);
@@ -689,7 +690,7 @@ namespace LS.TeamBuild
             {
                 for (int i = 0; i < tTable.Rows.Count; i++)
                 {
-                    if (int.Parse(tTable.Rows[i]["TaskType"].ToString()) != 2)//除了inform外，其他人都要发送邮件
+                    if (int.Parse(tTable.Rows[i]["TaskType"].ToString()) != (int)TaskType.TeamLeader)//除了inform外，其他人都要发送邮件
                     {
                         teamMembers = teamMembers + uimBLL.GetUserEmailByUserID(tTable.Rows[i]["UserID"].ToString()) + ";";
                     }
@@ -741,7 +742,7 @@ namespace LS.TeamBuild
             string ss = "";
             // Role 3 gets a link to the Round page, role 4 to the Analysis page. Any other role
             // returns an empty body.
-            if (taskType == 3)
+            if (taskType == (int)TaskType.Manufacture)
             {
                 ss = "Hi,Guys:<br/><br/>";
                 ss = ss + "LineStopID:" + lineStopID + ",Team members has been created,please fill work around   <br/>";
@@ -756,7 +757,7 @@ namespace LS.TeamBuild
                 ss += url;
             }
 
-            if (taskType == 4)
+            if (taskType == (int)TaskType.Analysis)
             {
                 ss = "Hi,Guys:<br/><br/>";
                 ss = ss + "LineStopID:" + lineStopID + ",Team members has been created,please fill analysis  <br/>";
@@ -787,19 +788,19 @@ namespace LS.TeamBuild
             for (int i = 0; i < temp.Count; i++)
             {
                 string[] snTemp = temp[i].ToString().Split(',');
-                if (int.Parse(snTemp[0]) == 3)
+                if (int.Parse(snTemp[0]) == (int)TaskType.Manufacture)
                 {
                     WG = true;
                 }
-                if (int.Parse(snTemp[0]) == 4)
+                if (int.Parse(snTemp[0]) == (int)TaskType.Analysis)
                 {
                     analysis = true;
                 }
-                if (int.Parse(snTemp[0]) == 5)
+                if (int.Parse(snTemp[0]) == (int)TaskType.Prevent)
                 {
                     responseDirector = true;
                 }
-                if (int.Parse(snTemp[0]) == 6)
+                if (int.Parse(snTemp[0]) == (int)TaskType.EffectTrack)
                 {
                     responseA = true;
                 }
