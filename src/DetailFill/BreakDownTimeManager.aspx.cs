@@ -95,10 +95,9 @@ namespace LS.DetailFill
 
         protected void resetBreakDownTimeValue()
         {
-            DataAccess.DetailFill.DetailFillDAL.StopInfoDetailReportDataTable dt;
             // Reloads only the selected stop so that Cancel restores its stored breakdown duration
             // and discards the user's edit.
-            dt = dfBLL.GetReportByLineStopID(sgvReportTask.SelectedValue.ToString());
+            DataAccess.DetailFill.DetailFillDAL.StopInfoDetailReportDataTable dt = dfBLL.GetReportByLineStopID(sgvReportTask.SelectedValue.ToString());
             // Anything other than exactly one row leaves the textbox as the user left it.
             if (dt.Count == 1)
             {

@@ -949,8 +949,7 @@ namespace LS.DetailFill
             Subject = Subject + "LineStopID:" + lineStopID + ",Production report has been filled,please create team members   <br/>";
             Subject = Subject + "Title:LineStopID:" + lineStopID + "    " + lblTitle.Text.Trim() + "    has been filled<br/>";
             Subject += "Please click the URL and login the system.<br/>";
-            string url;
-            url = "~/TeamBuild/TeamBuild.aspx?lineStopID=" + lineStopID;
+            string url = "~/TeamBuild/TeamBuild.aspx?lineStopID=" + lineStopID;
             url = HttpContext.Current.Request.Url.Scheme + "://" + HttpContext.Current.Request.Url.Authority + System.Web.VirtualPathUtility.ToAbsolute(url.Substring(0, url.LastIndexOf('?'))) + url.Substring(url.LastIndexOf('?'));
             url = " <a href =" + url + ">" + url + "</a>";
 

@@ -681,11 +681,9 @@ namespace LS.TeamBuild
 
             #region
             //得到团队成员
-            DataTable tTable = new DataTable();
-
             // Recipients are members of every task type except 2, joined with ";" into a single To
             // field.
-            tTable = dfBLL.GetTaskListByLineStopID(lineStopID);
+            DataTable tTable = dfBLL.GetTaskListByLineStopID(lineStopID);
             if (tTable.Rows.Count > 0)
             {
                 for (int i = 0; i < tTable.Rows.Count; i++)
