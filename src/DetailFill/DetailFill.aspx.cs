@@ -872,7 +872,7 @@ namespace LS.DetailFill
             BusinessLogic.UserManager.UserInfoManagerBLL userinfomgr = new BusinessLogic.UserManager.UserInfoManagerBLL();
 
 
-            string strteamleader = "";
+            string strrecipients = "";
 
 
             DataTable dtTaskList = detailOperate.GetTaskListByLineStopID(lineStopID);
@@ -882,7 +882,7 @@ namespace LS.DetailFill
                 {
                     // Recipients are joined with ";", e.g. two users give "a@x;b@y;" with a
                     // trailing separator; no tasks means no mail is sent.
-                    strteamleader = strteamleader + userinfomgr.GetUserEmailByUserID(dtTaskList.Rows[i]["UserID"].ToString()) + ";";
+                    strrecipients = strrecipients + userinfomgr.GetUserEmailByUserID(dtTaskList.Rows[i]["UserID"].ToString()) + ";";
                 }
             }
 
@@ -908,9 +908,9 @@ namespace LS.DetailFill
 
             try
             {
-                if (strteamleader.Length > 0)
+                if (strrecipients.Length > 0)
                 {
-                    mailserice.SendMail(useremail, username, strteamleader, "LineStopID:" + lineStopID + "  Production Reprot has been Modify", sbody);
+                    mailserice.SendMail(useremail, username, strrecipients, "LineStopID:" + lineStopID + "  Production Reprot has been Modify", sbody);
                 }
             }
             catch
@@ -926,7 +926,7 @@ namespace LS.DetailFill
         /// </summary>
         protected void sendSuperAddEmail(String lineStopID, String userID, String teamLeader)
         {
-            String Subject = "";
+            String sbody = "";
             string username = "";
             string teamLeaderEmail = "";
             string useremail = "";
@@ -945,22 +945,22 @@ namespace LS.DetailFill
                 useremail = "admin@mailhost.example";
             }
 
-            Subject = "Hi,Guys : <br/><br/>";
-            Subject = Subject + "LineStopID:" + lineStopID + ",Production report has been filled,please create team members   <br/>";
-            Subject = Subject + "Title:LineStopID:" + lineStopID + "    " + lblTitle.Text.Trim() + "    has been filled<br/>";
-            Subject += "Please click the URL and login the system.<br/>";
+            sbody = "Hi,Guys : <br/><br/>";
+            sbody = sbody + "LineStopID:" + lineStopID + ",Production report has been filled,please create team members   <br/>";
+            sbody = sbody + "Title:LineStopID:" + lineStopID + "    " + lblTitle.Text.Trim() + "    has been filled<br/>";
+            sbody += "Please click the URL and login the system.<br/>";
             string url = "~/TeamBuild/TeamBuild.aspx?lineStopID=" + lineStopID;
             url = HttpContext.Current.Request.Url.Scheme + "://" + HttpContext.Current.Request.Url.Authority + System.Web.VirtualPathUtility.ToAbsolute(url.Substring(0, url.LastIndexOf('?'))) + url.Substring(url.LastIndexOf('?'));
             url = " <a href =" + url + ">" + url + "</a>";
 
-            Subject += url;
+            sbody += url;
 
             try
             {
                 // The leader e-mail lookup is inside the try, so a null result that fails Trim is
                 // reported as a mail error.
                 teamLeaderEmail = userinfomgr.GetUserEmailByUserID(teamLeader).Trim();
-                mailserice.SendMail(useremail, username, teamLeaderEmail, "LineStopID:" + lineStopID + "  Production report has been filled", Subject);
+                mailserice.SendMail(useremail, username, teamLeaderEmail, "LineStopID:" + lineStopID + "  Production report has been filled", sbody);
             }
             catch
             {
@@ -998,14 +998,14 @@ namespace LS.DetailFill
             }
 
 
-            string Subject = "";
+            string sbody = "";
             string username = "";
             string useremail = "";
             MailService mailserice = new MailService();
             BusinessLogic.UserManager.UserInfoManagerBLL userinfomgr = new BusinessLogic.UserManager.UserInfoManagerBLL();
 
 
-            string strteamleader = "";
+            string strrecipients = "";
 
 
             DataTable dtTaskList = detailOperate.GetTaskListByLineStopID(lineStopID);
@@ -1013,7 +1013,7 @@ namespace LS.DetailFill
             {
                 for (int i = 0; i < dtTaskList.Rows.Count; i++)
                 {
-                    strteamleader = strteamleader + userinfomgr.GetUserEmailByUserID(dtTaskList.Rows[i]["UserID"].ToString()) + ";";
+                    strrecipients = strrecipients + userinfomgr.GetUserEmailByUserID(dtTaskList.Rows[i]["UserID"].ToString()) + ";";
                 }
             }
 
@@ -1030,16 +1030,16 @@ namespace LS.DetailFill
                 useremail = "admin@mailhost.example";
             }
 
-            Subject = "Hi,Guys : <br/><br/>";
-            Subject = Subject + "LineStopID :" + lineStopID + ",Production report has been " + actionType + "<br/>";
-            Subject = Subject + "Title:LineStopID: " + lineStopID + "    " + lblTitle.Text.Trim() + "    has been    " + actionType + "<br/>";
-            Subject = Subject + "Status:" + statusName + "<br />";
+            sbody = "Hi,Guys : <br/><br/>";
+            sbody = sbody + "LineStopID :" + lineStopID + ",Production report has been " + actionType + "<br/>";
+            sbody = sbody + "Title:LineStopID: " + lineStopID + "    " + lblTitle.Text.Trim() + "    has been    " + actionType + "<br/>";
+            sbody = sbody + "Status:" + statusName + "<br />";
 
             try
             {
-                if (strteamleader.Length > 0)
+                if (strrecipients.Length > 0)
                 {
-                    mailserice.SendMail(useremail, username, strteamleader, "LineStopID:" + lineStopID + "Product report has been" + actionType, Subject);
+                    mailserice.SendMail(useremail, username, strrecipients, "LineStopID:" + lineStopID + "Product report has been" + actionType, sbody);
                 }
             }
             catch
