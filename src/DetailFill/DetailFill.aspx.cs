@@ -267,14 +267,14 @@ namespace LS.DetailFill
             CleanResult();
             string strsupplier = txtSupplier.Text;
 
-            LS.Maintenance.AutoComplete nw = new LS.Maintenance.AutoComplete();
+            LS.Maintenance.AutoComplete autoComplete = new LS.Maintenance.AutoComplete();
 
-            string strvalue;
+            string strsupplierid;
             try
             {
                 //if the supplier name don't get a supplier id,then alert the information.
-                strvalue = nw.getSupplierIDByName(strsupplier);
-                if (string.IsNullOrEmpty(strvalue))
+                strsupplierid = autoComplete.getSupplierIDByName(strsupplier);
+                if (string.IsNullOrEmpty(strsupplierid))
                 {
                     lblSMessage.Text = Resources.LSResource.CLFE0001;
                     return;
@@ -291,14 +291,14 @@ namespace LS.DetailFill
             }
             ListItem li = new ListItem();
             li.Text = strsupplier;
-            li.Value = strvalue;
+            li.Value = strsupplierid;
             //if supplier existed then reject it 
             bool isExisted = false;
             // Duplicates are detected by supplier ID, not by name, so two spellings resolving to
             // one ID count as the same supplier.
             for (int i = 0; i < lbSupplier.Items.Count; i++)
             {
-                if (lbSupplier.Items[i].Value.Trim() == nw.getSupplierIDByName(txtSupplier.Text.Trim()))
+                if (lbSupplier.Items[i].Value.Trim() == autoComplete.getSupplierIDByName(txtSupplier.Text.Trim()))
                 {
                     isExisted = true;
                 }
@@ -488,7 +488,7 @@ namespace LS.DetailFill
                     // reflect the stored values, not the form; both need an existing memo row,
                     // otherwise Rows[0] throws into the catch below.
                     string stroldstopreason = detailOperate.GetStopReasonMemoByLineStopID(this.ViewState["linestopid"].ToString()).Rows[0]["StopReasonID"].ToString();
-                    int stroldstopreasontype = int.Parse(detailOperate.GetStopReasonMemoByLineStopID(this.ViewState["linestopid"].ToString()).Rows[0]["StopReasonTypeID"].ToString());
+                    int oldstopreasontype = int.Parse(detailOperate.GetStopReasonMemoByLineStopID(this.ViewState["linestopid"].ToString()).Rows[0]["StopReasonTypeID"].ToString());
                     bool stopreasonismodify = false;
                     bool stopreasontypeismodify = false;
                     //check is modify stop reason
@@ -498,7 +498,7 @@ namespace LS.DetailFill
                     }
 
                     //check is modify supplier or description
-                    if (stroldstopreasontype == 1)
+                    if (oldstopreasontype == 1)
                     {
                         stopreasontypeismodify = true;
                     }
@@ -694,7 +694,7 @@ namespace LS.DetailFill
         /// </summary>
         protected void lbSupplier_DataBound(object sender, EventArgs e)
         {
-            LS.Maintenance.AutoComplete nw = new LS.Maintenance.AutoComplete();
+            LS.Maintenance.AutoComplete autoComplete = new LS.Maintenance.AutoComplete();
 
             if (lbSupplier.Items.Count > 0)
             {
@@ -704,13 +704,13 @@ namespace LS.DetailFill
                     // the list is bound from dtsSupplier.
                     if (sgvReportTask.SelectedIndex != -1)
                     {
-                        if (string.IsNullOrEmpty(nw.getSupplierNameByID(lbSupplier.Items[i].Text)))
+                        if (string.IsNullOrEmpty(autoComplete.getSupplierNameByID(lbSupplier.Items[i].Text)))
                         {
                            lbSupplier.Items[i].Text = lbSupplier.Items[i].Value + "(" + Resources.LSResource.CLFW0011 + ")";
                         }
                         else
                         {
-                            lbSupplier.Items[i].Text = nw.getSupplierNameByID(lbSupplier.Items[i].Text);
+                            lbSupplier.Items[i].Text = autoComplete.getSupplierNameByID(lbSupplier.Items[i].Text);
                         }
                     }
                 }
@@ -733,8 +733,8 @@ namespace LS.DetailFill
                 txtRoundTime.Text = RoundTime.Text;
                 try
                 {
-                    Label ls = (Label)((FormView)sender).FindControl("LineStopIDLabel");
-                    this.ViewState["linestopid"] = ls.Text;
+                    Label lineStopIDLabel = (Label)((FormView)sender).FindControl("LineStopIDLabel");
+                    this.ViewState["linestopid"] = lineStopIDLabel.Text;
                 }
                 catch
                 {
