@@ -607,9 +607,9 @@ namespace LS.TeamBuild
         /// <param name="actionUserID"> </param>
         protected void sendAddEmail(string lineStopID, ArrayList actionUserID)
         {
-            string Subject = "";      //邮件标题
+            string fromName = "";     //发送者姓名
 
-            string td = "";           //邮件内容
+            string body = "";         //邮件内容
 
             string toEmail = "";      //接受者Email地址
 
@@ -621,9 +621,9 @@ namespace LS.TeamBuild
 
             fromEmail = uimBLL.GetUserEmailByUserID(Session["UserID"].ToString());
 
-            // The sender's user name is used as the mail title. This expects at least one user
+            // The sender's user name goes out as the sender's name. This expects at least one user
             // row, otherwise Rows[0] throws.
-            Subject = uimBLL.GetUserByID(Session["UserID"].ToString()).Rows[0]["UserName"].ToString();
+            fromName = uimBLL.GetUserByID(Session["UserID"].ToString()).Rows[0]["UserName"].ToString();
 
             // When the sender has no e-mail address, a fixed fallback address is used.
             if (!string.IsNullOrEmpty(fromEmail))
@@ -646,8 +646,8 @@ namespace LS.TeamBuild
                     // but get no mail here.
                     if (int.Parse(str1[0].Trim()) == (int)TaskType.Manufacture || int.Parse(str1[0].Trim()) == (int)TaskType.Analysis)
                     {
-                        td = this.GetMailBody(int.Parse(str1[0].Trim()), lineStopID);
-                        ms.SendMail(fromEmail, Subject, toEmail, "LineStopID:" + lineStopID + "  Team members has been created", td);
+                        body = this.GetMailBody(int.Parse(str1[0].Trim()), lineStopID);
+                        ms.SendMail(fromEmail, fromName, toEmail, "LineStopID:" + lineStopID + "  Team members has been created", body);
                     }
                 }
                 catch
@@ -665,9 +665,9 @@ namespace LS.TeamBuild
         /// <param name="lineStopID"> </param>
         protected void sendModifyEmail(string lineStopID)
         {
-            string Title = "";      //邮件标题
+            string fromName = "";   //发送者姓名
 
-            string TD = "";           //邮件内容
+            string body = "";         //邮件内容
 
             string toEmail = "";      //接受者Email地址
 
@@ -698,7 +698,7 @@ namespace LS.TeamBuild
 
             fromEmail = uimBLL.GetUserEmailByUserID(Session["UserID"].ToString());
 
-            Title = uimBLL.GetUserByID(Session["UserID"].ToString()).Rows[0]["UserName"].ToString();
+            fromName = uimBLL.GetUserByID(Session["UserID"].ToString()).Rows[0]["UserName"].ToString();
 
             if (!string.IsNullOrEmpty(fromEmail))
             {
@@ -710,9 +710,9 @@ namespace LS.TeamBuild
             }
 
             #region  创建邮件
-            TD = "Hi,Guys : <br/><br/>";
-            TD = TD + "LineStopID:" + lineStopID + ",Team members has been modified,please check    <br/>";
-            TD = TD + "Title: LineStopID:" + lineStopID + "    " + this.lblTitle.Text.Trim() + "    has been modified<br/>";
+            body = "Hi,Guys : <br/><br/>";
+            body = body + "LineStopID:" + lineStopID + ",Team members has been modified,please check    <br/>";
+            body = body + "Title: LineStopID:" + lineStopID + "    " + this.lblTitle.Text.Trim() + "    has been modified<br/>";
             #endregion
 
             try
@@ -720,7 +720,7 @@ namespace LS.TeamBuild
                 // When no member qualifies, no mail is sent.
                 if (teamMembers.Length > 0)
                 {
-                    ms.SendMail(fromEmail, Title, teamMembers, "LineStopID:" + lineStopID + "  Team members has been modified", TD);
+                    ms.SendMail(fromEmail, fromName, teamMembers, "LineStopID:" + lineStopID + "  Team members has been modified", body);
                 }
             }
             catch
