@@ -254,7 +254,7 @@ namespace LS.TeamBuild
             ouBLL.CleanLabelValue(lblActionMessage);
 
             //数目
-            int num = lbActionUser.Items.Count;
+            int actionUserCount = lbActionUser.Items.Count;
 
             // Nothing is added when the candidate list is empty, when no role is selected, or when
             // no user is selected. Each of the last two cases shows its own message.
@@ -268,18 +268,18 @@ namespace LS.TeamBuild
                         {
                             if (lbUnActionUser.Items[i].Selected)
                             {
-                                bool flage = false; //定义一个标志 重复表请则为true
+                                bool isRepeated = false; //定义一个标志 重复表请则为true
                                 for (int s = 0; s < lbActionUser.Items.Count; s++)
                                 {
                                     //如果两个List对应的Value值相同则为重复
                                     if (lbActionUser.Items[s].Value.Trim() == lbAction.SelectedValue.Trim().PadLeft(2, '0') + "," + lbUnActionUser.Items[i].Value.Trim())
                                     {
-                                        flage = true;
+                                        isRepeated = true;
                                     }
 
                                 }
 
-                                if (flage)//重复标志为true
+                                if (isRepeated)//重复标志为true
                                 {
                                     lblActionMessage.Text = Resources.LSResource.CLFW0013;
                                 }
@@ -288,15 +288,15 @@ namespace LS.TeamBuild
                                         //首先将用户添加到ActionUser:lbActionUser
                                         this.lbActionUser.Items.Add(lbUnActionUser.Items[i]);
                                         //将得到的ActionUser的Value修改为构成的“ActionType,actionID，UserID”的格式
-                                        this.lbActionUser.Items[num].Value = lbAction.SelectedValue.Trim().PadLeft(2, '0') + "," + this.lbActionUser.Items[num].Value.Trim();
+                                        this.lbActionUser.Items[actionUserCount].Value = lbAction.SelectedValue.Trim().PadLeft(2, '0') + "," + this.lbActionUser.Items[actionUserCount].Value.Trim();
                                         // The display text becomes "RoleName : UserName". Only
                                         // Value is used when the team is saved.
-                                        this.lbActionUser.Items[num].Text = lbAction.SelectedItem.Text.Trim() + " : " + this.lbActionUser.Items[num].Text;
+                                        this.lbActionUser.Items[actionUserCount].Text = lbAction.SelectedItem.Text.Trim() + " : " + this.lbActionUser.Items[actionUserCount].Text;
                                         //清空被选中状态
                                         this.lbActionUser.ClearSelection();
-                                        // num moves forward only when an item is added, so it
+                                        // actionUserCount moves forward only when an item is added, so it
                                         // stays matched to the list's Count.
-                                        num++;
+                                        actionUserCount++;
                                 }
                             }
                         }
