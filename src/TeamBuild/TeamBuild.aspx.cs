@@ -370,14 +370,14 @@ namespace LS.TeamBuild
                     if (dfBLL.GetCurrentState(this.ViewState["linestopid"].ToString()) == (int)CurrentDealFlag.TeamBuild)
                     {
 
-                        ArrayList temp = new ArrayList();
+                        ArrayList members = new ArrayList();
                         for (int i = 0; i < lbActionUser.Items.Count; i++)
                         {
-                            temp.Add(lbActionUser.Items[i].Value);
+                            members.Add(lbActionUser.Items[i].Value);
                         }
 
                         // The team must cover role types 3, 4, 5 and 6 before anything is written.
-                        if (this.HasSelectAllAction(temp))
+                        if (this.HasSelectAllAction(members))
                         {
                             //开始做事务处理
                             using (TransactionScope scope = new TransactionScope())
@@ -388,7 +388,7 @@ namespace LS.TeamBuild
                                 // returns, so scope.Complete is not reached and nothing is kept.
                                 try
                                 {
-                                    BusinessLogic.TeamBuild.TeamBuildBLL.BuildTeam(this.ViewState["linestopid"].ToString(), temp);
+                                    BusinessLogic.TeamBuild.TeamBuildBLL.BuildTeam(this.ViewState["linestopid"].ToString(), members);
                                 }
                                 catch
                                 {
@@ -427,7 +427,7 @@ namespace LS.TeamBuild
                                 #region  发送邮件
                                 try
                                 {
-                                    sendAddEmail(this.ViewState["linestopid"].ToString(), temp);
+                                    sendAddEmail(this.ViewState["linestopid"].ToString(), members);
                                 }
                                 catch
                                 {
@@ -482,18 +482,18 @@ namespace LS.TeamBuild
                     // is not over.
                     if (dfBLL.IsCurrStateOver(this.ViewState["linestopid"].ToString()) == false)
                     {
-                        ArrayList temp = new ArrayList();
+                        ArrayList members = new ArrayList();
                         for (int i = 0; i < lbActionUser.Items.Count; i++)
                         {
                             // Members are collected from the chosen list. The list must already
                             // hold the full new team, because the old tasks are deleted below.
-                            temp.Add(lbActionUser.Items[i].Value);
+                            members.Add(lbActionUser.Items[i].Value);
                         }
                         using (TransactionScope scope = new TransactionScope())
                         {
                             // The role check runs inside the scope. When it fails, nothing is
                             // written and the scope is disposed without committing.
-                            if (this.HasSelectAllAction(temp))
+                            if (this.HasSelectAllAction(members))
                             {
 
                                 try
@@ -513,11 +513,11 @@ namespace LS.TeamBuild
                                     }
 
                                     //重新填加
-                                    BusinessLogic.TeamBuild.TeamBuildBLL.BuildTeam(this.ViewState["linestopid"].ToString(), temp);
+                                    BusinessLogic.TeamBuild.TeamBuildBLL.BuildTeam(this.ViewState["linestopid"].ToString(), members);
 
                                     tbBLL.UpdateTeamLeaderByLineStopID(Session["UserID"].ToString(), this.ViewState["linestopid"].ToString());
 
-                                    sendAddEmail(this.ViewState["linestopid"].ToString(), temp);
+                                    sendAddEmail(this.ViewState["linestopid"].ToString(), members);
 
                                     // Here a failure in any step skips Complete and rolls back the
                                     // whole rebuild. E-mails already sent cannot be undone.
@@ -638,15 +638,15 @@ namespace LS.TeamBuild
             {
                 try
                 {
-                    // Each entry is "role,user". str1[0] is the padded role and str1[1] is the
+                    // Each entry is "role,user". roleAndUser[0] is the padded role and roleAndUser[1] is the
                     // user ID.
-                    string[] str1 = actionUserID[i].ToString().Split(',');
-                    toEmail = uimBLL.GetUserEmailByUserID(str1[1].Trim()).Trim();
+                    string[] roleAndUser = actionUserID[i].ToString().Split(',');
+                    toEmail = uimBLL.GetUserEmailByUserID(roleAndUser[1].Trim()).Trim();
                     // Only roles 3 and 4 receive a task link. Members with other roles are saved
                     // but get no mail here.
-                    if (int.Parse(str1[0].Trim()) == (int)TaskType.Manufacture || int.Parse(str1[0].Trim()) == (int)TaskType.Analysis)
+                    if (int.Parse(roleAndUser[0].Trim()) == (int)TaskType.Manufacture || int.Parse(roleAndUser[0].Trim()) == (int)TaskType.Analysis)
                     {
-                        body = this.GetMailBody(int.Parse(str1[0].Trim()), lineStopID);
+                        body = this.GetMailBody(int.Parse(roleAndUser[0].Trim()), lineStopID);
                         ms.SendMail(fromEmail, fromName, toEmail, "LineStopID:" + lineStopID + "  Team members has been created", body);
                     }
                 }
@@ -776,29 +776,29 @@ namespace LS.TeamBuild
         /// at least once. An empty list returns false. A role that is not numeric makes int.Parse
         /// throw.
         /// </summary>
-        protected bool HasSelectAllAction(ArrayList temp)
+        protected bool HasSelectAllAction(ArrayList members)
         {
             bool WG = false;
             bool analysis = false;
             bool responseDirector = false;
             bool responseA = false;
 
-            for (int i = 0; i < temp.Count; i++)
+            for (int i = 0; i < members.Count; i++)
             {
-                string[] snTemp = temp[i].ToString().Split(',');
-                if (int.Parse(snTemp[0]) == (int)TaskType.Manufacture)
+                string[] roleAndUser = members[i].ToString().Split(',');
+                if (int.Parse(roleAndUser[0]) == (int)TaskType.Manufacture)
                 {
                     WG = true;
                 }
-                if (int.Parse(snTemp[0]) == (int)TaskType.Analysis)
+                if (int.Parse(roleAndUser[0]) == (int)TaskType.Analysis)
                 {
                     analysis = true;
                 }
-                if (int.Parse(snTemp[0]) == (int)TaskType.Prevent)
+                if (int.Parse(roleAndUser[0]) == (int)TaskType.Prevent)
                 {
                     responseDirector = true;
                 }
-                if (int.Parse(snTemp[0]) == (int)TaskType.EffectTrack)
+                if (int.Parse(roleAndUser[0]) == (int)TaskType.EffectTrack)
                 {
                     responseA = true;
                 }
