@@ -683,14 +683,14 @@ namespace LS.TeamBuild
             //得到团队成员
             // Recipients are members of every task type except 2, joined with ";" into a single To
             // field.
-            DataTable tTable = dfBLL.GetTaskListByLineStopID(lineStopID);
-            if (tTable.Rows.Count > 0)
+            DataTable dtTaskList = dfBLL.GetTaskListByLineStopID(lineStopID);
+            if (dtTaskList.Rows.Count > 0)
             {
-                for (int i = 0; i < tTable.Rows.Count; i++)
+                for (int i = 0; i < dtTaskList.Rows.Count; i++)
                 {
-                    if (int.Parse(tTable.Rows[i]["TaskType"].ToString()) != (int)TaskType.TeamLeader)//除了inform外，其他人都要发送邮件
+                    if (int.Parse(dtTaskList.Rows[i]["TaskType"].ToString()) != (int)TaskType.TeamLeader)//除了inform外，其他人都要发送邮件
                     {
-                        teamMembers = teamMembers + uimBLL.GetUserEmailByUserID(tTable.Rows[i]["UserID"].ToString()) + ";";
+                        teamMembers = teamMembers + uimBLL.GetUserEmailByUserID(dtTaskList.Rows[i]["UserID"].ToString()) + ";";
                     }
                 }
             }
@@ -737,38 +737,38 @@ namespace LS.TeamBuild
         /// <returns></returns>
         protected string GetMailBody(int taskType, string lineStopID)
         {
-            string ss = "";
+            string body = "";
             // Role 3 gets a link to the Round page, role 4 to the Analysis page. Any other role
             // returns an empty body.
             if (taskType == (int)TaskType.Manufacture)
             {
-                ss = "Hi,Guys:<br/><br/>";
-                ss = ss + "LineStopID:" + lineStopID + ",Team members has been created,please fill work around   <br/>";
-                ss = ss + "Title:LineStopID:" + lineStopID + "    " + this.lblTitle.Text.Trim() + "    has been created<br/>";
-                ss = ss + "Please click the URL and login the system.<br/>";
+                body = "Hi,Guys:<br/><br/>";
+                body = body + "LineStopID:" + lineStopID + ",Team members has been created,please fill work around   <br/>";
+                body = body + "Title:LineStopID:" + lineStopID + "    " + this.lblTitle.Text.Trim() + "    has been created<br/>";
+                body = body + "Please click the URL and login the system.<br/>";
                 string url = "~/Action/Round.aspx?LineStopID=" + lineStopID;
                 // The link is made absolute from the current request's scheme and host, so it
                 // works when opened from a mail client.
                 url = Request.Url.Scheme + "://" + Request.Url.Authority + ResolveUrl(url);
                 // The href value has no quotes, so the URL must not contain spaces.
                 url = "<a href=" + url + ">" + url + "</a>"; //合成一个可在邮件中打开的Url地址
-                ss += url;
+                body += url;
             }
 
             if (taskType == (int)TaskType.Analysis)
             {
-                ss = "Hi,Guys:<br/><br/>";
-                ss = ss + "LineStopID:" + lineStopID + ",Team members has been created,please fill analysis  <br/>";
-                ss = ss + "Title:LineStopID:" + lineStopID + "    " + this.lblTitle.Text.Trim() + "    has been created<br/>";
-                ss += "Please click the URL and login the system.<br/>";
+                body = "Hi,Guys:<br/><br/>";
+                body = body + "LineStopID:" + lineStopID + ",Team members has been created,please fill analysis  <br/>";
+                body = body + "Title:LineStopID:" + lineStopID + "    " + this.lblTitle.Text.Trim() + "    has been created<br/>";
+                body += "Please click the URL and login the system.<br/>";
                 string url = "~/Action/Analysis.aspx?LineStopID=" + lineStopID;
                 url = Request.Url.Scheme + "://" + Request.Url.Authority + ResolveUrl(url);
                 url = "<a href=" + url + ">" + url + "</a>"; //合成一个可在邮件中打开的Url地址
-                ss += url;
+                body += url;
             }
 
 
-            return ss;
+            return body;
         }
 
         /// <summary>
