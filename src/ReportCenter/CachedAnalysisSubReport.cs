@@ -54,19 +54,18 @@ namespace LS.ReportCenter
 
         public virtual ReportDocument CreateReport()
         {
-            AnalysisSubReport document1 = new AnalysisSubReport();
+            AnalysisSubReport report = new AnalysisSubReport();
             // Passing the component's site lets the new report resolve design-time services the
             // same way as this wrapper.
-            document1.Site = base.Site;
-            return document1;
+            report.Site = base.Site;
+            return report;
         }
 
         public virtual string GetCustomizedCacheKey(RequestContext request)
         {
             // Returning null means no custom key is added, so caching depends only on the engine's
             // default key.
-            string text1 = null;
-            return text1;
+            return null;
         }
     }
 }
