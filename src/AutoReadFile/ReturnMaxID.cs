@@ -29,8 +29,7 @@ namespace LS.AutoReadFile
             string LSID = "";
 
             string dlYMD = "";
-            DateTime nowdate = default(DateTime);
-            nowdate = DateTime.Now;
+            DateTime nowdate = DateTime.Now;
             // Characters 2 and 3 of a four-digit year are its last two digits.
             dlYMD += nowdate.Year.ToString().Substring(2, 2);
             dlYMD += nowdate.Month.ToString().PadLeft(2, '0');
@@ -40,9 +39,8 @@ namespace LS.AutoReadFile
             string clsid = "";
 
             LS.AutoReadFile.SourcefileTableAdapters.L_StopInfoDetailTableAdapter maxAdapter = new L_StopInfoDetailTableAdapter();
-            string maxID = null;
             // A null result means no existing maximum, so numbering starts at "00".
-            maxID = maxAdapter.returnMaxID1();
+            string maxID = maxAdapter.returnMaxID1();
             if (maxID != null)
             {
                 // Any non-numeric maximum makes int.Parse throw. Padding only sets a minimum
