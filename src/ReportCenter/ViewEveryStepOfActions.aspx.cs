@@ -291,8 +291,7 @@ namespace LS.ReportCenter
         {
             if (Page.IsPostBack && fvFirstStepsOfAction.DataItemCount > 0)
             {
-                Label CurrStateLabel = new Label();
-                CurrStateLabel = (Label)fvFirstStepsOfAction.Row.FindControl("CurrStateLabel");
+                Label CurrStateLabel = (Label)fvFirstStepsOfAction.Row.FindControl("CurrStateLabel");
                 if (CurrStateLabel.Text != null && CurrStateLabel.Text != "" && CurrStateLabel.Text != "&nbsp;")
                 {
                     switch (Convert.ToInt32(CurrStateLabel.Text))
