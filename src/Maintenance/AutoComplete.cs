@@ -131,15 +131,13 @@ namespace LS.Maintenance
         public string getSupplierIDByName(string SupplierName)
         {
             LS.WebReference.AutoComplete BusinessLogicAuto = new LS.WebReference.AutoComplete();
-            string ss = BusinessLogicAuto.getSupplierIDByName(SupplierName);
-            return ss;
+            return BusinessLogicAuto.getSupplierIDByName(SupplierName);
         }
         [WebMethod]
         public string getSupplierNameByID(string SupplierID)
         {
             LS.WebReference.AutoComplete BusinessLogicAuto = new LS.WebReference.AutoComplete();
-            string ss = BusinessLogicAuto.getSupplierNameByID(SupplierID);
-            return ss;
+            return BusinessLogicAuto.getSupplierNameByID(SupplierID);
         }
     }
 }
