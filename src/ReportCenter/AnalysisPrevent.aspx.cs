@@ -171,7 +171,6 @@ namespace LS.ReportCenter
         {
             AnalysisPreventQueryBLL obAnalysisPreventQueryBLL;
             DataAccess.ReportCenter.ReportCenterDAL.L_FinishedDateDataTable dt;
-            String isAgree;
 
             if (sgvGetAnalysisPrvent.SelectedIndex != -1)
             {
@@ -326,7 +325,6 @@ namespace LS.ReportCenter
                    }
                 }
 
-                isAgree =sgvGetAnalysisPrvent.SelectedDataKey["IsAgree"].ToString();
                 if (sgvGetAnalysisPrvent.SelectedDataKey["IsAgree"].ToString() == "True")
                 {
                     txtIsAgree.Text = "通过";

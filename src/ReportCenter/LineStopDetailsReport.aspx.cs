@@ -157,7 +157,6 @@ namespace LS.ReportCenter
                 // for no filter. Convert.ToInt32 throws on text that is not an integer.
                 if (!String.IsNullOrEmpty(txtRoundTime.Text) && ddlRoundTime.SelectedItem.Text.ToString() != "Please Select")
                 {
-                    string roundTimeString=ddlRoundTime.SelectedItem.Text.ToString();
                     Parameter.roundTime = Convert.ToInt32(txtRoundTime.Text);
                     if (ddlRoundTime.SelectedItem.Text.ToString() == ">")
                     {
@@ -188,7 +187,6 @@ namespace LS.ReportCenter
                 // The stop time uses the same encoding in mark2.
                 if (!String.IsNullOrEmpty(txtStopTime.Text) && ddlStopTime.SelectedItem.Text.ToString() != "Please Select")
                 {
-                    string stopTimeString = ddlStopTime.SelectedItem.Text.ToString();
                     Parameter.stopTime = Convert.ToInt32(txtStopTime.Text);
                     if (ddlStopTime.SelectedItem.Text.ToString() == ">")
                     {
@@ -240,7 +238,6 @@ namespace LS.ReportCenter
                 String url;
                 try
                 {
-                    string line_stop_id = sgvLineStopDetailList.SelectedDataKey["LineStopID"].ToString();
                     url = "LineStopDetailsReport1.aspx?LineStopID=" + sgvLineStopDetailList.SelectedDataKey["LineStopID"].ToString();
                 }
                 catch (Exception)
