@@ -177,9 +177,9 @@ namespace LS.ReportCenter
                 DetailsViewPanl.Visible = true;
                 UpdatePanel2.Update();
 
-                if (sgvGetAnalysisPrvent.SelectedRow.Cells[0].Text.ToString() != "&nbsp;")
+                if (sgvGetAnalysisPrvent.SelectedRow.Cells[0].Text != "&nbsp;")
                 {
-                    txtLineStopID.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[0].Text.ToString();
+                    txtLineStopID.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[0].Text;
                 }
                 else
                 {
@@ -187,7 +187,7 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[1].Text != "&nbsp;")
                 {
-                    txtTrackID.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[1].Text.ToString() ;
+                    txtTrackID.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[1].Text ;
                 }
                 else
                 {
@@ -195,7 +195,7 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[2].Text != "&nbsp;")
                 {
-                    txtTrackContent.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[2].Text.ToString() ;
+                    txtTrackContent.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[2].Text ;
                 }
                 else
                 {
@@ -203,7 +203,7 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[4].Text != "&nbsp;")
                 {
-                    txtAnalysisContent.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[4].Text.ToString() ;
+                    txtAnalysisContent.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[4].Text ;
                 }
                 else
                 {
@@ -211,7 +211,7 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[5].Text != "&nbsp;")
                 {
-                    txtAnalysisHistoryVersion.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[5].Text.ToString() ;
+                    txtAnalysisHistoryVersion.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[5].Text ;
                 }
                 else
                 {
@@ -219,7 +219,7 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[15].Text != "&nbsp;")
                 {
-                    txtAnalysisUser.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[15].Text.ToString() ;
+                    txtAnalysisUser.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[15].Text ;
                 }
                 else
                 {
@@ -227,7 +227,7 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[7].Text != "&nbsp;")
                 {
-                    txtAnalysisCategory.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[7].Text.ToString();
+                    txtAnalysisCategory.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[7].Text;
                 }
                 else
                 {
@@ -235,7 +235,7 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[9].Text != "&nbsp;")
                 {
-                    txtPreventContent.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[9].Text.ToString() ;
+                    txtPreventContent.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[9].Text ;
                 }
                 else
                 {
@@ -243,7 +243,7 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[10].Text != "&nbsp;")
                 {
-                    txtPreventHistroyVersion.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[10].Text.ToString() ;
+                    txtPreventHistroyVersion.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[10].Text ;
                 }
                 else
                 {
@@ -251,13 +251,13 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[14].Text != "&nbsp;")
                 {
-                    txtPreventUser.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[14].Text.ToString() ;
+                    txtPreventUser.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[14].Text ;
                 }
                 else
                 {
                     txtPreventUser.Text = "";
                 }
-                if (sgvGetAnalysisPrvent.SelectedRow.Cells[12].Text.ToString() != "&nbsp;")
+                if (sgvGetAnalysisPrvent.SelectedRow.Cells[12].Text != "&nbsp;")
                 {
                     txtPreventCategory.Text =sgvGetAnalysisPrvent.SelectedRow.Cells[12].Text ;
                 }
@@ -267,7 +267,7 @@ namespace LS.ReportCenter
                 }
                 if (sgvGetAnalysisPrvent.SelectedRow.Cells[6].Text != "&nbsp;")
                 {
-                    txtStopReasonName.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[6].Text.ToString() ;
+                    txtStopReasonName.Text = sgvGetAnalysisPrvent.SelectedRow.Cells[6].Text ;
                 }
                 else
                 {

@@ -31,8 +31,8 @@ namespace LS.ReportCenter
         /// </summary>
         protected void ddlStopReason_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (ddlStopReason.SelectedItem.Text.ToString() == "Supplier Quality" ||
-                ddlStopReason.SelectedItem.Text.ToString() == "Supplier Delivery")
+            if (ddlStopReason.SelectedItem.Text == "Supplier Quality" ||
+                ddlStopReason.SelectedItem.Text == "Supplier Delivery")
             {
                 lblSupplierName.Visible = true;
                 txtSupplierName.Visible = true;
@@ -112,29 +112,29 @@ namespace LS.ReportCenter
                     // filters on that id.
                     Parameter.supplierID = gerSupplierID.getSupplierIDByName(txtSupplierName.Text);
                 }
-                if (!String.IsNullOrEmpty(txtLineStopTime.Text.ToString()))
+                if (!String.IsNullOrEmpty(txtLineStopTime.Text))
                 {
                     Parameter.lineStopTimeFrom = DateTime.TryParse(txtLineStopTime.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
-                if (!String.IsNullOrEmpty(txtLineStopTimeTo.Text.ToString()))
+                if (!String.IsNullOrEmpty(txtLineStopTimeTo.Text))
                 {
                     Parameter.lineStopTimeTo = DateTime.TryParse(txtLineStopTimeTo.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
-                if (ddlLineName.SelectedItem.Text.ToString() == "Please Select")
+                if (ddlLineName.SelectedItem.Text == "Please Select")
                 {
                     Parameter.lineName = null;
                 }
                 else
                 {
-                    Parameter.lineName = ddlLineName.SelectedItem.Text.ToString();
+                    Parameter.lineName = ddlLineName.SelectedItem.Text;
                 }
-                if (ddlProductType.SelectedItem.Text.ToString() == "Please Select")
+                if (ddlProductType.SelectedItem.Text == "Please Select")
                 {
                     Parameter.productCategory = null;
                 }
                 else
                 {
-                    Parameter.productCategory = ddlProductType.SelectedItem.Text.ToString();
+                    Parameter.productCategory = ddlProductType.SelectedItem.Text;
                 }
                 if (ddlProductName.SelectedItem == null || ddlProductName.SelectedItem.Text == "Please Select")
                 {
@@ -142,39 +142,39 @@ namespace LS.ReportCenter
                 }
                 else
                 {
-                    Parameter.productName = ddlProductName.SelectedItem.Text.ToString();
+                    Parameter.productName = ddlProductName.SelectedItem.Text;
                 }
-                if (ddlStopReason.SelectedItem.Text.ToString() == "Please Select")
+                if (ddlStopReason.SelectedItem.Text == "Please Select")
                 {
                     Parameter.stopReasonName = null;
                 }
                 else
                 {
-                    Parameter.stopReasonName = ddlStopReason.SelectedItem.Text.ToString();
+                    Parameter.stopReasonName = ddlStopReason.SelectedItem.Text;
                 }
                 // A duration filter is used only when both a number and a comparison are given.
                 // The operator is encoded as mark1: 1 ">", 2 ">=", 3 "==", 4 "<", 5 "<=", and 0
                 // for no filter. Convert.ToInt32 throws on text that is not an integer.
-                if (!String.IsNullOrEmpty(txtRoundTime.Text) && ddlRoundTime.SelectedItem.Text.ToString() != "Please Select")
+                if (!String.IsNullOrEmpty(txtRoundTime.Text) && ddlRoundTime.SelectedItem.Text != "Please Select")
                 {
                     Parameter.roundTime = Convert.ToInt32(txtRoundTime.Text);
-                    if (ddlRoundTime.SelectedItem.Text.ToString() == ">")
+                    if (ddlRoundTime.SelectedItem.Text == ">")
                     {
                         Parameter.mark1 = 1;
                     }
-                    if (ddlRoundTime.SelectedItem.Text.ToString() == ">=")
+                    if (ddlRoundTime.SelectedItem.Text == ">=")
                     {
                         Parameter.mark1 = 2;
                     }
-                    if (ddlRoundTime.SelectedItem.Text.ToString() == "==")
+                    if (ddlRoundTime.SelectedItem.Text == "==")
                     {
                         Parameter.mark1 = 3;
                     }
-                    if (ddlRoundTime.SelectedItem.Text.ToString() == "<")
+                    if (ddlRoundTime.SelectedItem.Text == "<")
                     {
                         Parameter.mark1 = 4;
                     }
-                    if (ddlRoundTime.SelectedItem.Text.ToString() == "<=")
+                    if (ddlRoundTime.SelectedItem.Text == "<=")
                     {
                         Parameter.mark1 = 5;
                     }
@@ -185,26 +185,26 @@ namespace LS.ReportCenter
                     Parameter.roundTime = 0;
                 }
                 // The stop time uses the same encoding in mark2.
-                if (!String.IsNullOrEmpty(txtStopTime.Text) && ddlStopTime.SelectedItem.Text.ToString() != "Please Select")
+                if (!String.IsNullOrEmpty(txtStopTime.Text) && ddlStopTime.SelectedItem.Text != "Please Select")
                 {
                     Parameter.stopTime = Convert.ToInt32(txtStopTime.Text);
-                    if (ddlStopTime.SelectedItem.Text.ToString() == ">")
+                    if (ddlStopTime.SelectedItem.Text == ">")
                     {
                         Parameter.mark2 = 1;
                     }
-                    if (ddlStopTime.SelectedItem.Text.ToString() == ">=")
+                    if (ddlStopTime.SelectedItem.Text == ">=")
                     {
                         Parameter.mark2 = 2;
                     }
-                    if (ddlStopTime.SelectedItem.Text.ToString() == "==")
+                    if (ddlStopTime.SelectedItem.Text == "==")
                     {
                         Parameter.mark2 = 3;
                     }
-                    if (ddlStopTime.SelectedItem.Text.ToString() == "<")
+                    if (ddlStopTime.SelectedItem.Text == "<")
                     {
                         Parameter.mark2 = 4;
                     }
-                    if (ddlStopTime.SelectedItem.Text.ToString() == "<=")
+                    if (ddlStopTime.SelectedItem.Text == "<=")
                     {
                         Parameter.mark2 = 5;
                     }

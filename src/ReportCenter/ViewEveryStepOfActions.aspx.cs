@@ -102,45 +102,45 @@ namespace LS.ReportCenter
                     ViewEveryStepOfActionsParameter.isFinished = false;
                 }
                 // A date the server culture cannot parse is refused with the validators' message.
-                if (!String.IsNullOrEmpty(txtLineStopTime.Text.ToString()))
+                if (!String.IsNullOrEmpty(txtLineStopTime.Text))
                 {
                     ViewEveryStepOfActionsParameter.lineStopTimeFrom = DateTime.TryParse(txtLineStopTime.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
-                if (!String.IsNullOrEmpty(txtLineStopTimeTo.Text.ToString()))
+                if (!String.IsNullOrEmpty(txtLineStopTimeTo.Text))
                 {
                     ViewEveryStepOfActionsParameter.lineStopTimeTo = DateTime.TryParse(txtLineStopTimeTo.Text, out date) ? date : throw new Exception("Enter a date as yyyy-MM-dd.");
                 }
-                if (ddlLineName.SelectedItem.Text.ToString() == "Please Select")
+                if (ddlLineName.SelectedItem.Text == "Please Select")
                 {
                     ViewEveryStepOfActionsParameter.lineName = null;
                 }
                 else
                 {
-                    ViewEveryStepOfActionsParameter.lineName = ddlLineName.SelectedItem.Text.ToString();
+                    ViewEveryStepOfActionsParameter.lineName = ddlLineName.SelectedItem.Text;
                 }
-                if (ddlProductType.SelectedItem.Text.ToString() == "Please Select")
+                if (ddlProductType.SelectedItem.Text == "Please Select")
                 {
                     ViewEveryStepOfActionsParameter.productCategory = null;
                 }
                 else
                 {
-                    ViewEveryStepOfActionsParameter.productCategory = ddlProductType.SelectedItem.Text.ToString();
+                    ViewEveryStepOfActionsParameter.productCategory = ddlProductType.SelectedItem.Text;
                 }
-                if (ddlProductName.SelectedItem.Text.ToString() == "Please Select")
+                if (ddlProductName.SelectedItem.Text == "Please Select")
                 {
                     ViewEveryStepOfActionsParameter.product = null;
                 }
                 else
                 {
-                    ViewEveryStepOfActionsParameter.product = ddlProductName.SelectedItem.Text.ToString();
+                    ViewEveryStepOfActionsParameter.product = ddlProductName.SelectedItem.Text;
                 }
-                if (ddlStopReason.SelectedItem.Text.ToString() == "Please Select")
+                if (ddlStopReason.SelectedItem.Text == "Please Select")
                 {
                     ViewEveryStepOfActionsParameter.stopReasonName = null;
                 }
                 else
                 {
-                    ViewEveryStepOfActionsParameter.stopReasonName = ddlStopReason.SelectedItem.Text.ToString();
+                    ViewEveryStepOfActionsParameter.stopReasonName = ddlStopReason.SelectedItem.Text;
                 }
                 if (String.IsNullOrEmpty(txtLineStopId.Text))
                 {
