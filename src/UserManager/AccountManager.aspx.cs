@@ -211,7 +211,7 @@ namespace LS.UserManager
         {
             // The hidden field carries the chosen department to the form's data binding. An empty
             // value leaves the previous one in place.
-            if (((DropDownList)fvUser.FindControl("ddlDept")).SelectedValue.ToString() != "")
+            if (((DropDownList)fvUser.FindControl("ddlDept")).SelectedValue != "")
             {
                 ((HiddenField)fvUser.FindControl("hfDept")).Value = ((DropDownList)fvUser.FindControl("ddlDept")).SelectedValue;
             }
@@ -220,7 +220,7 @@ namespace LS.UserManager
         protected void ddlJobTitle_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Same as the department dropdown, for the job title.
-            if (((DropDownList)fvUser.FindControl("ddlJobTitle")).SelectedValue.ToString() != "")
+            if (((DropDownList)fvUser.FindControl("ddlJobTitle")).SelectedValue != "")
             {
                 ((HiddenField)fvUser.FindControl("hfJobTitle")).Value = ((DropDownList)fvUser.FindControl("ddlJobTitle")).SelectedValue;
             }
