@@ -110,7 +110,7 @@ namespace LS.Maintenance
             {
                 if (lineStopIdTable[i].LineStopID.IndexOf(prefixText, StringComparison.OrdinalIgnoreCase) >= 0)
                 {
-                    items.Add(lineStopIdTable[i].LineStopID.ToString());
+                    items.Add(lineStopIdTable[i].LineStopID);
                 }
             }
             return items.ToArray();

@@ -163,7 +163,7 @@ namespace LS.Maintenance
         /// </summary>
         protected void ddlProductType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (((DropDownList)fvProductInfo.FindControl("ddlProductType")).SelectedValue.ToString() != "")
+            if (((DropDownList)fvProductInfo.FindControl("ddlProductType")).SelectedValue != "")
             {
                 ((HiddenField)fvProductInfo.FindControl("hfddlProductType")).Value = ((DropDownList)fvProductInfo.FindControl("ddlProductType")).SelectedValue;
             }
