@@ -84,41 +84,41 @@ namespace LS.ReportCenter
                 return null;
             }
             // Copies only the two needed columns into string-typed columns before merging.
-            DataTable dataSet = new DataTable ();
-            dataSet.Columns.Add (new DataColumn ("SupplierID", typeof (string)));
-            dataSet.Columns.Add (new DataColumn ("StopTime", typeof (string)));
+            DataTable stopTimes = new DataTable ();
+            stopTimes.Columns.Add (new DataColumn ("SupplierID", typeof (string)));
+            stopTimes.Columns.Add (new DataColumn ("StopTime", typeof (string)));
             for (int i = 0; i < temp.Rows.Count; i++)
             {
-                DataRow dr = dataSet.NewRow ();
+                DataRow dr = stopTimes.NewRow ();
                 dr["SupplierId"] = temp.Rows[i]["SupplierID"];
                 dr["StopTime"] = temp.Rows[i]["StopTime"];
-                dataSet.Rows.Add (dr);
+                stopTimes.Rows.Add (dr);
             }
-            dataSet.AcceptChanges ();
+            stopTimes.AcceptChanges ();
             DataTable table = new DataTable ();
             table.TableName = "SupplierQualityStopTimeTable";
             table.Columns.Add (new DataColumn ("SupplierID", typeof (string)));
             table.Columns.Add (new DataColumn ("StopTime", typeof (string)));
             // Seeds the result with the first row so the merge loop can start at row 1.
             DataRow newRow = table.NewRow ();
-            newRow["SupplierID"] = dataSet.Rows[0]["SupplierID"];
-            newRow["StopTime"] = dataSet.Rows[0]["StopTime"];
+            newRow["SupplierID"] = stopTimes.Rows[0]["SupplierID"];
+            newRow["StopTime"] = stopTimes.Rows[0]["StopTime"];
             table.Rows.Add (newRow);
             table.AcceptChanges ();
 
             // Merges rows by SupplierID, summing StopTime. Example: (A,2),(B,1),(A,3) becomes
             // (A,5),(B,1), with first-seen order kept. The cost is quadratic in the row count.
-            for (int i = 1; i < dataSet.Rows.Count; i++)
+            for (int i = 1; i < stopTimes.Rows.Count; i++)
             {
                 bool add = true;
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
-                    if (dataSet.Rows[i]["SupplierID"].ToString () == table.Rows[j]["SupplierID"].ToString ())
+                    if (stopTimes.Rows[i]["SupplierID"].ToString () == table.Rows[j]["SupplierID"].ToString ())
                     {
                         // Both values are parsed as integers and the sum is stored back as a
                         // string, so a non-numeric StopTime throws here.
                         table.Rows[j]["StopTime"] = int.Parse (table.Rows[j]["StopTime"].ToString ().Trim ())
-                            + int.Parse (dataSet.Rows[i]["StopTime"].ToString ().Trim ());
+                            + int.Parse (stopTimes.Rows[i]["StopTime"].ToString ().Trim ());
                         add = false;
                         table.AcceptChanges ();
                     }
@@ -126,8 +126,8 @@ namespace LS.ReportCenter
                 if (add)
                 {
                     DataRow dataRow = table.NewRow ();
-                    dataRow["SupplierID"] = dataSet.Rows[i]["SupplierID"];
-                    dataRow["StopTime"] = dataSet.Rows[i]["StopTime"];
+                    dataRow["SupplierID"] = stopTimes.Rows[i]["SupplierID"];
+                    dataRow["StopTime"] = stopTimes.Rows[i]["StopTime"];
                     table.Rows.Add (dataRow);
                     table.AcceptChanges ();
                 }
@@ -189,37 +189,37 @@ namespace LS.ReportCenter
             {
                 return null;
             }
-            DataTable dataSet = new DataTable();
-            dataSet.Columns.Add(new DataColumn("SupplierID", typeof(string)));
-            dataSet.Columns.Add(new DataColumn("StopTime", typeof(string)));
+            DataTable stopTimes = new DataTable();
+            stopTimes.Columns.Add(new DataColumn("SupplierID", typeof(string)));
+            stopTimes.Columns.Add(new DataColumn("StopTime", typeof(string)));
             for (int i = 0; i < temp.Rows.Count; i++)
             {
-                DataRow dr = dataSet.NewRow();
+                DataRow dr = stopTimes.NewRow();
                 dr["SupplierId"] = temp.Rows[i]["SupplierID"];
                 dr["StopTime"] = temp.Rows[i]["StopTime"];
-                dataSet.Rows.Add(dr);
+                stopTimes.Rows.Add(dr);
             }
-            dataSet.AcceptChanges();
+            stopTimes.AcceptChanges();
             DataTable table = new DataTable();
             table.TableName = "SupplierDeliveryStopTimeTable";
             table.Columns.Add(new DataColumn("SupplierID", typeof(string)));
             table.Columns.Add(new DataColumn("StopTime", typeof(string)));
             DataRow newRow = table.NewRow();
-            newRow["SupplierID"] = dataSet.Rows[0]["SupplierID"];
-            newRow["StopTime"] = dataSet.Rows[0]["StopTime"];
+            newRow["SupplierID"] = stopTimes.Rows[0]["SupplierID"];
+            newRow["StopTime"] = stopTimes.Rows[0]["StopTime"];
             table.Rows.Add(newRow);
             table.AcceptChanges();
 
             // Sums StopTime per SupplierID. Example: (A,1),(A,4) becomes (A,5).
-            for (int i = 1; i < dataSet.Rows.Count; i++)
+            for (int i = 1; i < stopTimes.Rows.Count; i++)
             {
                 bool add = true;
                 for (int j = 0; j < table.Rows.Count; j++)
                 {
-                    if (dataSet.Rows[i]["SupplierID"].ToString() == table.Rows[j]["SupplierID"].ToString())
+                    if (stopTimes.Rows[i]["SupplierID"].ToString() == table.Rows[j]["SupplierID"].ToString())
                     {
                         table.Rows[j]["StopTime"] = int.Parse(table.Rows[j]["StopTime"].ToString().Trim())
-                            + int.Parse(dataSet.Rows[i]["StopTime"].ToString().Trim()); ;
+                            + int.Parse(stopTimes.Rows[i]["StopTime"].ToString().Trim()); ;
                         add = false;
                         table.AcceptChanges();
                     }
@@ -227,8 +227,8 @@ namespace LS.ReportCenter
                 if (add)
                 {
                     DataRow dataRow = table.NewRow();
-                    dataRow["SupplierID"] = dataSet.Rows[i]["SupplierID"];
-                    dataRow["StopTime"] = dataSet.Rows[i]["StopTime"];
+                    dataRow["SupplierID"] = stopTimes.Rows[i]["SupplierID"];
+                    dataRow["StopTime"] = stopTimes.Rows[i]["StopTime"];
                     table.Rows.Add(dataRow);
                     table.AcceptChanges();
                 }
