@@ -47,15 +47,15 @@ namespace LS.ReportCenter
             // Sums stopTime over all "Supplier Quality" rows for the supplier and month. No rows
             // gives 0. int.Parse throws if the year, month or any stopTime is not an integer.
             int innerStopTimes = 0;
-            DataTable temp = supplierInfoApt.GetSupplierStatReportTableByMonthAndOther(int.Parse(eYear.Trim ()), 
+            DataTable report = supplierInfoApt.GetSupplierStatReportTableByMonthAndOther(int.Parse(eYear.Trim ()), 
                                                                                        int.Parse(eMonth.Trim ()), 
                                                                                        null, null, 
                                                                                        supplierID, 
                                                                                        "Supplier Quality", 
                                                                                        null);
-            for (int i = 0; i < temp.Rows.Count; i++)
+            for (int i = 0; i < report.Rows.Count; i++)
             {
-                innerStopTimes += int.Parse(temp.Rows[i]["stopTime"].ToString());
+                innerStopTimes += int.Parse(report.Rows[i]["stopTime"].ToString());
             }
             return innerStopTimes;
 
@@ -72,14 +72,14 @@ namespace LS.ReportCenter
         {
             // Month-level "Supplier Quality" rows for all suppliers, because the supplier argument
             // is null.
-            DataTable temp = supplierInfoApt.GetSupplierStatReportTableByMonthAndOther(int.Parse(eYear.Trim ()),
+            DataTable report = supplierInfoApt.GetSupplierStatReportTableByMonthAndOther(int.Parse(eYear.Trim ()),
                                                                                        int.Parse(eMonth.Trim ()),
                                                                                        null, null,
                                                                                        null,
                                                                                        "Supplier Quality",
                                                                                        null);
             // Callers get null rather than an empty table when the month has no data.
-            if (temp.Rows.Count == 0)
+            if (report.Rows.Count == 0)
             {
                 return null;
             }
@@ -87,11 +87,11 @@ namespace LS.ReportCenter
             DataTable stopTimes = new DataTable ();
             stopTimes.Columns.Add (new DataColumn ("SupplierID", typeof (string)));
             stopTimes.Columns.Add (new DataColumn ("StopTime", typeof (string)));
-            for (int i = 0; i < temp.Rows.Count; i++)
+            for (int i = 0; i < report.Rows.Count; i++)
             {
                 DataRow dr = stopTimes.NewRow ();
-                dr["SupplierId"] = temp.Rows[i]["SupplierID"];
-                dr["StopTime"] = temp.Rows[i]["StopTime"];
+                dr["SupplierId"] = report.Rows[i]["SupplierID"];
+                dr["StopTime"] = report.Rows[i]["StopTime"];
                 stopTimes.Rows.Add (dr);
             }
             stopTimes.AcceptChanges ();
@@ -154,15 +154,15 @@ namespace LS.ReportCenter
             // Quarter-level total of "Supplier Delivery" stopTime for one supplier. No rows gives
             // 0, and unparsable input throws.
             int outerStopTimes = 0;
-           DataTable  temp = supplierInfoApt.GetSupplierStatReportTableByQuarterAndOther(int.Parse(eYear.Trim()),
+           DataTable  report = supplierInfoApt.GetSupplierStatReportTableByQuarterAndOther(int.Parse(eYear.Trim()),
                                                                                        int.Parse(eQuarter.Trim()),
                                                                                        null, null,
                                                                                        supplierID,
                                                                                        "Supplier Delivery",
                                                                                        null);
-            for (int i = 0; i < temp.Rows.Count; i++)
+            for (int i = 0; i < report.Rows.Count; i++)
             {
-                outerStopTimes += int.Parse(temp.Rows[i]["stopTime"].ToString());
+                outerStopTimes += int.Parse(report.Rows[i]["stopTime"].ToString());
             }
             return outerStopTimes;
         }
@@ -178,25 +178,25 @@ namespace LS.ReportCenter
         {
             // Quarter-level "Supplier Delivery" rows for all suppliers; merged by SupplierID as in
             // the month version.
-            DataTable temp = supplierInfoApt.GetSupplierStatReportTableByQuarterAndOther(int.Parse(eYear.Trim()),
+            DataTable report = supplierInfoApt.GetSupplierStatReportTableByQuarterAndOther(int.Parse(eYear.Trim()),
                                                                                        int.Parse(eQuarter.Trim()),
                                                                                        null, null,
                                                                                        null,
                                                                                        "Supplier Delivery",
                                                                                        null);
             // No data for the quarter returns null, not an empty table.
-            if (temp.Rows.Count == 0)
+            if (report.Rows.Count == 0)
             {
                 return null;
             }
             DataTable stopTimes = new DataTable();
             stopTimes.Columns.Add(new DataColumn("SupplierID", typeof(string)));
             stopTimes.Columns.Add(new DataColumn("StopTime", typeof(string)));
-            for (int i = 0; i < temp.Rows.Count; i++)
+            for (int i = 0; i < report.Rows.Count; i++)
             {
                 DataRow dr = stopTimes.NewRow();
-                dr["SupplierId"] = temp.Rows[i]["SupplierID"];
-                dr["StopTime"] = temp.Rows[i]["StopTime"];
+                dr["SupplierId"] = report.Rows[i]["SupplierID"];
+                dr["StopTime"] = report.Rows[i]["StopTime"];
                 stopTimes.Rows.Add(dr);
             }
             stopTimes.AcceptChanges();
