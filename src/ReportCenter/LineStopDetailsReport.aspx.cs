@@ -18,7 +18,7 @@ namespace LS.ReportCenter
         /// The row count of this request's query, kept per page instance.
         /// </summary>
         public int rowNumStatic;
-        LineStopReportBLL temp = new LineStopReportBLL();
+        LineStopReportBLL lineStopReportBLL = new LineStopReportBLL();
         private ReportCenterDAL.LineStopEventDataTable tempTable;
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -107,10 +107,10 @@ namespace LS.ReportCenter
                 if (!String.IsNullOrEmpty(txtSupplierName.Text))
                 {
                     //供应商名称转换为ID
-                    LS.Maintenance.AutoComplete gerSupplierID = new LS.Maintenance.AutoComplete();
+                    LS.Maintenance.AutoComplete autoComplete = new LS.Maintenance.AutoComplete();
                     // The name the user typed is turned into a supplier id here, and the query
                     // filters on that id.
-                    Parameter.supplierID = gerSupplierID.getSupplierIDByName(txtSupplierName.Text);
+                    Parameter.supplierID = autoComplete.getSupplierIDByName(txtSupplierName.Text);
                 }
                 if (!String.IsNullOrEmpty(txtLineStopTime.Text))
                 {
@@ -217,7 +217,7 @@ namespace LS.ReportCenter
                 e.InputParameters["Parameter"] = Parameter;
                 // This is a second query on top of the grid's own binding, kept only so
                 // btnStatistics_Click can count distinct stops.
-                tempTable = temp.GetDetailsReportByPara(Parameter);//用作统计
+                tempTable = lineStopReportBLL.GetDetailsReportByPara(Parameter);//用作统计
                 rowNumStatic = tempTable.Count;
                 e.Cancel = false;
             }
