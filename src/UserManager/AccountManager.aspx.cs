@@ -155,7 +155,7 @@ namespace LS.UserManager
         {
             hide();
         }
-        //BUG编号007 改变用户类型
+        //改变用户类型
         protected void ddlUserType_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The session value drives the user-type filter for both data sources and is restored
